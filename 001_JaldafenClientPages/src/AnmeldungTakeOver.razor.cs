@@ -2,7 +2,7 @@ using Jaldafen.Shared.BOS;
 
 namespace Jaldafen.Client.Pages;
  
-public partial class AnmeldungTakeOver : OfosComponentBase
+public partial class AnmeldungTakeOver : JaldafenComponentBase
 {
     private List<OFAnmeldungGUI> _AnmeldungList = new List<OFAnmeldungGUI>();
     private bool NewMode { get; set; } = false;
@@ -23,7 +23,7 @@ public partial class AnmeldungTakeOver : OfosComponentBase
     /// async void: the caller cannot await this, so the first render happens before the list
     /// arrives; the spinner covers that gap until the read finishes.
     /// </summary>
-    protected override async void OnOfosInitialized()
+    protected override async void OnJaldafenInitialized()
     {
         // leitet zur Startseite weiter wenn die Berechtigung nicht vorhanden ist.
         if (!_AppDataManager.UserAdministrator)
@@ -49,7 +49,7 @@ public partial class AnmeldungTakeOver : OfosComponentBase
 
         try
         {
-            response = await _OfosServiceClient.ReadAnmeldungenAsync(request);
+            response = await _JaldafenServiceClient.ReadAnmeldungenAsync(request);
             if (response.Success)
             {
 
@@ -181,7 +181,7 @@ public partial class AnmeldungTakeOver : OfosComponentBase
 
         try
         {
-            response = await _OfosServiceClient.TakeOverAnmeldungAsync(request);
+            response = await _JaldafenServiceClient.TakeOverAnmeldungAsync(request);
             if (!response.Success)
             {
                 ritorno = false;
@@ -225,7 +225,7 @@ public partial class AnmeldungTakeOver : OfosComponentBase
 
         try
         {
-            response = await _OfosServiceClient.DeleteAnmeldungAsync(request);
+            response = await _JaldafenServiceClient.DeleteAnmeldungAsync(request);
             if (!response.Success)
             {
                 ritorno = false;

@@ -1,21 +1,16 @@
 #nullable enable
 
-using TORRIRIA.Shared.DataTypes;
 using DevExpress.Blazor;
 using Google.Protobuf.WellKnownTypes;
 using Grpc.Net.Client;
-using Jaldafen.Client.CustomCtrl;
 using Jaldafen.Client.Helper;
 using Jaldafen.Client.Pages.Components;
-using Jaldafen.Shared.C7Exceptions;
 using OfosProto;
 using System.Linq.Expressions;
-using static OfosProto.OFData;
-using static OfosProto.OfosService;
 
 namespace Jaldafen.Client.Pages
 {
-    public partial class ArtikelGruppen : OfosComponentBase
+    public partial class ArtikelGruppen : JaldafenComponentBase
     {
         public BildUploadComp ArtikelBildDialog = null!;
 
@@ -38,7 +33,7 @@ namespace Jaldafen.Client.Pages
         /// Non-administrators are redirected, but the method does not return, so the read request
         /// is still sent.
         /// </summary>
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
             if (!_AppDataManager.UserAdministrator)
             {
@@ -61,7 +56,7 @@ namespace Jaldafen.Client.Pages
             try
             {
 
-                reply = await _OfosServiceClient.ReadArtikelGruppenAsync(request);
+                reply = await _JaldafenServiceClient.ReadArtikelGruppenAsync(request);
 
                 if (reply.Success)
                 {
@@ -205,7 +200,7 @@ namespace Jaldafen.Client.Pages
 
             
 
-                    reply = await _OfosServiceClient.WriteArtikelGruppenAsync(request);
+                    reply = await _JaldafenServiceClient.WriteArtikelGruppenAsync(request);
 
                     if (!reply.Success)
                     {
@@ -283,7 +278,7 @@ namespace Jaldafen.Client.Pages
 
           
 
-                    reply = await _OfosServiceClient.DeleteArtikelGruppeAsync(request);
+                    reply = await _JaldafenServiceClient.DeleteArtikelGruppeAsync(request);
 
                     if (!reply.Success)
                     {

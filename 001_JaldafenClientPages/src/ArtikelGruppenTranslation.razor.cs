@@ -10,7 +10,7 @@ using System.Collections.Generic;
 namespace Jaldafen.Client.Pages;
 
 [Route("/ArtikelGruppenTranslation")]
-public partial class ArtikelGruppenTranslation : OfosComponentBase
+public partial class ArtikelGruppenTranslation : JaldafenComponentBase
 {
     private bool NewMode { get; set; } = false;
     public OfosProto.OFArtikelgruppe ArtikelGruppe { get; set; } = new OfosProto.OFArtikelgruppe();
@@ -27,7 +27,7 @@ public partial class ArtikelGruppenTranslation : OfosComponentBase
         set { _TranslationList = value; }
     }
 
-    protected override async void OnOfosInitialized()
+    protected override async void OnJaldafenInitialized()
     {
         if (!_AppDataManager.UserAdministrator)
         {
@@ -54,7 +54,7 @@ public partial class ArtikelGruppenTranslation : OfosComponentBase
         var response = new OfosProto.ReadArtikelGruppenranslationResponse();
         try
         {
-            response = await _OfosServiceClient.ReadArtikelGruppenTranslationsAsync(request);
+            response = await _JaldafenServiceClient.ReadArtikelGruppenTranslationsAsync(request);
             if (response.Success)
             {
                 // The list is replaced by a new instance rather than cleared, so the grid gets a
@@ -141,7 +141,7 @@ public partial class ArtikelGruppenTranslation : OfosComponentBase
         var response = new OfosProto.WriteArtikelGruppeTranslationResponse();
         try
         {
-            response = await _OfosServiceClient.WriteArtikelGruppeTranslationAsync(request);
+            response = await _JaldafenServiceClient.WriteArtikelGruppeTranslationAsync(request);
             if (!response.Success)
             {
                 ritorno = false;
@@ -196,7 +196,7 @@ public partial class ArtikelGruppenTranslation : OfosComponentBase
         var response = new OfosProto.DeleteArtikelGruppeTranslatioResponse();
         try
         {
-            response = await _OfosServiceClient.DeleteArtikelGruppeTranslationAsync(request);
+            response = await _JaldafenServiceClient.DeleteArtikelGruppeTranslationAsync(request);
             if (!response.Success)
             {
                 ritorno = false;

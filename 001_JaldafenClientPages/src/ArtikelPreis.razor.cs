@@ -1,9 +1,7 @@
 using DevExpress.Blazor;
-using DevExpress.Data.Filtering;
 using Grpc.Core;
 using Microsoft.AspNetCore.Components;
 using Jaldafen.Client.Helper;
-using Jaldafen.Client.Parts;
 using Jaldafen.Shared;
 using Jaldafen.Shared.BOS;
 using OfosProto;
@@ -11,7 +9,7 @@ using OfosProto;
 namespace Jaldafen.Client.Pages
 {
     [Route("/ArtikelPreis")]
-    public partial class ArtikelPreis : OfosComponentBase
+    public partial class ArtikelPreis : JaldafenComponentBase
     {
         private bool NewMode { get; set; }
         public Shared.BOS.OFArtikelStammItemGUI Artikel { get; set; } = new Shared.BOS.OFArtikelStammItemGUI();
@@ -25,7 +23,7 @@ namespace Jaldafen.Client.Pages
 
         }
 
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
 
             // NavigateTo does not stop this method. The lines below still run after the redirect,
@@ -99,7 +97,7 @@ namespace Jaldafen.Client.Pages
             var response = new ReadArtikelPreisResponse();
             try
             {
-                response = await _OfosServiceClient.ReadArtikelPreiseAsync(request);
+                response = await _JaldafenServiceClient.ReadArtikelPreiseAsync(request);
                 if (response.Success)
                 {
                     // A new list instance is assigned rather than the old one being cleared. The
@@ -185,7 +183,7 @@ namespace Jaldafen.Client.Pages
             var response = new WritePreisResponse();
             try
             {
-                response = await _OfosServiceClient.WritePreisAsync(request);
+                response = await _JaldafenServiceClient.WritePreisAsync(request);
                 if (!response.Success)
                 {
                     ritorno = false;
@@ -240,7 +238,7 @@ namespace Jaldafen.Client.Pages
             var response = new DeletePreisResponse();
             try
             {
-                response = await _OfosServiceClient.DeletePreisAsync(request);
+                response = await _JaldafenServiceClient.DeletePreisAsync(request);
                 if (!response.Success)
                 {
                     ritorno = false;

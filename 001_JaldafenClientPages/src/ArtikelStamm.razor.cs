@@ -14,7 +14,7 @@ using DevExpress.Blazor;
 namespace Jaldafen.Client.Pages
 {
     [Route("/ArtikelStamm")]
-    public partial class ArtikelStamm : OfosComponentBase
+    public partial class ArtikelStamm : JaldafenComponentBase
     {
         
         public DevExpress.Blazor.IGrid Grid { get; set; } = new DevExpress.Blazor.DxGrid();
@@ -31,7 +31,7 @@ namespace Jaldafen.Client.Pages
         {
         }
 
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
             // Nur Admnistratoren haben Zugriff auf die Seite
             if (!_AppDataManager.UserAdministrator)
@@ -59,7 +59,7 @@ namespace Jaldafen.Client.Pages
             OfosProto.ReadArtikelStammResponse response = new OfosProto.ReadArtikelStammResponse();
             try
             {
-                response = await _OfosServiceClient.ReadArtikelStammAsync(artikelStamdaten);
+                response = await _JaldafenServiceClient.ReadArtikelStammAsync(artikelStamdaten);
                 if (response.Success)
                 {
                     // A new list is built instead of clearing the old one. If the call fails or
@@ -203,7 +203,7 @@ namespace Jaldafen.Client.Pages
             WriteArtikelStammResponse response = new OfosProto.WriteArtikelStammResponse();
             try
             {
-                response = await _OfosServiceClient.WriteArtikelStammAsync(request);
+                response = await _JaldafenServiceClient.WriteArtikelStammAsync(request);
                 if (!response.Success)
                 {
                     ritorno = false;
@@ -256,7 +256,7 @@ namespace Jaldafen.Client.Pages
             OfosProto.DeleteArtikelStammResponse response = new OfosProto.DeleteArtikelStammResponse();
             try
             {
-                response = await _OfosServiceClient.DeleteArtikelStammAsync(request);
+                response = await _JaldafenServiceClient.DeleteArtikelStammAsync(request);
                 if( !response.Success)
                 {
                     ritorno = false;

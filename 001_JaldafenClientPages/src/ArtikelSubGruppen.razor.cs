@@ -14,7 +14,7 @@ using System.Linq.Expressions;
 namespace Jaldafen.Client.Pages
 {
     [Route("/ArtikelSubGruppen")]
-    public class ArtikelSubGruppen : OfosComponentBase
+    public class ArtikelSubGruppen : JaldafenComponentBase
     {
         public ArtikelSubGruppen() : base("ArtikelSubGruppen") { }
 
@@ -29,7 +29,7 @@ namespace Jaldafen.Client.Pages
         /// the list is loaded. Exceptions that escape here cannot be caught by the caller, so
         /// ReadArtikelSubgruppen catches everything itself.
         /// </summary>
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
             // The redirect does not return, so the load below still starts for non-administrators
             // while navigation is under way.
@@ -67,7 +67,7 @@ namespace Jaldafen.Client.Pages
                 // A gRPC failure such as a transport error or timeout lands in the catch block
                 // below, and a reply with Success false lands in the else branch. Both leave
                 // _GruppenList unchanged.
-                response = await _OfosServiceClient.ReadArtikelSubGruppenAsync(request);
+                response = await _JaldafenServiceClient.ReadArtikelSubGruppenAsync(request);
                 if (response.Success)
                 {
                     _GruppenList = new List<OFArtikelSubgruppe>();
@@ -227,7 +227,7 @@ namespace Jaldafen.Client.Pages
             var response = new WriteArtikeSubGruppenResponse();
             try
             {
-                response = await _OfosServiceClient.WriteArtikelSubGruppenAsync(request);
+                response = await _JaldafenServiceClient.WriteArtikelSubGruppenAsync(request);
                 if (!response.Success)
                 {
                     ritorno = false;
@@ -298,7 +298,7 @@ namespace Jaldafen.Client.Pages
             var response = new DeleteArtikelSubGruppeResponse();
             try
             {
-                response = await _OfosServiceClient.DeleteArtikelSubGruppeAsync(request);
+                response = await _JaldafenServiceClient.DeleteArtikelSubGruppeAsync(request);
                 if (!response.Success)
                 {
                     ritorno = false;

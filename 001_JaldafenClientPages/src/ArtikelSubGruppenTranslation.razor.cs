@@ -7,15 +7,14 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
 using DevExpress.Blazor;
 using Microsoft.JSInterop;
-using Jaldafen.Client.Config;
 using Jaldafen.Client.Helper;
-using Ofos.Services;
+using Jaldafen.Client.Services;
 using OfosProto;
 using Grpc.Core;
 
 namespace Jaldafen.Client.Pages
 {
-    public partial class ArtikelSubGruppenTranslation : Jaldafen.Shared.OfosComponentBase
+    public partial class ArtikelSubGruppenTranslation : Jaldafen.Client.Pages.JaldafenComponentBase
     {
         private bool NewMode { get; set; }
         public OfosProto.OFArtikelSubgruppe ArtikelSubGruppe { get; set; } = new OFArtikelSubgruppe();
@@ -41,7 +40,7 @@ namespace Jaldafen.Client.Pages
         /// the grid may render with an empty list until the read completes and StateHasChanged
         /// runs.
         /// </summary>
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
             // Navigation does not stop this method, so a non-administrator still reaches the read
             // below unless the selected subgroup is null.
@@ -84,7 +83,7 @@ namespace Jaldafen.Client.Pages
             ReadArtikelSubGruppenTranslationResponse response = new ReadArtikelSubGruppenTranslationResponse();
             try
             {
-                response = await _OfosServiceClient.ReadArtikelSubGruppenTranslationsAsync(request);
+                response = await _JaldafenServiceClient.ReadArtikelSubGruppenTranslationsAsync(request);
                 if (response.Success)
                 {
                     this.TranslationList = new List<OFArtikelSubGruppeTranslation>();
@@ -184,7 +183,7 @@ namespace Jaldafen.Client.Pages
             WriteArtikelSubGruppeTranslationResponse response = new WriteArtikelSubGruppeTranslationResponse();
             try
             {
-                response = await _OfosServiceClient.WriteArtikelSubGruppeTranslationAsync(request);
+                response = await _JaldafenServiceClient.WriteArtikelSubGruppeTranslationAsync(request);
                 if (!response.Success)
                 {
                     this.ShowError(response.Message);
@@ -252,7 +251,7 @@ namespace Jaldafen.Client.Pages
             DeleteArtikelSubGruppeTranslatioResponse response = new DeleteArtikelSubGruppeTranslatioResponse();
             try
             {
-                response = await _OfosServiceClient.DeleteArtikelSubGruppeTranslationAsync(request);
+                response = await _JaldafenServiceClient.DeleteArtikelSubGruppeTranslationAsync(request);
                 if (!response.Success)
                 {
                     ritorno = false;

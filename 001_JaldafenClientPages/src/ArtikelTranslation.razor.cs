@@ -12,7 +12,7 @@ using Jaldafen.Client.Helper;
 namespace Jaldafen.Client.Pages
 {
     [Route("/ArtikelTranslation")]
-    public partial class ArtikelTranslation : OfosComponentBase
+    public partial class ArtikelTranslation : JaldafenComponentBase
     {
         private bool NewMode { get; set; }
 
@@ -32,7 +32,7 @@ namespace Jaldafen.Client.Pages
         /// Navigating away does not end this method; the steps below still run for a
         /// non-administrator.
         /// </summary>
-        protected async override void OnOfosInitialized()
+        protected async override void OnJaldafenInitialized()
         {
             if (!_AppDataManager.UserAdministrator)
             {
@@ -125,7 +125,7 @@ namespace Jaldafen.Client.Pages
             // the caller has one failure path.
             try
             {
-                artikeTranslationResult = await _OfosServiceClient.WriteArtikeTranslationAsync(wr);
+                artikeTranslationResult = await _JaldafenServiceClient.WriteArtikeTranslationAsync(wr);
                 if (!artikeTranslationResult.Success)
                 {
                     ritorno = false;
@@ -186,7 +186,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                deleteArtikeTranslationResult = await _OfosServiceClient.DeleteArtikeTranslationAsync(wr);
+                deleteArtikeTranslationResult = await _JaldafenServiceClient.DeleteArtikeTranslationAsync(wr);
                 if (!deleteArtikeTranslationResult.Success)
                 {
                     ritorno = false;

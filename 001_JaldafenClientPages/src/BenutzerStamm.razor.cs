@@ -16,7 +16,7 @@ using System.Runtime.CompilerServices;
 namespace Jaldafen.Client.Pages
 {
     [Route("/BenutzerStamm")]
-    public partial class BenutzerStamm : OfosComponentBase
+    public partial class BenutzerStamm : JaldafenComponentBase
     {
         public DevExpress.Blazor.IGrid Grid { get; set; } = new DevExpress.Blazor.DxGrid();
         private bool NewMode { get; set; }
@@ -52,9 +52,9 @@ namespace Jaldafen.Client.Pages
         }
 
         /// <summary>
-        /// OnOfosInitialized: Wenn das erbende Element initialisiert wird
+        /// OnJaldafenInitialized: Wenn das erbende Element initialisiert wird
         /// </summary>
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
             if (!_AppDataManager.UserAdministrator)
             {
@@ -84,7 +84,7 @@ namespace Jaldafen.Client.Pages
             {
                 // The session token goes with every request. The server's Success and Message
                 // decide what is shown, and transport errors land in the catch.
-                BenutzerResp = await _OfosServiceClient.ReadUserAsync(BenutzerReq);
+                BenutzerResp = await _JaldafenServiceClient.ReadUserAsync(BenutzerReq);
                 if (BenutzerResp.Success == true) 
                 {
                     // This replaces the whole list. The grid is bound to BenutzerList, which
@@ -222,7 +222,7 @@ namespace Jaldafen.Client.Pages
             OfosProto.WriteUserResponse BenutzerResp = new OfosProto.WriteUserResponse();
             try
             {
-                BenutzerResp = await _OfosServiceClient.WriteUserAsync(BenutzerReq);
+                BenutzerResp = await _JaldafenServiceClient.WriteUserAsync(BenutzerReq);
                 if (BenutzerResp.Success == false)
                 {
                     result = false;
@@ -280,7 +280,7 @@ namespace Jaldafen.Client.Pages
             OfosProto.DeleteUserResponse BenutzerResp = new OfosProto.DeleteUserResponse();
             try
                 {
-                    BenutzerResp = await _OfosServiceClient.DeleteUserAsync(BenutzerReq);
+                    BenutzerResp = await _JaldafenServiceClient.DeleteUserAsync(BenutzerReq);
                     if (BenutzerResp.Success == false)
                     {
                         result = false;
@@ -422,7 +422,7 @@ namespace Jaldafen.Client.Pages
             WriteUsersArtikelGrpResponse ArtGrpResp = new WriteUsersArtikelGrpResponse();
             try
             {
-                ArtGrpResp = await _OfosServiceClient.WriteUsersArtikelGrpAsync(ArtGrpReq);
+                ArtGrpResp = await _JaldafenServiceClient.WriteUsersArtikelGrpAsync(ArtGrpReq);
                 if (ArtGrpResp.Success == false)
                 {
                     result = false;
@@ -534,7 +534,7 @@ namespace Jaldafen.Client.Pages
             OfosProto.ResetBenutzerPWRResponse ResetBenutzerPWRResponse  = new OfosProto.ResetBenutzerPWRResponse();
             try
             {
-                ResetBenutzerPWRResponse = await _OfosServiceClient.ResetBenuterPWAsync(ResetBenutzerPWRequest);
+                ResetBenutzerPWRResponse = await _JaldafenServiceClient.ResetBenuterPWAsync(ResetBenutzerPWRequest);
                 if (ResetBenutzerPWRResponse.Success == false)
                 {
                     result = false;

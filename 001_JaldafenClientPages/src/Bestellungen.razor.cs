@@ -13,7 +13,7 @@ using System.Linq.Expressions;
 namespace Jaldafen.Client.Pages;
 
 [Route("/Bestellungen")]
-public class Bestellungen : OfosComponentBase
+public class Bestellungen : JaldafenComponentBase
 
 {
   [Inject] private IJSRuntime _JSRuntime { get; set; }
@@ -65,7 +65,7 @@ public class Bestellungen : OfosComponentBase
   /// This is async void, so the base class cannot await the initial load. Its errors surface only
   /// through ShowError inside ReadBestellungen.
   /// </summary>
-  protected override async void OnOfosInitialized()
+  protected override async void OnJaldafenInitialized()
   {
     if (!_AppDataManager.UserAdministrator)
     {
@@ -138,7 +138,7 @@ public class Bestellungen : OfosComponentBase
 
     try
     {
-      response = await _OfosServiceClient.ReadBestellungenAsync(request);
+      response = await _JaldafenServiceClient.ReadBestellungenAsync(request);
 
       if (response.Success)
       {
@@ -270,7 +270,7 @@ public class Bestellungen : OfosComponentBase
 
     try
     {
-      response = await _OfosServiceClient.UpdateBestellungAsync(request);
+      response = await _JaldafenServiceClient.UpdateBestellungAsync(request);
 
       if (!response.Success)
       {
@@ -308,7 +308,7 @@ public class Bestellungen : OfosComponentBase
 
     try
     {
-      response = await _OfosServiceClient.DeleteBestellungAsync(request);
+      response = await _JaldafenServiceClient.DeleteBestellungAsync(request);
 
       if (!response.Success)
       {
@@ -363,7 +363,7 @@ public class Bestellungen : OfosComponentBase
 
     try
     {
-      response = await _OfosServiceClient.GetBestellungReportAsync(request);
+      response = await _JaldafenServiceClient.GetBestellungReportAsync(request);
 
       if (response.Success)
       {

@@ -3,7 +3,6 @@ using Grpc.Core;
 using Microsoft.AspNetCore.Components;
 using Jaldafen.Client.Helper;
 using Jaldafen.Shared.BOS;
-using Jaldafen.Shared.GUI;
 using Jaldafen.Shared.Helper;
 
 using OfosProto;
@@ -11,7 +10,7 @@ using OfosProto;
 namespace Jaldafen.Client.Pages
 {
     [Route("/Dashboard")]
-    public partial class Dashboard : OfosComponentBase
+    public partial class Dashboard : JaldafenComponentBase
     {
         private List<OFKunde> _KundenList = new List<OFKunde>();
         private List<OFHistoryGUI> _HistoryList = new List<OFHistoryGUI>();
@@ -49,7 +48,7 @@ namespace Jaldafen.Client.Pages
         /// This is async void, so the base class cannot await it. An exception thrown after the
         /// first await has no caller to catch it. ReadKunden therefore catches everything itself.
         /// </summary>
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
             // NavigateTo does not stop this method. The customer list is still requested for
             // non-administrators.
@@ -72,7 +71,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                Response = await _OfosServiceClient.ReadKundenAsync(Request);
+                Response = await _JaldafenServiceClient.ReadKundenAsync(Request);
                 if (Response.Success)
                 {
                     // The list is only ever appended to. Calling this method a second time would
@@ -92,7 +91,7 @@ namespace Jaldafen.Client.Pages
             finally
             {
                 // Every read clears the spinner in finally, even though it is only set in
-                // OnOfosInitialized. Whichever call finishes first hides it.
+                // OnJaldafenInitialized. Whichever call finishes first hides it.
                 ShowSpinner = false;
             }
 
@@ -129,7 +128,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                Response = await _OfosServiceClient.ReadKundenHistoryAsync(Request);
+                Response = await _JaldafenServiceClient.ReadKundenHistoryAsync(Request);
 
                 if (Response.Success)
                 {
@@ -221,7 +220,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                Response = await _OfosServiceClient.WriteKundenHistoryAsync(Request);
+                Response = await _JaldafenServiceClient.WriteKundenHistoryAsync(Request);
 
                 if (!Response.Success)
                 {
@@ -281,7 +280,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                Response = await _OfosServiceClient.DeleteKundenHistoryAsync(Request);
+                Response = await _JaldafenServiceClient.DeleteKundenHistoryAsync(Request);
 
                 if (!Response.Success)
                 {
@@ -316,7 +315,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                Response = await _OfosServiceClient.ReadKundenInfoAsync(Request);
+                Response = await _JaldafenServiceClient.ReadKundenInfoAsync(Request);
                 if (Response.Success)
                 {
                     // Every StateHasChanged in this method runs with a complete info and chart
@@ -369,7 +368,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                Response = await _OfosServiceClient.ReadBestellungenAsync(Request);
+                Response = await _JaldafenServiceClient.ReadBestellungenAsync(Request);
                 if (Response.Success)
                 {
                     _BestellungenList = new List<OFKomplettBestellungGUI>();

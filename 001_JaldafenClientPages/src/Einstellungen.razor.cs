@@ -14,7 +14,7 @@ using System.Numerics;
 namespace Jaldafen.Client.Pages
 {
     [Route("/Einstellungen")]
-    public class Einstellungen : OfosComponentBase
+    public class Einstellungen : JaldafenComponentBase
     {
 
         public C7Settings Settings { get; set; }
@@ -28,7 +28,7 @@ namespace Jaldafen.Client.Pages
         /// Runs when the page initialises. It sends non-administrators to the landing page and then
         /// loads the settings from the service.
         /// </summary>
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
 
             if (!_AppDataManager.UserAdministrator)
@@ -72,7 +72,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                ret = await _OfosServiceClient.ReadSettingsAsync(req);
+                ret = await _JaldafenServiceClient.ReadSettingsAsync(req);
 
                 if (ret.Success)
                 {
@@ -152,7 +152,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                ret = await _OfosServiceClient.WriteSettingsAsync(req);
+                ret = await _JaldafenServiceClient.WriteSettingsAsync(req);
 
                 // Only a failure is reported here. A successful save returns true without showing
                 // anything from this method.

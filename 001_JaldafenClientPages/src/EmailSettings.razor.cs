@@ -14,7 +14,7 @@ namespace Jaldafen.Client.Pages;
 /// constant within one render fragment. Each lambda and helper fragment is its own fragment.
 /// </summary>
 [Route("/EmailSettings")]
-public class EmailSettings : OfosComponentBase
+public class EmailSettings : JaldafenComponentBase
 {
     public EmailSettings() : base("EmailSettings")
     {
@@ -34,7 +34,7 @@ public class EmailSettings : OfosComponentBase
     /// The spinner is set and rendered before the load starts, so the first paint shows it instead
     /// of an empty grid.
     /// </summary>
-    protected override async void OnOfosInitialized()
+    protected override async void OnJaldafenInitialized()
     {
 
         // A non-administrator is sent to "/Stammdaten" without a page reload or a history
@@ -59,7 +59,7 @@ public class EmailSettings : OfosComponentBase
         try
         {
 
-            response = await _OfosServiceClient.ReadEmailSettingsAsync(rgr);
+            response = await _JaldafenServiceClient.ReadEmailSettingsAsync(rgr);
             if (response.Success)
             {
                 // The old list is replaced by a new one. On the next render the grid gets a new
@@ -147,7 +147,7 @@ public class EmailSettings : OfosComponentBase
         try
         {
 
-            response = await _OfosServiceClient.WriteEmailSettingAsync(request);
+            response = await _JaldafenServiceClient.WriteEmailSettingAsync(request);
             // A response that reports failure and a thrown exception both lead to a false result
             // and an error message.
             if (!response.Success)

@@ -1,7 +1,7 @@
 using Grpc.Core;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
-using JaldafenProto;
+using OfosProto;
 
 namespace Jaldafen.Client.Pages
 {
@@ -57,7 +57,7 @@ namespace Jaldafen.Client.Pages
         /// <summary>
         /// gRPC client to access the Jaldafen backend services
         /// </summary>
-        public JaldafenGrpcService.JaldafenGrpcServiceClient _JaldafenServiceClient { get; set; }
+        public OfosGrpcService.OfosGrpcServiceClient _JaldafenServiceClient { get; set; }
 
         public JaldafenComponentBase(string componentname)
         {

@@ -2,19 +2,16 @@ using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using Jaldafen.Client.Abstracts;
 using Jaldafen.Client.Helper;
 using Jaldafen.Client.Pages.Components;
 using Jaldafen.Client.Services;
 using Jaldafen.Shared.BOS;
-using Jaldafen.Shared.Components;
-using Jaldafen.Shared.Utils;
 using OfosProto;
 
 namespace Jaldafen.Client.Pages
 {
     [Microsoft.AspNetCore.Components.Route("/LandingPage/{childId:int?}")]
-    public class LandingPage : OfosComponentBase
+    public class LandingPage : JaldafenComponentBase
     {
         [Microsoft.AspNetCore.Components.Parameter]
         public int? childId { get; set; } = null;
@@ -65,9 +62,9 @@ namespace Jaldafen.Client.Pages
         /// The caches are filled before the products are read, so the product lines, languages and
         /// countries are in place when the first non-spinner render happens.
         /// </summary>
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
-            base.OnOfosInitialized();
+            base.OnJaldafenInitialized();
             await FillEarlyCaches();
             await ReadArtikelStamdaten();
             await InvokeAsync(StateHasChanged);
@@ -130,7 +127,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                lResponse = await _OfosServiceClient.ReadArtikelAsync(lRequest);
+                lResponse = await _JaldafenServiceClient.ReadArtikelAsync(lRequest);
                 // On a failed response or an exception, _ArtikelList keeps its previous contents,
                 // so "P" mode shows the earlier products.
                 if (lResponse.Success)
@@ -166,7 +163,7 @@ namespace Jaldafen.Client.Pages
                     Token = _AppDataManager.C7Token,
                     SprachCode = _AppDataManager.SelectedSprache.Id
                 };
-                ReadEarlyCachedDataResponse lResponse = await _OfosServiceClient.ReadEarlyCachedDataAsync(lCachedRequest);
+                ReadEarlyCachedDataResponse lResponse = await _JaldafenServiceClient.ReadEarlyCachedDataAsync(lCachedRequest);
                 if (lResponse.Success)
                 {
                     // Each list is replaced as a whole with a copy of the response collection.

@@ -6,7 +6,7 @@ using Jaldafen.Shared.BOS;
 namespace Jaldafen.Client.Pages
 {
     [Route("/Rabatte")]
-    public partial class Rabatte : OfosComponentBase
+    public partial class Rabatte : JaldafenComponentBase
     {
         #region private Properties
         private bool NewMode { get; set; } = false;
@@ -41,7 +41,7 @@ namespace Jaldafen.Client.Pages
         /// Async void, so exceptions escaping here are not observed by the caller; ReadRabatte
         /// catches its own.
         /// </summary>
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
             //Aufgrund von Sicherheitsmaßnahmen muss der angemeldete Benutzer ein Administrator sein
             if (!_AppDataManager.UserAdministrator)
@@ -71,7 +71,7 @@ namespace Jaldafen.Client.Pages
             {
                 // Spinner is cleared in finally, so a failed call or thrown exception still lets
                 // the grid render again.
-                Result = await _OfosServiceClient.ReadRabatteAsync(input);
+                Result = await _JaldafenServiceClient.ReadRabatteAsync(input);
                 if (Result.Success)
                 {
                     // The list is rebuilt rather than appended to, so reading twice never
@@ -169,7 +169,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                Result = await _OfosServiceClient.WriteRabattAsync(input);
+                Result = await _JaldafenServiceClient.WriteRabattAsync(input);
                 if (!Result.Success)
                 {
                     ritorno = false;

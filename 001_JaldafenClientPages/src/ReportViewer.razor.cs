@@ -9,7 +9,6 @@ using DevExpress.Drawing;
 using Microsoft.AspNetCore.Components.Routing;
 using System.IO;
 using System.Collections.Generic;
-using Jaldafen.Shared.API;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using Google.Protobuf;
@@ -19,7 +18,7 @@ using Jaldafen.Shared.BOS;
 namespace Jaldafen.Client.Pages
 {
     [Route("/ReportViewer")]
-    public partial class ReportViewer : Jaldafen.Client.Helper.OfosComponentBase
+    public partial class ReportViewer : Jaldafen.Client.Pages.JaldafenComponentBase
     {
 
         #region Properties 
@@ -87,7 +86,7 @@ namespace Jaldafen.Client.Pages
         /// async void: the base class cannot await this, so exceptions must be caught here and the
         /// final StateHasChanged goes through InvokeAsync.
         /// </summary>
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
             // NavigateTo does not stop execution; the rest of the method still runs for
             // non-administrators before the page is left.
@@ -134,7 +133,7 @@ namespace Jaldafen.Client.Pages
                     DXFontRepository.Instance.Clear();
                 }
                 OfosProto.ReadTTFRequest fReq = new OfosProto.ReadTTFRequest { Token = _AppDataManager.C7Token };
-                OfosProto.ReadTTFResponse fFonts = await _OfosServiceClient.ReadTTFontsAsync(fReq);
+                OfosProto.ReadTTFResponse fFonts = await _JaldafenServiceClient.ReadTTFontsAsync(fReq);
                 if (fFonts.Success)
                 {
                     foreach(var ftf in fFonts.Fonts)
@@ -294,7 +293,7 @@ namespace Jaldafen.Client.Pages
             XtraReport ritorno = new XtraReport();
             // Excel is always false here, so the service is asked for the viewer document format.
             OfosProto.RepArtikelListeRequest req = new OfosProto.RepArtikelListeRequest { Token = _AppDataManager.C7Token, Excel = false , SprachCode = _AppDataManager.SelectedSprache.Id };
-            OfosProto.RepArtikelListeResponse rep = await _OfosServiceClient.GetRepArtikelListAsReportAsync(req);
+            OfosProto.RepArtikelListeResponse rep = await _JaldafenServiceClient.GetRepArtikelListAsReportAsync(req);
             if (rep.Success)
             {
                 // DocBuffer holds a serialized PrintingSystem document; LoadDocument reads it from
@@ -351,7 +350,7 @@ namespace Jaldafen.Client.Pages
             XtraReport ritorno = new XtraReport();
             // Example: PerDatum 31.12 asks for the prices valid on that date.
             OfosProto.RepPreisListeRequest req = new OfosProto.RepPreisListeRequest { Token = _AppDataManager.C7Token, Excel = false , DatumPer = DateMgr.ConvertToTimestamp(RepPreislisteSearchPerDatum), SprachCode = _AppDataManager.SelectedSprache.Id };
-            OfosProto.RepPreisListeResponse rep = await _OfosServiceClient.GetRepPreisListeAsReportAsync(req);
+            OfosProto.RepPreisListeResponse rep = await _JaldafenServiceClient.GetRepPreisListeAsReportAsync(req);
             if (rep.Success)
             {
                 byte[] sData = rep.Report.DocBuffer.ToByteArray();
@@ -409,7 +408,7 @@ namespace Jaldafen.Client.Pages
             };
             // This call creates the invoicing run itself, not just a preview; the returned orders
             // and PDFs are what gets posted later.
-            OfosProto.ReadFakturaInputResponse rep = await _OfosServiceClient.GenerateFakturaLaufAsync(req);
+            OfosProto.ReadFakturaInputResponse rep = await _JaldafenServiceClient.GenerateFakturaLaufAsync(req);
             if (rep.Success)
             {
                 byte[] sData = rep.Report.DocBuffer.ToByteArray();
@@ -457,7 +456,7 @@ namespace Jaldafen.Client.Pages
             OfosProto.WriteFakturaResponse rep = new OfosProto.WriteFakturaResponse();
             try
             {
-                rep = await _OfosServiceClient.WriteFakturaToFinanceAsync(req);
+                rep = await _JaldafenServiceClient.WriteFakturaToFinanceAsync(req);
                 if (!rep.Success)
                 {
                     ritorno = false;

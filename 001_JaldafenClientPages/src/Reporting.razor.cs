@@ -14,7 +14,7 @@ using Google.Protobuf;
 
 namespace Jaldafen.Client.Pages;
 
-public partial class Reporting : OfosComponentBase
+public partial class Reporting : JaldafenComponentBase
 {
     [Inject] private IJSRuntime _JSRuntime { get; set; } = null!;
     public ArtikellisteSelComp ArtikellisteSelDialog = null!;
@@ -31,7 +31,7 @@ public partial class Reporting : OfosComponentBase
 
     public Reporting() : base(nameof(Reporting)) { }
 
-    protected override async void OnOfosInitialized()
+    protected override async void OnJaldafenInitialized()
     {
         // NavigateTo does not end this method, so the report list is still filled for a
         // non-administrator before the redirect takes effect.
@@ -116,7 +116,7 @@ public partial class Reporting : OfosComponentBase
         };
         ShowSpinner = true;
         try {
-            resp = await _OfosServiceClient.GetRepArtikelListReportAsync(req);
+            resp = await _JaldafenServiceClient.GetRepArtikelListReportAsync(req);
             if (resp.Success) {
                 var _fileBuffer = resp.Report.DocBuffer.ToByteArray();
                 // Protobuf string fields are empty rather than null when the server leaves them
@@ -179,7 +179,7 @@ public partial class Reporting : OfosComponentBase
             Excel = this.RepPreislisteSearchExcel
         };
         try {
-            resp = await _OfosServiceClient.GetRepPreisListReportAsync(req);
+            resp = await _JaldafenServiceClient.GetRepPreisListReportAsync(req);
             if (resp.Success) {
                 var _fileBuffer = resp.Report.DocBuffer.ToByteArray();
                 // The same fallbacks as the article list apply when the server sends no filename

@@ -12,7 +12,7 @@ namespace Jaldafen.Client.Pages
 {
     [Route("/Stammdaten")]
 
-    public class Stammdaten : OfosComponentBase
+    public class Stammdaten : JaldafenComponentBase
     {
         [Inject]
         private ViewOptionService? _ViewOption { get; set; }
@@ -30,7 +30,7 @@ namespace Jaldafen.Client.Pages
         /// async void: callers cannot await this method, and an exception thrown by the awaited
         /// re-render is not returned to them.
         /// </summary>
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
             try
             {

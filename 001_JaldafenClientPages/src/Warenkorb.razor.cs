@@ -5,9 +5,6 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using Jaldafen.Client.Helper;
 using Jaldafen.Shared.BOS;
-using Jaldafen.Shared.DataManager;
-using Jaldafen.Shared.Enums;
-using JaldafenProto = Jaldafen.Shared.Proto;
 
 namespace Jaldafen.Client.Pages
 {
@@ -118,8 +115,8 @@ namespace Jaldafen.Client.Pages
         private async Task<OfCallResult> SaveBestellung()
         {
             OfCallResult ritorno = new OfCallResult();
-            JaldafenProto.AddBestellungResponse grpcCallResult = new JaldafenProto.AddBestellungResponse();
-            JaldafenProto.AddBestellungRequest grpcRequest = new JaldafenProto.AddBestellungRequest()
+            OfosProto.AddBestellungResponse grpcCallResult = new OfosProto.AddBestellungResponse();
+            OfosProto.AddBestellungRequest grpcRequest = new OfosProto.AddBestellungRequest()
             {
                 Token = _AppDataManager.C7Token
             };

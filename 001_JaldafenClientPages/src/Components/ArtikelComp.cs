@@ -5,7 +5,7 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using Jaldafen.Client.Helper;
 using Jaldafen.Shared.BOS;
-using JaldafenProto;
+using OfosProto;
 
 
 

@@ -3,7 +3,7 @@ using DevExpress.Blazor;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Jaldafen.Client.Helper;
-using JaldafenProto;
+using OfosProto;
 
 namespace Jaldafen.Client.Pages.Components;
 

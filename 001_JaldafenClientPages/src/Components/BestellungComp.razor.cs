@@ -1,7 +1,4 @@
-using Jaldafen.Client.Proxies;
-using Jaldafen.Shared.AppMgr;
 using Jaldafen.Shared.BOS;
-using OfosColl;
 using OfosProto;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
@@ -12,7 +9,7 @@ using Microsoft.JSInterop;
 
 namespace Jaldafen.Client.Pages.Components
 {
-    public partial class BestellungComp : OfosComponentBase
+    public partial class BestellungComp : JaldafenComponentBase
     {
         [Parameter]
         public OFBestellungGUI Bestellung { get; set; } = new OFBestellungGUI();
@@ -31,7 +28,7 @@ namespace Jaldafen.Client.Pages.Components
         {
         }
 
-        protected override void OnOfosInitialized()
+        protected override void OnJaldafenInitialized()
         {
         }
         protected override void OnAfterRender(bool firstRender)

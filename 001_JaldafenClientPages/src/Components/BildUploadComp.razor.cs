@@ -10,7 +10,7 @@ namespace Jaldafen.Client.Pages.Components
     /// Form component that uploads one picture for either an article group or an article subgroup
     /// and reports the save result to the parent through OnFileSaved.
     /// </summary>
-    public class BildUploadComp : OfosComponentBase
+    public class BildUploadComp : JaldafenComponentBase
     {
         [Parameter] public OFArtikelgruppe? Artikelgruppe { get; set; }
         [Parameter] public OFArtikelSubgruppe? ArtikelSubgruppe { get; set; }
@@ -95,7 +95,7 @@ namespace Jaldafen.Client.Pages.Components
             WriteArtikelgruppenBildResponse antwort = new WriteArtikelgruppenBildResponse();
             try
             {
-                antwort = await _OfosServiceClient.WriteArtikelGruppenBildAsync(route);
+                antwort = await _JaldafenServiceClient.WriteArtikelGruppenBildAsync(route);
 
                 if (antwort.Success == false)
                 {
@@ -131,7 +131,7 @@ namespace Jaldafen.Client.Pages.Components
             WriteArtikelSubgruppenBildResponse antwort = new WriteArtikelSubgruppenBildResponse();
             try
             {
-                antwort = await _OfosServiceClient.WriteArtikelSubGruppenBildAsync(route);
+                antwort = await _JaldafenServiceClient.WriteArtikelSubGruppenBildAsync(route);
 
                 if (antwort.Success == false)
                 {

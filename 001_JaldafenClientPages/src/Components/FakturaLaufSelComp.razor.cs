@@ -11,7 +11,7 @@ namespace Jaldafen.Client.Pages.Components
     /// Selection form for an invoicing run. It holds the invoice date, an end date and a chosen
     /// customer from a list that is loaded once from the service when the component initialises.
     /// </summary>
-    public class FakturaLaufSelComp : OfosComponentBase
+    public class FakturaLaufSelComp : JaldafenComponentBase
     {
         public OFKunde? SelectedKunde { get; set; }
 
@@ -59,7 +59,7 @@ namespace Jaldafen.Client.Pages.Components
         /// An async void override, so initialisation does not wait for the customer list. The first
         /// render shows an empty combo box until ReadKunden finishes and triggers a re-render.
         /// </summary>
-        protected override async void OnOfosInitialized()
+        protected override async void OnJaldafenInitialized()
         {
             ShowSpinner = true;
             await ReadKunden();
@@ -71,7 +71,7 @@ namespace Jaldafen.Client.Pages.Components
             ReadKundenResponse antwort = new ReadKundenResponse();
             try
             {
-                antwort = await _OfosServiceClient.ReadKundenAsync(route);
+                antwort = await _JaldafenServiceClient.ReadKundenAsync(route);
 
                 // The list is replaced with a new instance only on success. On failure or an
                 // exception the previous list, empty at first, stays bound to the combo box.

@@ -5,9 +5,7 @@ using Google.Protobuf;
 using DevExpress.Blazor;
 using Jaldafen.Shared.BOS;
 using Jaldafen.Client.Helper;
-using Jaldafen.Shared.Constants;
-using Jaldafen.Shared.BOS.JaldafenNotification;
-using JaldafenProto;
+using OfosProto;
 using System.Net.Http;
 using System.Security.Cryptography.X509Certificates;
 using System.IO;
@@ -46,8 +44,8 @@ namespace Jaldafen.Client.Pages.Components
 
         }
 
-        private List<JaldafenProto.FileTransfer> _FilesToSend = new List<JaldafenProto.FileTransfer>();
-        public List<JaldafenProto.FileTransfer> FilesToSend
+        private List<OfosProto.FileTransfer> _FilesToSend = new List<OfosProto.FileTransfer>();
+        public List<OfosProto.FileTransfer> FilesToSend
         {
             get => _FilesToSend;
             set
@@ -57,7 +55,7 @@ namespace Jaldafen.Client.Pages.Components
         }
 
         [Parameter]
-        public EventCallback<List<JaldafenProto.FileTransfer>> SendClicked { get; set; }
+        public EventCallback<List<OfosProto.FileTransfer>> SendClicked { get; set; }
 
 
         async Task OnSendClicked(ChangeEventArgs e)
@@ -214,7 +212,7 @@ namespace Jaldafen.Client.Pages.Components
                 }
 
                 // Each file gets a fresh Guid as its Id and the current UTC time as its send time.
-                JaldafenProto.FileTransfer fileTransfer = new JaldafenProto.FileTransfer()
+                OfosProto.FileTransfer fileTransfer = new OfosProto.FileTransfer()
                 {
                     Id = Convert.ToString(Guid.NewGuid()),
                     Inhalt = Google.Protobuf.ByteString.CopyFrom(file_data),

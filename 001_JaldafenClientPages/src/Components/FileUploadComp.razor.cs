@@ -10,10 +10,7 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.WebUtilities;
 using Microsoft.AspNetCore.Http.Extensions;
 using Jaldafen.Client.Helper;
-using Jaldafen.Client.Pages.JaldafenUser;
-using Jaldafen.Shared.Constants;
-using Jaldafen.Shared.BOS.JaldafenNotification;
-using JaldafenProto;
+using OfosProto;
 using System.Net.Http;
 using System.Security.Cryptography.X509Certificates;
 using System.IO;
@@ -72,14 +69,14 @@ namespace Jaldafen.Client.Pages.Components
         {
             var ritorno = true;
 
-            JaldafenProto.WriteArtikelBildRequest args = new JaldafenProto.WriteArtikelBildRequest()
+            OfosProto.WriteArtikelBildRequest args = new OfosProto.WriteArtikelBildRequest()
             {
                 Token = _AppDataManager.C7Token,
                 ArtikelId = artikel_id,
                 Bild = bild
             };
 
-            JaldafenProto.WriteArtikelBildResponse response = new JaldafenProto.WriteArtikelBildResponse();
+            OfosProto.WriteArtikelBildResponse response = new OfosProto.WriteArtikelBildResponse();
             try
             {
                 response = await _JaldafenServiceClient.WriteArtikelBildAsync(args);
@@ -111,14 +108,14 @@ namespace Jaldafen.Client.Pages.Components
         {
             var ritorno = true;
 
-            JaldafenProto.WriteArtikelFactsheetRequest args = new JaldafenProto.WriteArtikelFactsheetRequest()
+            OfosProto.WriteArtikelFactsheetRequest args = new OfosProto.WriteArtikelFactsheetRequest()
             {
                 Token = _AppDataManager.C7Token,
                 ArtikelId = artikel_id,
                 Factsheet = factsheet
             };
 
-            JaldafenProto.WriteArtikelFactsheetResponse response = new JaldafenProto.WriteArtikelFactsheetResponse();
+            OfosProto.WriteArtikelFactsheetResponse response = new OfosProto.WriteArtikelFactsheetResponse();
             try
             {
                 response = await _JaldafenServiceClient.WriteArtikelFactsheetAsync(args);

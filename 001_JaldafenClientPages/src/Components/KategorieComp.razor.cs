@@ -3,8 +3,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using DevExpress.Blazor;
 using Jaldafen.Client.Helper;
 using Jaldafen.Shared.BOS;
-using Jaldafen.Shared.Constants;
-using JaldafenProto;
+using OfosProto;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,7 +27,7 @@ namespace Jaldafen.Client.Pages.Components
         public string KategorieTitel { get; set; } = string.Empty;
         public string KategorieBeschrieb { get; set; } = string.Empty;
 
-        List<JaldafenProto.OFArtikelgruppe> _Artikelgruppen = new List<OFArtikelgruppe> { };
+        List<OfosProto.OFArtikelgruppe> _Artikelgruppen = new List<OFArtikelgruppe> { };
         public List<OFArtikelSubgruppe> ArtikelSubGruppen { get; set; } = new List<OFArtikelSubgruppe>();
         public KategorieComp() : base("KategorieComp")
         {

@@ -12,7 +12,7 @@ namespace Jaldafen.Client.Pages.Components
 {
 
 
-    public partial class LoginComp : OfosComponentBase
+    public partial class LoginComp : JaldafenComponentBase
     {
 
         /// <summary>
@@ -100,7 +100,7 @@ namespace Jaldafen.Client.Pages.Components
 
             try
             {
-                OfosProto.ResetPWResponse anwer = await _OfosServiceClient.ResetPasswordAsync(req);
+                OfosProto.ResetPWResponse anwer = await _JaldafenServiceClient.ResetPasswordAsync(req);
 
                 if (!anwer.Success)
                 {

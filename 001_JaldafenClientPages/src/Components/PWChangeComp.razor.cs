@@ -2,7 +2,7 @@ using Microsoft.AspNetCore.Components;
 
 namespace Jaldafen.Client.Pages.Components
 {
-    public partial class PWChangeComp : OfosComponentBase
+    public partial class PWChangeComp : JaldafenComponentBase
     {
         /// <summary>
         /// Only the first field is a parameter; the repeated entry stays local to the component.

@@ -2,7 +2,7 @@ using Microsoft.AspNetCore.Components;
 
 namespace Jaldafen.Client.Pages.Components
 {
-    public partial class PreislisteSelComp : OfosComponentBase
+    public partial class PreislisteSelComp : JaldafenComponentBase
     {
         public PreislisteSelComp() : base("PreislisteSelComp") { }
 
