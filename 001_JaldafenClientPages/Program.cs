@@ -1,6 +1,5 @@
 using Grpc.Net.Client;
 using Grpc.Net.Client.Web;
-using Jaldafen.Client.Pages;
 using Jaldafen.Client.Services;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components.WebAssembly.Hosting;
