@@ -31,7 +31,7 @@ public partial class JaldafenService
         {
             Tabelle t;
             lock (_Store.Sperre) { t = tabelle(); }
-            byte[] inhalt = excel ? Bericht.TabelleAlsExcel(t) : Bericht.TabelleAlsPdf(t, quer, SchriftOrdner());
+            byte[] inhalt = excel ? Bericht.TabelleAlsExcel(t, SchriftOrdner()) : Bericht.TabelleAlsPdf(t, quer, SchriftOrdner());
             return (new OFDocument
             {
                 DocTitle = t.Titel,

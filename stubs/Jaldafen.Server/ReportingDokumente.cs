@@ -38,9 +38,13 @@ public static class Bericht
     public static string Datum(DateTime wert) => wert.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture);
     private static string Zelle(object? wert) => wert is double d ? Betrag(d) : wert?.ToString() ?? string.Empty;
 
-    public static byte[] TabelleAlsExcel(Tabelle t)
+    /// <summary>ClosedXML measures text with the fonts it is given; loading all system fonts instead takes long.</summary>
+    private static ClosedXML.Graphics.IXLGraphicEngine? _Grafik;
+
+    public static byte[] TabelleAlsExcel(Tabelle t, string schriftOrdner)
     {
-        using var mappe = new XLWorkbook();
+        _Grafik ??= ClosedXML.Graphics.DefaultGraphicEngine.CreateOnlyWithFonts(File.OpenRead(Path.Combine(schriftOrdner, "LiberationSans-Regular.ttf")));
+        using var mappe = new XLWorkbook(new LoadOptions { GraphicEngine = _Grafik });
         IXLWorksheet blatt = mappe.Worksheets.Add(t.Titel.Length > 31 ? t.Titel[..31] : t.Titel);
         blatt.Cell(1, 1).Value = t.Titel;
         blatt.Cell(1, 1).Style.Font.Bold = true;

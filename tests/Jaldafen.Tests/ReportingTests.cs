@@ -1,5 +1,10 @@
+using Bunit;
 using ClosedXML.Excel;
+using Jaldafen.Client.Pages;
+using Jaldafen.Client.Services;
 using Jaldafen.Server;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
 using Jaldafen.Shared.Helper;
 using OfosProto;
 using UglyToad.PdfPig;
@@ -20,6 +25,92 @@ public class ReportingTests
         Id = id, KundeId = kundeId, UserId = 2, Datum = datum, Status = status,
         Zeilen = { new BestellZeile { Id = 1, ArtikelId = "10002", ArtikelBezeichnung = "Pfeffer weiss, gemahlen", Menge = 2, Preis = 8.40, SteuerId = "R", SteuerSatz = 2.6, Steuer = 0.44 } }
     };
+
+    /// <summary>A bUnit context with the program's registrations, logged in as admin.</summary>
+    internal static async Task<BunitContext> AlsAdmin(JaldafenServer server)
+    {
+        var ctx = new BunitContext();
+        ctx.JSInterop.Mode = JSRuntimeMode.Loose;
+        Jaldafen.Client.Program.AddJaldafenServices(ctx.Services, server.Server.BaseAddress, server.Server.CreateHandler());
+        AppData app = ctx.Services.GetRequiredService<AppData>();
+        app.C7Token = await server.Anmelden(server.GrpcClient(), "admin", "admin");
+        app.Angemeldet = app.UserAdministrator = true;
+        return ctx;
+    }
+
+    /// <summary>
+    /// Renders the page inside a &lt;main&gt;: the pages open with a &lt;head&gt; element, and markup that
+    /// starts with one is parsed by bUnit as a whole document, leaving the body out of its nodes.
+    /// </summary>
+    internal static IRenderedComponent<IComponent> ImRahmen<T>(BunitContext ctx) where T : IComponent
+        => ctx.Render(b => { b.OpenElement(0, "main"); b.OpenComponent<T>(1); b.CloseComponent(); b.CloseElement(); });
+
+    [Fact]
+    public async Task Job25_ArtikellisteUndPreislisteAlsPdfUndExcelHerunterladen()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = await AlsAdmin(server);
+        var seite = ImRahmen<Reporting>(ctx);
+        var laden = new List<(string Datei, byte[] Inhalt)>();
+        void Herunterladen(int bericht, bool excel, string? stichtag = null)
+        {
+            seite.FindAll("[role=option]")[bericht].Click();
+            seite.Find("button.orientbutton").Click();
+            if (stichtag != null) seite.Find(".dxbl-popup input.dxbl-date-edit").Change(stichtag);
+            if (excel) seite.Find(".dxbl-popup input[type=checkbox]").Change(true);
+            seite.Find(".dxbl-popup-footer button.orientbutton").Click();
+            seite.WaitForAssertion(() => Assert.Equal(laden.Count + 1, ctx.JSInterop.Invocations["downloadFromByteArray"].Count), TimeSpan.FromSeconds(20));
+            object arg = ctx.JSInterop.Invocations["downloadFromByteArray"][^1].Arguments[0]!;
+            string Feld(string name) => (string)arg.GetType().GetProperty(name)!.GetValue(arg)!;
+            laden.Add((Feld("FileName"), Convert.FromBase64String(Feld("ByteArray"))));
+            seite.WaitForAssertion(() => Assert.Empty(seite.FindAll(".dxbl-popup")));
+        }
+
+        Herunterladen(0, excel: true);
+        Herunterladen(1, excel: false, stichtag: "01.06.2023");
+        Herunterladen(1, excel: true, stichtag: "01.06.2023");
+
+        Assert.Equal(new[] { "Artikelliste.xlsx", "Preisliste_20230601.pdf", "Preisliste_20230601.xlsx" }, laden.Select(l => l.Datei));
+        Assert.Contains("11.90", PdfText(Google.Protobuf.ByteString.CopyFrom(laden[1].Inhalt)));
+        using var mappe = new XLWorkbook(new MemoryStream(laden[2].Inhalt));
+        Assert.Contains(mappe.Worksheet(1).RowsUsed(), r => r.Cell(1).GetString() == "10001" && r.Cell(6).GetDouble() == 11.90);
+    }
+
+    [Fact]
+    public async Task Job26_ViewerZeigtListenFakturiertUndVerbucht()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = await AlsAdmin(server);
+        server.Store.Bestellungen.Add(Bestellung(1, "K1000", "G", DateTime.Today));
+        var seite = ImRahmen<ReportViewer>(ctx);
+        var warten = TimeSpan.FromSeconds(20);
+        string Dokument()
+        {
+            string data = seite.Find("object.dxbl-report-document").GetAttribute("data")!;
+            return PdfText(Google.Protobuf.ByteString.FromBase64(data[(data.IndexOf(',') + 1)..data.IndexOf('#')]));
+        }
+        // The page renders again after each answer (ShowTimer), so an element found may be stale: retry.
+        void Klick(string wo) => seite.WaitForAssertion(() => seite.Find(wo).Click(), warten);
+        void Bericht(int nr)
+        {
+            seite.WaitForAssertion(() => seite.Find("select.dxbl-combobox-input").Change(nr.ToString()), warten);
+            Klick("button[title='Report aufbereiten']");
+        }
+
+        Bericht(0);
+        seite.WaitForAssertion(() => Assert.Contains("Pfeffer schwarz, ganz", Dokument()), warten);
+        Bericht(1);
+        Klick(".dxbl-popup-footer button.orientbutton");
+        seite.WaitForAssertion(() => Assert.Contains("Preis-Liste", Dokument()), warten);
+        Bericht(2);
+        Klick(".dxbl-popup-footer button.orientbutton");
+        seite.WaitForAssertion(() => Assert.Contains("Rechnung 1", Dokument()), warten);
+        Klick("button[name=BT_VERBUCHEN]");
+
+        seite.WaitForAssertion(() => Assert.Contains("Alles verbucht.", seite.Markup), warten);
+        Assert.Equal("F", server.Store.Bestellungen[0].Status);
+        Assert.Empty(seite.FindAll("button[name=BT_VERBUCHEN]"));
+    }
 
     [Fact]
     public async Task PreisListe_ZeigtDiePreiseDesStichtags()
