@@ -1,3 +1,4 @@
+using Bunit;
 using Grpc.Net.Client;
 using Grpc.Net.Client.Web;
 using Jaldafen.Server;
@@ -30,6 +31,19 @@ public sealed class JaldafenServer : WebApplicationFactory<Program>
             HttpHandler = new GrpcWebHandler(GrpcWebMode.GrpcWeb, Server.CreateHandler())
         });
         return new OfosGrpcService.OfosGrpcServiceClient(channel);
+    }
+
+    /// <summary>
+    /// A bUnit context with the client's own registrations, its gRPC client talking to this server.
+    /// </summary>
+    public BunitContext Kontext()
+    {
+        Store.Einstellungen.MailPickupDirectory = MailOrdner;
+        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(15);
+        var ctx = new BunitContext();
+        ctx.JSInterop.Mode = JSRuntimeMode.Loose;
+        Jaldafen.Client.Program.AddJaldafenServices(ctx.Services, Server.BaseAddress, Server.CreateHandler());
+        return ctx;
     }
 
     public async Task<string> Anmelden(OfosGrpcService.OfosGrpcServiceClient client, string login, string passwort)

@@ -1,0 +1,164 @@
+using Bunit;
+using Jaldafen.Client.Helper;
+using Jaldafen.Client.Pages;
+using Jaldafen.Client.Pages.Components;
+using Jaldafen.Client.Services;
+using Jaldafen.Shared.BOS;
+using Microsoft.Extensions.DependencyInjection;
+using OfosProto;
+
+namespace Jaldafen.Tests;
+
+/// <summary>
+/// Jobs 1 to 4: browsing, login and logout, the forgotten password, the customer's prices.
+/// </summary>
+public class ShopTests
+{
+    private static async Task Anmelden(IRenderedComponent<LandingPage> seite, string login, string passwort)
+    {
+        seite.FindAll("button").First(b => b.TextContent == "Anmelden").Click();
+        seite.Find("input[type=text]").Change(login);
+        seite.Find("input[type=password]").Change(passwort);
+        await seite.InvokeAsync(() => seite.FindAll("button").Last(b => b.TextContent == "Anmelden").Click());
+    }
+
+    [Fact]
+    public void Besucher_SiehtProduktlinienUndDerenArtikel()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+
+        var seite = ctx.Render<LandingPage>();
+        seite.WaitForAssertion(() => Assert.Contains("Gewürze", seite.Markup));
+        seite.FindComponents<KategorieComp>().First().Find("img").Click();
+
+        seite.WaitForAssertion(() => Assert.Contains("Artikel: 10001", seite.Markup));
+        Assert.Contains("Für Preisinformationen müssen Sie angemeldet sein.", seite.Markup);
+    }
+
+    [Fact]
+    public async Task Anmelden_FalschesPasswortWirdAbgewiesen_RichtigesMeldetAnUndAb()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        var seite = ctx.Render<LandingPage>();
+        seite.WaitForAssertion(() => Assert.Contains("Gewürze", seite.Markup));
+
+        await Anmelden(seite, "kunde", "falsch");
+        seite.WaitForAssertion(() => Assert.Contains("Zugriff verweigert!", seite.Markup));
+        seite.FindAll("button").Last(b => b.TextContent == "Abbrechen").Click();
+
+        await Anmelden(seite, "kunde", "kunde");
+        seite.WaitForAssertion(() => Assert.Contains("Abmelden", seite.Markup));
+        Assert.True(ctx.Services.GetRequiredService<AppData>().Angemeldet);
+
+        seite.FindAll("button").First(b => b.TextContent == "Abmelden").Click();
+        Assert.False(ctx.Services.GetRequiredService<AppData>().Angemeldet);
+        seite.WaitForAssertion(() => Assert.Contains("Anmelden", seite.Markup));
+    }
+
+    [Fact]
+    public async Task PasswortVergessen_NeuesPasswortWirdGemailtUndGilt()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        var login = ctx.Render<LoginComp>();
+
+        login.Find("input[type=text]").Change("kunde");
+        await login.InvokeAsync(() => login.FindAll("button").First(b => b.TextContent.StartsWith("Passwort vergessen")).Click());
+
+        login.WaitForAssertion(() => Assert.Contains("Das neue Passwort wurde an kunde zugestellt.", login.Markup));
+        string mail = File.ReadAllText(Directory.GetFiles(server.MailOrdner, "*.eml").Single());
+        string passwort = mail.Split('\n').Select(z => z.Trim()).First(z => z.Length == 10 && !z.Contains(' '));
+        var client = server.GrpcClient();
+        Assert.False((await client.LoginToServerAsync(new LoginRequest { Login = "kunde", Password = "kunde" })).Success);
+        Assert.True((await client.LoginToServerAsync(new LoginRequest { Login = "kunde", Password = passwort })).Success);
+    }
+
+    [Fact]
+    public async Task Kunde_SiehtSeineProduktlinienUndPreiseMitRabatt()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        var seite = ctx.Render<LandingPage>();
+        seite.WaitForAssertion(() => Assert.Contains("Gewürze", seite.Markup));
+
+        await Anmelden(seite, "kunde", "kunde");
+        // Only the customer's two product lines, not "Zubehör".
+        seite.WaitForAssertion(() => Assert.Equal(2, seite.FindComponents<KategorieComp>().Count));
+        Assert.DoesNotContain("Zubehör", seite.Markup);
+        seite.FindComponents<KategorieComp>().First().Find("img").Click();
+
+        // Group A price 12.50 less the seeded 5 % discount.
+        seite.WaitForAssertion(() => Assert.Contains("Fr. 11.88 (5.00% Treuerabatt)", seite.Markup));
+    }
+
+    [Fact]
+    public void ShowModus_KundeMitMehrerenLinien_KategorieUndAlleAnzeigen()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        var appData = ctx.Services.GetRequiredService<AppData>();
+        var seite = ctx.Render<LandingPage>();
+        Assert.Equal("A", seite.Instance.ShowModus);
+
+        appData.UserKunde = true;
+        appData.KundenArtikelGruppen = new List<OFArtikelgruppe> { new() { Id = "01" }, new() { Id = "02" } };
+        Assert.Equal("K", seite.Instance.ShowModus);
+        seite.Instance.ArtikelkatId = "01";
+        Assert.Equal("P", seite.Instance.ShowModus);
+        seite.Instance.ShowThemAll = true;
+        Assert.Equal("A", seite.Instance.ShowModus);
+        Assert.Equal("P", seite.Instance.ShowModus);
+    }
+
+    [Fact]
+    public void AppData_SteuersatzUndRabatt_NachGueltigkeit()
+    {
+        var appData = new AppData
+        {
+            SteuerSaetze = new List<OFSteuerSatzGUI>
+            {
+                new() { SteuerId = "N", SteuerSatz = 7.7m, GueltigVon = new DateTime(2018, 1, 1), GueltigBis = new DateTime(2023, 12, 31) },
+                new() { SteuerId = "N", SteuerSatz = 8.1m, GueltigVon = new DateTime(2024, 1, 1) }
+            },
+            KundenRabatte = new List<OFRabattGUI> { new() { Prozent = 10m, GueltigVon = new DateTime(2024, 1, 1), GueltigBis = new DateTime(2024, 6, 30) } }
+        };
+
+        Assert.Equal(7.7m, appData.GetSteuersatz("N", new DateTime(2023, 12, 31)).SteuerSatz);
+        Assert.Equal(8.1m, appData.GetSteuersatz("N", new DateTime(2030, 5, 1)).SteuerSatz);
+        Assert.Equal(0m, appData.GetSteuersatz("X", DateTime.Today).SteuerSatz);
+        Assert.Equal(10m, appData.GetKundenRabatt(new DateTime(2024, 6, 30)).Prozent);
+        Assert.Equal(0m, appData.GetKundenRabatt(new DateTime(2024, 7, 1)).Prozent);
+    }
+
+    [Fact]
+    public void GetPreis_NachKundengruppe_UnbekannteGruppeGibtNull()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        var appData = ctx.Services.GetRequiredService<AppData>();
+        var artikel = new OFArtikel { ArtikelId = "1", PreisVKA = 10, PreisVKB = 12, PreisVKC = 14 };
+        var karte = ctx.Render<ArtikelComp>(p => p.Add(a => a.Artikel, artikel));
+
+        appData.Kundengruppe = "B";
+        Assert.Equal(12m, karte.Instance.GetPreis());
+        appData.Kundengruppe = "X";
+        Assert.Equal(0m, karte.Instance.GetPreis());
+    }
+
+    [Fact]
+    public void Translator_FaelltAufDenTextZurueck_LetzterTrefferGilt()
+    {
+        Translator.Translations = new List<C7TranslationEntry>
+        {
+            new() { Pagename = "P", Key = "K", Text = "eins" },
+            new() { Pagename = "P", Key = "K", Text = "zwei" }
+        };
+        Assert.Equal("zwei", Translator.Translate("P", "K", "Vorgabe"));
+        Assert.Equal("Vorgabe", Translator.Translate("P", "andere", "Vorgabe"));
+        Translator.Translations = null;
+        Assert.Equal("Vorgabe", Translator.Translate("P", "K", "Vorgabe"));
+        Translator.Translations = new List<C7TranslationEntry>();
+    }
+}
