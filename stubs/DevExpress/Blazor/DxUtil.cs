@@ -112,6 +112,7 @@ internal static class DxUtil
             ".dxbl-grid tfoot td{font-weight:bold;background:#f3f3f3}" +
             ".dxbl-pager{display:flex;gap:8px;align-items:center;margin-top:6px}" +
             ".dxbl-btn{cursor:pointer}" +
+            ".dxbl-grid td>.dxbl-btn+.dxbl-btn{margin-left:4px}" +
             "@keyframes dxbl-spin{to{transform:rotate(360deg)}}" +
             ".dxbl-loading-indicator{animation:dxbl-spin 1s linear infinite}");
         foreach (var (size, px) in new[] { ("md", 768), ("lg", 992) })
