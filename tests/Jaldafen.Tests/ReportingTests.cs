@@ -26,12 +26,10 @@ public class ReportingTests
         Zeilen = { new BestellZeile { Id = 1, ArtikelId = "10002", ArtikelBezeichnung = "Pfeffer weiss, gemahlen", Menge = 2, Preis = 8.40, SteuerId = "R", SteuerSatz = 2.6, Steuer = 0.44 } }
     };
 
-    /// <summary>A bUnit context with the program's registrations, logged in as admin.</summary>
+    /// <summary>The server's bUnit context, logged in as admin.</summary>
     internal static async Task<BunitContext> AlsAdmin(JaldafenServer server)
     {
-        var ctx = new BunitContext();
-        ctx.JSInterop.Mode = JSRuntimeMode.Loose;
-        Jaldafen.Client.Program.AddJaldafenServices(ctx.Services, server.Server.BaseAddress, server.Server.CreateHandler());
+        var ctx = server.Kontext();
         AppData app = ctx.Services.GetRequiredService<AppData>();
         app.C7Token = await server.Anmelden(server.GrpcClient(), "admin", "admin");
         app.Angemeldet = app.UserAdministrator = true;
@@ -59,7 +57,7 @@ public class ReportingTests
             if (stichtag != null) seite.Find(".dxbl-popup input.dxbl-date-edit").Change(stichtag);
             if (excel) seite.Find(".dxbl-popup input[type=checkbox]").Change(true);
             seite.Find(".dxbl-popup-footer button.orientbutton").Click();
-            seite.WaitForAssertion(() => Assert.Equal(laden.Count + 1, ctx.JSInterop.Invocations["downloadFromByteArray"].Count), TimeSpan.FromSeconds(20));
+            seite.WaitForAssertion(() => Assert.Equal(laden.Count + 1, ctx.JSInterop.Invocations["downloadFromByteArray"].Count));
             object arg = ctx.JSInterop.Invocations["downloadFromByteArray"][^1].Arguments[0]!;
             string Feld(string name) => (string)arg.GetType().GetProperty(name)!.GetValue(arg)!;
             laden.Add((Feld("FileName"), Convert.FromBase64String(Feld("ByteArray"))));
@@ -83,31 +81,30 @@ public class ReportingTests
         using var ctx = await AlsAdmin(server);
         server.Store.Bestellungen.Add(Bestellung(1, "K1000", "G", DateTime.Today));
         var seite = ImRahmen<ReportViewer>(ctx);
-        var warten = TimeSpan.FromSeconds(20);
         string Dokument()
         {
             string data = seite.Find("object.dxbl-report-document").GetAttribute("data")!;
             return PdfText(Google.Protobuf.ByteString.FromBase64(data[(data.IndexOf(',') + 1)..data.IndexOf('#')]));
         }
         // The page renders again after each answer (ShowTimer), so an element found may be stale: retry.
-        void Klick(string wo) => seite.WaitForAssertion(() => seite.Find(wo).Click(), warten);
+        void Klick(string wo) => seite.WaitForAssertion(() => seite.Find(wo).Click());
         void Bericht(int nr)
         {
-            seite.WaitForAssertion(() => seite.Find("select.dxbl-combobox-input").Change(nr.ToString()), warten);
+            seite.WaitForAssertion(() => seite.Find("select.dxbl-combobox-input").Change(nr.ToString()));
             Klick("button[title='Report aufbereiten']");
         }
 
         Bericht(0);
-        seite.WaitForAssertion(() => Assert.Contains("Pfeffer schwarz, ganz", Dokument()), warten);
+        seite.WaitForAssertion(() => Assert.Contains("Pfeffer schwarz, ganz", Dokument()));
         Bericht(1);
         Klick(".dxbl-popup-footer button.orientbutton");
-        seite.WaitForAssertion(() => Assert.Contains("Preis-Liste", Dokument()), warten);
+        seite.WaitForAssertion(() => Assert.Contains("Preis-Liste", Dokument()));
         Bericht(2);
         Klick(".dxbl-popup-footer button.orientbutton");
-        seite.WaitForAssertion(() => Assert.Contains("Rechnung 1", Dokument()), warten);
+        seite.WaitForAssertion(() => Assert.Contains("Rechnung 1", Dokument()));
         Klick("button[name=BT_VERBUCHEN]");
 
-        seite.WaitForAssertion(() => Assert.Contains("Alles verbucht.", seite.Markup), warten);
+        seite.WaitForAssertion(() => Assert.Contains("Alles verbucht.", seite.Markup));
         Assert.Equal("F", server.Store.Bestellungen[0].Status);
         Assert.Empty(seite.FindAll("button[name=BT_VERBUCHEN]"));
     }
