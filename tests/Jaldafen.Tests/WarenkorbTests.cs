@@ -1,31 +1,139 @@
+using System.Globalization;
+using Bunit;
+using DevExpress.Blazor;
+using Jaldafen.Client.Pages;
+using Jaldafen.Client.Pages.Components;
+using Jaldafen.Client.Services;
+using Jaldafen.Shared.BOS;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
 using OfosProto;
 
 namespace Jaldafen.Tests;
 
 /// <summary>
-/// The cart (jobs 5 and 7) and the rules it rests on.
+/// Jobs 5 and 7: an article into the cart, the cart with remove, clear and send; and the rules they rest on.
 /// </summary>
 public class WarenkorbTests
 {
+    /// <summary>Logs the seeded customer in on the landing page and opens the line "Gewürze".</summary>
+    private static async Task<IRenderedComponent<LandingPage>> KundeImShop(BunitContext ctx)
+    {
+        var seite = ctx.Render<LandingPage>();
+        seite.WaitForAssertion(() => Assert.Contains("Gewürze", seite.Markup));
+        seite.FindAll("button").First(b => b.TextContent == "Anmelden").Click();
+        seite.Find("input[type=text]").Change("kunde");
+        seite.Find("input[type=password]").Change("kunde");
+        await seite.InvokeAsync(() => seite.FindAll("button").Last(b => b.TextContent == "Anmelden").Click());
+        seite.WaitForAssertion(() => Assert.Equal(2, seite.FindComponents<KategorieComp>().Count));
+        seite.FindComponents<KategorieComp>().First().Find("img").Click();
+        seite.WaitForAssertion(() => Assert.Contains("Artikel: 10002", seite.Markup));
+        return seite;
+    }
+
+    /// <summary>Orders an article from its card: Bestellen, the quantity, Bestellen in the popup.</summary>
+    private static void Bestellen(IRenderedComponent<LandingPage> seite, string artikelId, string menge)
+    {
+        var karte = seite.FindComponents<ArtikelComp>().Single(k => k.Instance.Artikel.ArtikelId == artikelId);
+        karte.FindAll("button").First(b => b.TextContent.Trim() == "Bestellen").Click();
+        karte.Find(".dxbl-spin-edit input").Change(menge);
+        karte.FindAll(".dxbl-popup-footer button").First(b => b.TextContent.Trim() == "Bestellen").Click();
+    }
+
+    private static bool HatButton(IRenderedComponent<LandingPage> seite, string text) =>
+        seite.FindAll("button").Any(b => b.TextContent.Trim() == text);
+
     [Fact]
-    public async Task AddBestellung_SpeichertDenWarenkorbAlsEineBestellungDesKunden()
+    public async Task Kunde_BestelltEinenArtikelInDenWarenkorb()
     {
         using var server = new JaldafenServer();
-        var client = server.GrpcClient();
-        string token = await server.Anmelden(client, "kunde", "kunde");
-        var request = new AddBestellungRequest { Token = token };
-        request.Bestellungen.Add(new OFBestellung { ArtikelId = "10001", Menge = 3, Preis = 11.875, Rabatt = 1.78, Total = 34.55, SteuerSatz = 2.6, Steuer = 0.88 });
-        request.Bestellungen.Add(new OFBestellung { ArtikelId = "10002", Menge = 1, Preis = 7.98, Total = 8.20 });
+        using var ctx = server.Kontext();
+        var appData = ctx.Services.GetRequiredService<AppData>();
+        var seite = await KundeImShop(ctx);
+        Assert.False(HatButton(seite, "Warenkorb"));
 
-        AddBestellungResponse antwort = await client.AddBestellungAsync(request);
+        Bestellen(seite, "10001", "3");
 
-        Assert.True(antwort.Success, antwort.Message);
+        seite.WaitForAssertion(() => Assert.True(HatButton(seite, "Warenkorb")));
+        Assert.Equal("Ihr Warenkorb enthält 1 Bestellung.", appData.WarenkorbMsg);
+        var pos = Assert.Single(appData.Warenkorb);
+        // Group A price 12.50 less 5 % = 11.875; the popup then takes the 5 % off the line once more
+        // (1.78) and adds 2.6 % tax; the total is rounded to 0.05.
+        Assert.Equal(("10001", "K1000", 3m, 11.875m, 34.70m), (pos.ArtikelId, pos.KundeId, pos.Menge, pos.Preis, pos.Total));
+        Assert.Equal((1.78125m, 2.6m), (pos.Rabatt, pos.SteuerSatz));
+    }
+
+    [Fact]
+    public async Task Warenkorb_ListetEntferntUndSchicktDieBestellungAb()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        var appData = ctx.Services.GetRequiredService<AppData>();
+        var shop = await KundeImShop(ctx);
+        Bestellen(shop, "10001", "3");
+        Bestellen(shop, "10002", "1");
+        Assert.Equal("Ihr Warenkorb enthält 2 Bestellungen.", appData.WarenkorbMsg);
+        CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
+
+        var seite = ctx.Render<Warenkorb>();
+        // The page's markup opens with a <head> block, so its DOM is searched within the form layout.
+        var korb = seite.FindComponent<DxFormLayout>();
+        Assert.Equal(2, korb.FindAll("tr.dxbl-grid-data-row").Count);
+        Assert.Contains("Pfeffer weiss, gemahlen", korb.Markup);
+        korb.FindAll("tr.dxbl-grid-data-row")[1].QuerySelector("button")!.Click();
+        korb.WaitForAssertion(() => Assert.Single(korb.FindAll("tr.dxbl-grid-data-row")));
+        // The totals row: Netto, Steuer, Total of the remaining line.
+        Assert.Equal(new[] { "33.84", "0.88", "34.70" }, korb.FindAll(".dxbl-grid-summary").Select(s => s.TextContent));
+
+        await korb.InvokeAsync(() => korb.FindAll("button").First(b => b.TextContent.Trim() == "Abschicken").Click());
+
+        seite.WaitForAssertion(() => Assert.Contains("Vielen Dank. Ihre Bestellung wurde verschickt.", seite.Markup));
+        Assert.Empty(appData.Warenkorb);
+        Assert.Equal(string.Empty, appData.WarenkorbMsg);
         var bestellung = Assert.Single(server.Store.Bestellungen);
-        Assert.Equal(("K1000", 2, "B"), (bestellung.KundeId, bestellung.UserId, bestellung.Status));
-        Assert.Equal(new[] { "10001", "10002" }, bestellung.Zeilen.Select(z => z.ArtikelId));
-        var zeile = bestellung.Zeilen[0];
-        Assert.Equal((3.0, 11.875, 1.78, 0.88, 34.55, "R"), (zeile.Menge, zeile.Preis, zeile.Rabatt, zeile.Steuer, zeile.Total, zeile.SteuerId));
-        Assert.Equal("Pfeffer schwarz, ganz", zeile.ArtikelBezeichnung);
+        var zeile = Assert.Single(bestellung.Zeilen);
+        Assert.Equal(("K1000", "B", "10001"), (bestellung.KundeId, bestellung.Status, zeile.ArtikelId));
+        Assert.Equal((3.0, 11.875, 1.78125, 34.70), (zeile.Menge, zeile.Preis, zeile.Rabatt, zeile.Total));
+    }
+
+    [Fact]
+    public void Warenkorb_LoeschenLeertIhnUndFuehrtZumShop_LeererWarenkorbAuch()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        var appData = ctx.Services.GetRequiredService<AppData>();
+        var nav = ctx.Services.GetRequiredService<NavigationManager>();
+        appData.Warenkorb.Add(new OFBestellungGUI { Id = 1, ArtikelId = "10001", Menge = 1, Preis = 12.5m, Total = 12.5m });
+
+        // The page's markup opens with a <head> block, so its DOM is searched within the form layout.
+        var korb = ctx.Render<Warenkorb>().FindComponent<DxFormLayout>();
+        korb.FindAll("button").First(b => b.TextContent.Trim() == "Warenkorb löschen").Click();
+
+        Assert.Empty(appData.Warenkorb);
+        Assert.EndsWith("/LandingPage", nav.Uri);
+        nav.NavigateTo("/Warenkorb");
+        ctx.Render<Warenkorb>();
+        Assert.EndsWith("/LandingPage", nav.Uri);
+    }
+
+    [Fact]
+    public void BestellungComp_RechnetRabattSteuerUndGerundetesTotalBeiNeuerMenge()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        var appData = ctx.Services.GetRequiredService<AppData>();
+        appData.KundenRabatte = new List<OFRabattGUI> { new() { Bezeichnung = "Aktion", Prozent = 10m, GueltigVon = new DateTime(2020, 1, 1) } };
+        appData.SteuerSaetze = new List<OFSteuerSatzGUI> { new() { SteuerId = "N", SteuerSatz = 8.1m, Bezeichnung = "MWST", GueltigVon = new DateTime(2020, 1, 1) } };
+        var bestellung = new OFBestellungGUI { Menge = 1m, Preis = 20m };
+
+        var dialog = ctx.Render<BestellungComp>(p => p
+            .Add(c => c.Bestellung, bestellung)
+            .Add(c => c.Artikel, new OFArtikel { ArtikelId = "1", Bezeichnung = "Zimt", SteuerId = "N" }));
+        dialog.Find(".dxbl-spin-edit input").Change("3");
+
+        // 3 x 20.00 = 60.00, 10 % = 6.00 off, 54.00 net, 8.1 % = 4.374 tax, 58.374 rounds to 58.35.
+        Assert.Equal((6m, 54m, 4.374m, 58.35m), (bestellung.Rabatt, dialog.Instance.TotalNetto, bestellung.Steuer, bestellung.Total));
+        Assert.Contains("Sie geniessen Aktion 10", dialog.Markup);
     }
 
     [Fact]
