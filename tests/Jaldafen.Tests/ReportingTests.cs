@@ -64,13 +64,15 @@ public class ReportingTests
             seite.WaitForAssertion(() => Assert.Empty(seite.FindAll(".dxbl-popup")));
         }
 
+        Herunterladen(0, excel: false);
         Herunterladen(0, excel: true);
         Herunterladen(1, excel: false, stichtag: "01.06.2023");
         Herunterladen(1, excel: true, stichtag: "01.06.2023");
 
-        Assert.Equal(new[] { "Artikelliste.xlsx", "Preisliste_20230601.pdf", "Preisliste_20230601.xlsx" }, laden.Select(l => l.Datei));
-        Assert.Contains("11.90", PdfText(Google.Protobuf.ByteString.CopyFrom(laden[1].Inhalt)));
-        using var mappe = new XLWorkbook(new MemoryStream(laden[2].Inhalt));
+        Assert.Equal(new[] { "Artikelliste.pdf", "Artikelliste.xlsx", "Preisliste_20230601.pdf", "Preisliste_20230601.xlsx" }, laden.Select(l => l.Datei));
+        Assert.Contains("Safranfäden (ausgelaufen)", PdfText(Google.Protobuf.ByteString.CopyFrom(laden[0].Inhalt)));
+        Assert.Contains("11.90", PdfText(Google.Protobuf.ByteString.CopyFrom(laden[2].Inhalt)));
+        using var mappe = new XLWorkbook(new MemoryStream(laden[3].Inhalt));
         Assert.Contains(mappe.Worksheet(1).RowsUsed(), r => r.Cell(1).GetString() == "10001" && r.Cell(6).GetDouble() == 11.90);
     }
 
