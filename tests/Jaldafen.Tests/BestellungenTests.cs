@@ -1,0 +1,133 @@
+using Jaldafen.Server;
+using Jaldafen.Shared.Helper;
+using OfosProto;
+
+namespace Jaldafen.Tests;
+
+/// <summary>
+/// Rules of the orders and the customer dashboard (jobs 21 and 22): search criteria, status
+/// handling, the turnover figures, the contact history.
+/// </summary>
+public class BestellungenTests
+{
+    /// <summary>Puts an order of one line (total incl. tax) straight into the store.</summary>
+    internal static Bestellung Bestellen(JaldafenServer server, string kundeId, DateTime datum, double total, string status = "B")
+    {
+        lock (server.Store.Sperre)
+        {
+            var b = new Bestellung { Id = server.Store.NaechsteBestellId(), KundeId = kundeId, UserId = 2, Datum = datum, Status = status };
+            b.Zeilen.Add(new BestellZeile { Id = 1, ArtikelId = "10001", ArtikelBezeichnung = "Pfeffer schwarz, ganz", Menge = 1, Preis = total, Total = total, SteuerId = "R", SteuerSatz = 2.6 });
+            server.Store.Bestellungen.Add(b);
+            return b;
+        }
+    }
+
+    [Fact]
+    public async Task ReadBestellungen_FiltertNachKundeOffenenUndDatumTageweise()
+    {
+        using var server = new JaldafenServer();
+        var client = server.GrpcClient();
+        string token = await server.Anmelden(client, "admin", "admin");
+        int jahr = DateTime.Today.Year;
+        Bestellung spaet = Bestellen(server, "K1000", new DateTime(jahr, 12, 31, 18, 0, 0), 10);
+        Bestellen(server, "K1000", new DateTime(jahr, 3, 1), 20, "F");
+        Bestellen(server, "K1000", new DateTime(jahr - 1, 6, 1), 30);
+        Bestellen(server, "K2000", new DateTime(jahr, 3, 1), 40);
+
+        ReadBestellungResponse antwort = await client.ReadBestellungenAsync(new ReadBestellungRequest
+        {
+            Token = token, KundeId = "K1000", NurOffene = true,
+            DatumVon = DateMgr.ConvertToTimestamp(new DateTime(jahr, 1, 1)), DatumBis = DateMgr.ConvertToTimestamp(new DateTime(jahr, 12, 31))
+        });
+
+        // The order of 31.12. evening lies in a range ending 31.12. 00:00; the invoiced one, last
+        // year's and the other customer's are left out. The address comes from the customer user.
+        OFKomplettBestellung b = Assert.Single(antwort.Bestellungen);
+        Assert.Equal(spaet.Id, b.Id);
+        Assert.Equal("Gewürzhaus Muster AG", b.KundeName);
+        Assert.Equal("bestellt", b.Status.Bezeichnung);
+        Assert.Equal(1, b.AnzahlZeilen);
+    }
+
+    [Fact]
+    public async Task UpdateUndDelete_HaltenDieStatusregeln()
+    {
+        using var server = new JaldafenServer();
+        var client = server.GrpcClient();
+        string token = await server.Anmelden(client, "admin", "admin");
+        Bestellung offen = Bestellen(server, "K1000", DateTime.Today, 10);
+        Bestellung fakturiert = Bestellen(server, "K1000", DateTime.Today, 20, "F");
+        Task<UpdateBestellungResponse> Setze(Bestellung b, string status) => client.UpdateBestellungAsync(new UpdateBestellungRequest
+        {
+            Token = token, Bestellung = new OFKomplettBestellung { Id = b.Id, Status = new OFBestellStatus { Id = status }, BemerkungIntern = "x" }
+        }).ResponseAsync;
+
+        Assert.False((await Setze(offen, "X")).Success);
+        Assert.False((await Setze(offen, "F")).Success);
+        Assert.False((await Setze(fakturiert, "G")).Success);
+        Assert.True((await Setze(offen, "G")).Success);
+        Assert.False((await client.DeleteBestellungAsync(new DeleteBestellungRequest { Token = token, BestellId = fakturiert.Id })).Success);
+
+        Assert.Equal(("G", "x"), (offen.Status, offen.BemerkungIntern));
+        Assert.Equal("F", fakturiert.Status);
+        Assert.Equal(2, server.Store.Bestellungen.Count);
+    }
+
+    [Fact]
+    public async Task ReadKundenInfo_UmsatzJahrUndVorjahrUndOffenePosten()
+    {
+        using var server = new JaldafenServer();
+        var client = server.GrpcClient();
+        string token = await server.Anmelden(client, "admin", "admin");
+        Bestellen(server, "K1000", new DateTime(2025, 2, 1), 100.10);
+        Bestellen(server, "K1000", new DateTime(2025, 11, 30), 50.05, "F");
+        Bestellen(server, "K1000", new DateTime(2024, 5, 1), 70);
+        Bestellen(server, "K1000", new DateTime(2023, 5, 1), 999, "F");
+        Bestellen(server, "K2000", new DateTime(2025, 5, 1), 500);
+
+        ReadKundenInfoResponse antwort = await client.ReadKundenInfoAsync(new ReadKundenInfoRequest
+        {
+            Token = token, KundeId = "K1000", Datum = DateMgr.ConvertToTimestamp(new DateTime(2025, 6, 15))
+        });
+
+        Assert.True(antwort.Success, antwort.Message);
+        Assert.Equal((2025, 150.15, 2024, 70.0), (antwort.Info.Jahr, antwort.Info.Umsatz, antwort.Info.VorJahr, antwort.Info.UmsatzVj));
+        // open items: the orders not yet invoiced, whatever their year
+        Assert.Equal(170.10, antwort.Info.OffenePosten);
+        Assert.Equal(1000, antwort.Info.DebiNbr);
+    }
+
+    [Fact]
+    public async Task WriteKundenHistory_KenntNurBekannteKontaktartenUndKunden()
+    {
+        using var server = new JaldafenServer();
+        var client = server.GrpcClient();
+        string token = await server.Anmelden(client, "admin", "admin");
+        OFHistory Eintrag(string art) => new() { Datum = DateMgr.ConvertToTimestamp(DateTime.Today), KontaktArt = new OFKontaktart { Id = art, Bezeichnung = "Sonstiges" }, Vermerk = "Anruf" };
+
+        var unbekannteArt = await client.WriteKundenHistoryAsync(new WriteHistoryRequest { Token = token, KundeId = "K1000", HistoryEntry = Eintrag("Z") });
+        var unbekannterKunde = await client.WriteKundenHistoryAsync(new WriteHistoryRequest { Token = token, KundeId = "K9999", HistoryEntry = Eintrag("T") });
+        var neu = await client.WriteKundenHistoryAsync(new WriteHistoryRequest { Token = token, KundeId = "K1000", HistoryEntry = Eintrag("T") });
+        ReadHistoryResponse liste = await client.ReadKundenHistoryAsync(new ReadHistoryRequest { Token = token, KundeId = "K1000" });
+
+        Assert.False(unbekannteArt.Success);
+        Assert.False(unbekannterKunde.Success);
+        Assert.True(neu.Success, neu.Message);
+        // the text of the kind comes from the store, not from the client's copy
+        Assert.Equal("Telefon", Assert.Single(liste.HistoryEntries).KontaktArt.Bezeichnung);
+    }
+
+    [Fact]
+    public async Task Bestellaufrufe_SindKundenVerwehrt()
+    {
+        using var server = new JaldafenServer();
+        var client = server.GrpcClient();
+        string token = await server.Anmelden(client, "kunde", "kunde");
+        Bestellen(server, "K1000", DateTime.Today, 10);
+
+        ReadBestellungResponse antwort = await client.ReadBestellungenAsync(new ReadBestellungRequest { Token = token, KundeId = "K1000" });
+
+        Assert.False(antwort.Success);
+        Assert.Equal(JaldafenService.ZugriffVerweigert, antwort.Message);
+    }
+}
