@@ -39,7 +39,7 @@ namespace Jaldafen.Client.Pages
         /// </summary>
         public System.Globalization.CultureInfo Culture = System.Globalization.CultureInfo.GetCultureInfo("de-CH");
 
-        public Dashboard() : base(ComponentName: "Dashboard")
+        public Dashboard() : base(componentname: "Dashboard")
         {
 
         }

@@ -1,6 +1,11 @@
+using Bunit;
+using Jaldafen.Client.Pages;
+using Jaldafen.Client.Services;
 using Jaldafen.Server;
 using Jaldafen.Shared.Helper;
+using Microsoft.Extensions.DependencyInjection;
 using OfosProto;
+using UglyToad.PdfPig;
 
 namespace Jaldafen.Tests;
 
@@ -20,6 +25,88 @@ public class BestellungenTests
             server.Store.Bestellungen.Add(b);
             return b;
         }
+    }
+
+    /// <summary>A bUnit context whose AppData holds the administrator's login.</summary>
+    private static async Task<BunitContext> AlsAdmin(JaldafenServer server)
+    {
+        var ctx = server.Kontext();
+        var appData = ctx.Services.GetRequiredService<AppData>();
+        appData.C7Token = await server.Anmelden(server.GrpcClient(), "admin", "admin");
+        appData.Angemeldet = appData.UserAdministrator = true;
+        return ctx;
+    }
+
+    /// <summary>The page inside a div: bUnit's parser drops all after a leading &lt;head&gt; the page writes.</summary>
+    private static IRenderedComponent<Bunit.Rendering.ContainerFragment> ImDiv<TSeite>(BunitContext ctx) where TSeite : Microsoft.AspNetCore.Components.IComponent =>
+        ctx.Render(b => { b.OpenElement(0, "div"); b.OpenComponent<TSeite>(1); b.CloseComponent(); b.CloseElement(); });
+
+    /// <summary>Waits until the edit form has closed and the first row shows the text.</summary>
+    private static void Gespeichert(IRenderedComponent<Bunit.Rendering.ContainerFragment> seite, string text) => seite.WaitForAssertion(() =>
+    {
+        Assert.Empty(seite.FindAll(".dxbl-grid-edit-form"));
+        Assert.Contains(text, seite.Find("tr.dxbl-grid-data-row").TextContent);
+    });
+
+    [Fact]
+    public async Task Bestellungen_SuchenStatusSetzenLoeschenUndReportAlsPdf()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = await AlsAdmin(server);
+        Bestellung erste = Bestellen(server, "K1000", DateTime.Today, 61.30);
+        Bestellung zweite = Bestellen(server, "K1000", DateTime.Today, 12.50);
+        Bestellen(server, "K1000", DateTime.Today.AddYears(-1), 99);
+        var seite = ImDiv<Bestellungen>(ctx);
+        seite.WaitForAssertion(() => Assert.Equal(2, seite.FindAll("tr.dxbl-grid-data-row").Count));
+
+        await seite.InvokeAsync(() => seite.FindAll("button.dxbl-grid-edit-btn")[0].Click());
+        seite.Find(".dxbl-grid-edit-form select").Change("2");
+        seite.Find("button.dxbl-grid-save-btn").Click();
+        Gespeichert(seite, "geliefert");
+        await seite.InvokeAsync(() => seite.FindAll("button.dxbl-grid-delete-btn")[1].Click());
+        seite.WaitForAssertion(() => Assert.Single(seite.FindAll("tr.dxbl-grid-data-row")));
+        await seite.InvokeAsync(() => seite.FindAll("button").First(b => b.TextContent.Contains("Details")).Click());
+
+        seite.WaitForState(() => ctx.JSInterop.Invocations.Any(i => i.Identifier == "downloadFromByteArray"));
+        object aufruf = ctx.JSInterop.Invocations.Single(i => i.Identifier == "downloadFromByteArray").Arguments[0]!;
+        string Feld(string name) => (string)aufruf.GetType().GetProperty(name)!.GetValue(aufruf)!;
+        Assert.Equal("G", erste.Status);
+        Assert.DoesNotContain(zweite, server.Store.Bestellungen);
+        Assert.Equal($"temp.{erste.Id}.pdf", Feld("FileName"));
+        using var pdf = PdfDocument.Open(Convert.FromBase64String(Feld("ByteArray")));
+        string text = string.Join(" ", pdf.GetPages().Select(p => p.Text));
+        Assert.Contains("Gewürzhaus Muster AG", text);
+        Assert.Contains("61.30", text);
+    }
+
+    [Fact]
+    public async Task Dashboard_KundeWaehlenZahlenBestellungenUndKontakteVerwalten()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = await AlsAdmin(server);
+        Bestellen(server, "K1000", DateTime.Today, 100);
+        Bestellen(server, "K1000", DateTime.Today.AddYears(-1), 50);
+        var seite = ImDiv<Dashboard>(ctx);
+        seite.WaitForAssertion(() => Assert.Contains("K1000", seite.Find("select").TextContent));
+
+        seite.Find("select").Change("0");
+        seite.WaitForAssertion(() => Assert.Equal(2, seite.FindAll("tr.dxbl-grid-data-row").Count));
+        Assert.Equal(new[] { 50m, 100m }, seite.FindComponent<Dashboard>().Instance.ChartItems.Select(c => c.Umsatz));
+        Assert.Equal(2, seite.FindAll("rect.dxbl-chart-bar").Count);
+        Assert.Equal("+41 61 555 20 00", seite.FindAll("input").First(i => i.GetAttribute("value")?.StartsWith("+41") == true).GetAttribute("value"));
+
+        await seite.InvokeAsync(() => seite.Find("button.dxbl-grid-new-btn").Click());
+        seite.Find(".dxbl-grid-edit-form select").Change("0");
+        seite.Find(".dxbl-grid-edit-form textarea").Change("Anruf wegen Lieferung");
+        seite.Find("button.dxbl-grid-save-btn").Click();
+        Gespeichert(seite, "Telefon");
+        await seite.InvokeAsync(() => seite.Find("button.dxbl-grid-edit-btn").Click());
+        seite.Find(".dxbl-grid-edit-form textarea").Change("Rückruf erledigt");
+        seite.Find("button.dxbl-grid-save-btn").Click();
+        Gespeichert(seite, "Rückruf erledigt");
+        Assert.Equal("Rückruf erledigt", Assert.Single(server.Store.KundenKontakte).Vermerk);
+        await seite.InvokeAsync(() => seite.Find("button.dxbl-grid-delete-btn").Click());
+        seite.WaitForAssertion(() => Assert.Empty(server.Store.KundenKontakte));
     }
 
     [Fact]
