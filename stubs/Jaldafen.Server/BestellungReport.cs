@@ -1,6 +1,6 @@
 // Stand-in for the Jaldafen backend (the real backend is not part of this repo).
 // Area orders: the order report, a PDF (PDFsharp 6.2.4) written from the stored order and its
-// customer: address, date, status, the lines and the total.
+// customer: address, date, status, the lines and the total (the internal remark stays out).
 using System.Globalization;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -69,12 +69,6 @@ public static class BestellungReport
         gfx.DrawLine(XPens.Black, 50, y - 10, 550, y - 10);
         y += 4;
         Spalten(new[] { "", "Total CHF (inkl. MWST " + Zahl(bestellung.Zeilen.Sum(z => z.Steuer)) + ")", "", "", "", "", Zahl(bestellung.Total) }, fett);
-
-        if (!string.IsNullOrWhiteSpace(bestellung.BemerkungIntern))
-        {
-            y += 20;
-            Zeile("Bemerkung: " + bestellung.BemerkungIntern, text);
-        }
 
         using var strom = new MemoryStream();
         dokument.Save(strom, false);
