@@ -58,13 +58,16 @@ public class BestellungenTests
         Bestellen(server, "K1000", DateTime.Today.AddYears(-1), 99);
         var seite = ImDiv<Bestellungen>(ctx);
         seite.WaitForAssertion(() => Assert.Equal(2, seite.FindAll("tr.dxbl-grid-data-row").Count));
+        seite.Find("input.dxbl-date-edit").Change($"01.01.{DateTime.Today.Year - 1}");
+        await seite.InvokeAsync(() => seite.FindAll("button").First(b => b.TextContent == "OK").Click());
+        seite.WaitForAssertion(() => Assert.Equal(3, seite.FindAll("tr.dxbl-grid-data-row").Count));
 
         await seite.InvokeAsync(() => seite.FindAll("button.dxbl-grid-edit-btn")[0].Click());
         seite.Find(".dxbl-grid-edit-form select").Change("2");
         seite.Find("button.dxbl-grid-save-btn").Click();
         Gespeichert(seite, "geliefert");
         await seite.InvokeAsync(() => seite.FindAll("button.dxbl-grid-delete-btn")[1].Click());
-        seite.WaitForAssertion(() => Assert.Single(seite.FindAll("tr.dxbl-grid-data-row")));
+        seite.WaitForAssertion(() => Assert.Equal(2, seite.FindAll("tr.dxbl-grid-data-row").Count));
         await seite.InvokeAsync(() => seite.FindAll("button").First(b => b.TextContent.Contains("Details")).Click());
 
         seite.WaitForState(() => ctx.JSInterop.Invocations.Any(i => i.Identifier == "downloadFromByteArray"));
