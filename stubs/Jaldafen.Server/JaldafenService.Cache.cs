@@ -22,7 +22,7 @@ public partial class JaldafenService
 
     /// <summary>
     /// Before login (landing page): languages, countries, the active product lines and their
-    /// active subgroups.
+    /// active subgroups, in the request's language where translated.
     /// </summary>
     public override Task<ReadEarlyCachedDataResponse> ReadEarlyCachedData(ReadCachedDataRequest request, ServerCallContext context)
     {
@@ -32,10 +32,10 @@ public partial class JaldafenService
             antwort.Sprachen.AddRange(_Store.Sprachen.Select(s => s.ToProto()));
             antwort.Laender.AddRange(_Store.Laender.Select(l => l.ToProto()));
             var aktiveGruppen = _Store.Artikelgruppen.Where(g => g.Status == "A").ToList();
-            antwort.ArtikelGruppen.AddRange(aktiveGruppen.Select(g => g.ToProto()));
+            antwort.ArtikelGruppen.AddRange(aktiveGruppen.Select(g => GruppeUebersetzt(g, request.SprachCode)));
             antwort.ArtikelSubgruppen.AddRange(_Store.ArtikelSubgruppen
                 .Where(s => s.Status == "A" && aktiveGruppen.Any(g => g.Id == s.ArtikelKatId))
-                .Select(s => s.ToProto()));
+                .Select(s => SubgruppeUebersetzt(s, request.SprachCode)));
         }
         return Task.FromResult(antwort);
     }
@@ -79,7 +79,7 @@ public partial class JaldafenService
             antwort.Rabatte.AddRange(_Store.Rabatte.Where(r => r.KundeId == b.KundeId).Select(r => r.ToProto()));
             antwort.ArtikelGruppen.AddRange(_Store.Artikelgruppen
                 .Where(g => b.ArtikelGruppen.Contains(g.Id))
-                .Select(g => g.ToProto()));
+                .Select(g => GruppeUebersetzt(g, request.SprachCode)));
         }
         return Task.FromResult(antwort);
     }
