@@ -19,12 +19,12 @@ public partial class JaldafenService
         return b != null && b.Administrator ? b : null;
     }
 
-    /// <summary>The stored fields both group kinds share; null when they are fine.</summary>
+    /// <summary>The stored fields both group kinds share; null when they are fine. No status means active.</summary>
     private static string? GruppeFehler(string id, string status, string bezeichnung)
     {
         if (string.IsNullOrWhiteSpace(id)) return "Die Id fehlt.";
         if (string.IsNullOrWhiteSpace(bezeichnung)) return "Die Bezeichnung darf nicht leer sein.";
-        if (!GruppenStati.Contains(status)) return $"Unbekannter Status '{status}'.";
+        if (status.Length > 0 && !GruppenStati.Contains(status)) return $"Unbekannter Status '{status}'.";
         return null;
     }
 
@@ -107,7 +107,7 @@ public partial class JaldafenService
                 g = new Artikelgruppe { Id = neu!.Id.Trim() };
                 _Store.Artikelgruppen.Add(g);
             }
-            g.Status = neu!.Status;
+            g.Status = neu!.Status.Length > 0 ? neu.Status : "A";
             g.Bezeichnung = neu.Bezeichnung.Trim();
             g.Beschrieb = neu.Beschrieb;
         }
@@ -270,7 +270,7 @@ public partial class JaldafenService
             }
             s.Id = id;
             s.ArtikelKatId = neu.ArtikelKatId;
-            s.Status = neu.Status;
+            s.Status = neu.Status.Length > 0 ? neu.Status : "A";
             s.Bezeichnung = neu.Bezeichnung.Trim();
             s.Beschrieb = neu.Beschrieb;
         }
