@@ -57,10 +57,10 @@ public class WarenkorbTests
         seite.WaitForAssertion(() => Assert.True(HatButton(seite, "Warenkorb")));
         Assert.Equal("Ihr Warenkorb enthält 1 Bestellung.", appData.WarenkorbMsg);
         var pos = Assert.Single(appData.Warenkorb);
-        // Group A price 12.50 less 5 % = 11.875; the popup then takes the 5 % off the line once more
-        // (1.78) and adds 2.6 % tax; the total is rounded to 0.05.
-        Assert.Equal(("10001", "K1000", 3m, 11.875m, 34.70m), (pos.ArtikelId, pos.KundeId, pos.Menge, pos.Preis, pos.Total));
-        Assert.Equal((1.78125m, 2.6m), (pos.Rabatt, pos.SteuerSatz));
+        // Group A list price 12.50; the popup takes the 5 % off the line once (1.875) and adds
+        // 2.6 % tax; the total is rounded to 0.05.
+        Assert.Equal(("10001", "K1000", 3m, 12.50m, 36.55m), (pos.ArtikelId, pos.KundeId, pos.Menge, pos.Preis, pos.Total));
+        Assert.Equal((1.875m, 2.6m), (pos.Rabatt, pos.SteuerSatz));
     }
 
     [Fact]
@@ -83,7 +83,7 @@ public class WarenkorbTests
         korb.FindAll("tr.dxbl-grid-data-row")[1].QuerySelector("button")!.Click();
         korb.WaitForAssertion(() => Assert.Single(korb.FindAll("tr.dxbl-grid-data-row")));
         // The totals row: Netto, Steuer, Total of the remaining line.
-        Assert.Equal(new[] { "33.84", "0.88", "34.70" }, korb.FindAll(".dxbl-grid-summary").Select(s => s.TextContent));
+        Assert.Equal(new[] { "35.63", "0.93", "36.55" }, korb.FindAll(".dxbl-grid-summary").Select(s => s.TextContent));
 
         await korb.InvokeAsync(() => korb.FindAll("button").First(b => b.TextContent.Trim() == "Abschicken").Click());
 
@@ -93,7 +93,7 @@ public class WarenkorbTests
         var bestellung = Assert.Single(server.Store.Bestellungen);
         var zeile = Assert.Single(bestellung.Zeilen);
         Assert.Equal(("K1000", "B", "10001"), (bestellung.KundeId, bestellung.Status, zeile.ArtikelId));
-        Assert.Equal((3.0, 11.875, 1.78125, 34.70), (zeile.Menge, zeile.Preis, zeile.Rabatt, zeile.Total));
+        Assert.Equal((3.0, 12.50, 1.875, 36.55), (zeile.Menge, zeile.Preis, zeile.Rabatt, zeile.Total));
     }
 
     [Fact]

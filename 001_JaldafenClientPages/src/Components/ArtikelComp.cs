@@ -156,9 +156,10 @@ public class ArtikelComp : JaldafenComponentBase
 
   /// <summary>
   /// Picks the list price for customer group A, B or C; any other group yields 0. A positive
-  /// _Rabattprozent then reduces it, e.g. 80.00 at 25% gives 80 * 0.75 = 60.00.
+  /// _Rabattprozent then reduces it, e.g. 80.00 at 25% gives 80 * 0.75 = 60.00; mitRabatt false
+  /// gives the list price.
   /// </summary>
-  public decimal GetPreis()
+  public decimal GetPreis(bool mitRabatt = true)
   {
     decimal preis = 0.0M;
 
@@ -179,7 +180,7 @@ public class ArtikelComp : JaldafenComponentBase
 
     // Relies on _Rabattprozent set by OnParametersSet; before that it is 0 and the list price is
     // returned.
-    if (_Rabattprozent > 0.0M)
+    if (mitRabatt && _Rabattprozent > 0.0M)
     {
       // Rabatt
       preis = preis * (1.0M - (_Rabattprozent / 100.0M));
@@ -202,9 +203,9 @@ public class ArtikelComp : JaldafenComponentBase
   {
 
 
-    // Price is taken at click time with the current discount and copied into the new order for
-    // quantity 1, so Total equals Preis here.
-    decimal preis = GetPreis();
+    // The list price is copied into the new order for quantity 1, so Total equals Preis here;
+    // BestellungComp takes the discount off the line.
+    decimal preis = GetPreis(false);
 
     decimal menge = 1.0M;
 
