@@ -66,15 +66,11 @@ public partial class JaldafenService
         }
 
         string neuesPasswort = RandomNumberGenerator.GetString("abcdefghjkmnpqrstuvwxyzABCDEFGHJKLMNPQRSTUVWXYZ23456789", 10);
-        string betreff = "Jaldafen: Ihr neues Passwort";
-        string text = $"Guten Tag {b.Vorname} {b.Name}\r\n\r\n"
-            + $"Für Ihr Login {b.Login} wurde ein neues Passwort erstellt:\r\n\r\n"
-            + $"    {neuesPasswort}\r\n\r\n"
-            + "Bitte melden Sie sich damit an.\r\n\r\nFreundliche Grüsse\r\nJaldafen Bestellsystem";
+        var werte = new Dictionary<string, string> { ["Vorname"] = b.Vorname, ["Name"] = b.Name, ["Login"] = b.Login, ["Passwort"] = neuesPasswort };
 
         try
         {
-            SendeMail(empfaenger, betreff, text);
+            SendeEmailText(MailNeuesPasswort, empfaenger, b.SprachCode, werte);
         }
         catch (Exception ex)
         {
