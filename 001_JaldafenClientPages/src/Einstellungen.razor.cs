@@ -17,7 +17,7 @@ namespace Jaldafen.Client.Pages
     public class Einstellungen : JaldafenComponentBase
     {
 
-        public C7Settings Settings { get; set; }
+        public C7Settings Settings { get; set; } = new C7Settings();
 
         public  Einstellungen() : base("Einstellungen")
         {

@@ -1,69 +1,126 @@
+using AngleSharp.Dom;
+using Bunit;
+using DevExpress.Blazor;
+using Jaldafen.Client.Pages;
+using Jaldafen.Client.Services;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
 using OfosProto;
 
 namespace Jaldafen.Tests;
 
 /// <summary>
-/// General settings and e-mail texts (jobs 23, 24): the rules of the backend stand-in they rest on.
+/// General settings and e-mail texts (jobs 23, 24) through the real pages, and the rules of the
+/// backend stand-in they rest on.
 /// </summary>
 public class EinstellungenTests
 {
     [Fact]
-    public async Task ResetPassword_NimmtDenGeaendertenBetreffAusDemEmailText()
+    public async Task Job23_EinstellungenLesenSpeichernUndAbbrechen()
     {
         using var server = new JaldafenServer();
-        var client = server.GrpcClient();
-        string token = await server.Anmelden(client, "admin", "admin");
-        OFEmailSetting text = (await client.ReadEmailSettingsAsync(new ReadEmailSettingRequest { Token = token })).Emails.Single(e => e.EmailId == "PW_NEU");
-        text.SubjectD = "Neues Kennwort fuer {Login}";
+        using var ctx = await Seite(server, "admin");
+        var cut = ctx.Render<Einstellungen>();
+        cut.WaitForAssertion(() => Assert.Equal("Jaldafen Gewürzhandel", Feld(cut, "Absender-Name").GetAttribute("value")));
 
-        WriteEmailSettingResponse geschrieben = await client.WriteEmailSettingAsync(new WriteEmailSettingRequest { Token = token, Setting = text });
-        ResetPWResponse reset = await client.ResetPasswordAsync(new ResetPWRequest { Login = "admin" });
+        Feld(cut, "Absender-Name").Change("Jaldafen Test");
+        Feld(cut, "Port").Change("2525");
+        Knopf(cut, "Speichern").Click();
+        cut.WaitForAssertion(() => Assert.Equal(2525, server.Store.Einstellungen.SmtpPort));
+        Feld(cut, "Absender-Name").Change("Verworfen");
+        Knopf(cut, "Abbrechen").Click();
 
-        Assert.True(geschrieben.Success && reset.Success, geschrieben.Message + reset.Message);
-        string mail = File.ReadAllText(Directory.GetFiles(server.MailOrdner, "*.eml").Single());
-        Assert.Contains("Subject: Neues Kennwort fuer admin", mail);
+        Assert.Equal("Jaldafen Test", server.Store.Einstellungen.SenderFriendlyname);
+        Assert.EndsWith("/stammdaten", ctx.Services.GetRequiredService<NavigationManager>().Uri);
     }
 
     [Fact]
-    public async Task ResetPassword_SchreibtInDerSpracheDesBenutzers()
+    public async Task Einstellungen_FehlerDesServersStehtImPopup()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = await Seite(server, "admin");
+        var cut = ctx.Render<Einstellungen>();
+        cut.WaitForAssertion(() => Feld(cut, "Port"));
+
+        Feld(cut, "Port").Change("0");
+        Knopf(cut, "Speichern").Click();
+
+        cut.WaitForAssertion(() => Assert.Contains("Der Port muss", cut.FindComponent<DxPopup>().Markup));
+        Assert.Equal(25, server.Store.Einstellungen.SmtpPort);
+    }
+
+    [Fact]
+    public async Task Einstellungen_OhneAdministratorZurLandingPage()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = await Seite(server, "kunde");
+        var cut = ctx.Render<Einstellungen>();
+
+        cut.WaitForAssertion(() => Assert.Contains(Jaldafen.Server.JaldafenService.NurAdministrator, cut.FindComponent<DxPopup>().Markup));
+        Assert.EndsWith("/LandingPage", ctx.Services.GetRequiredService<NavigationManager>().Uri);
+    }
+
+    [Fact]
+    public async Task Job24_EmailTexteListenUndAendern()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = await Seite(server, "admin");
+        var cut = ctx.Render<EmailSettings>();
+        cut.WaitForAssertion(() => Assert.Equal(2, cut.FindComponent<DxGrid>().FindAll("tr.dxbl-grid-data-row").Count));
+        Assert.Empty(cut.FindComponent<DxGrid>().FindAll(".dxbl-grid-new-btn, .dxbl-grid-delete-btn"));
+
+        cut.FindComponent<DxGrid>().FindAll("tr.dxbl-grid-data-row").Single(r => r.TextContent.Contains("PW_NEU")).QuerySelector(".dxbl-grid-edit-btn")!.Click();
+        Feld(cut, "Betreff (deutsch):").Change("Ihr neues Kennwort");
+        cut.FindComponent<DxGrid>().Find(".dxbl-grid-save-btn").Click();
+
+        cut.WaitForAssertion(() => Assert.Empty(cut.FindComponent<DxGrid>().FindAll(".dxbl-grid-edit-form")));
+        Assert.Equal("Ihr neues Kennwort", server.Store.EmailTexte.Single(t => t.EmailId == "PW_NEU").SubjectD);
+    }
+
+    [Fact]
+    public async Task EmailTexte_MisslungenesSpeichernLaesstDasFormularOffen()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = await Seite(server, "admin");
+        var cut = ctx.Render<EmailSettings>();
+        cut.WaitForAssertion(() => cut.FindComponent<DxGrid>().Find(".dxbl-grid-edit-btn"));
+        cut.FindComponent<DxGrid>().Find(".dxbl-grid-edit-btn").Click();
+        ctx.Services.GetRequiredService<AppData>().C7Token = "abgelaufen";
+
+        cut.FindComponent<DxGrid>().Find(".dxbl-grid-save-btn").Click();
+
+        cut.WaitForAssertion(() => Assert.Contains(Jaldafen.Server.JaldafenService.ZugriffVerweigert, cut.FindComponent<DxPopup>().Markup));
+        Assert.Single(cut.FindComponent<DxGrid>().FindAll(".dxbl-grid-edit-form"));
+    }
+
+    [Fact]
+    public async Task ResetPassword_NimmtDenGeaendertenBetreffInDerSpracheDesBenutzers()
     {
         using var server = new JaldafenServer();
         var client = server.GrpcClient();
+        server.Store.EmailTexte.Single(t => t.EmailId == "PW_NEU").SubjectF = "Nouveau mot de passe pour {Login}";
         server.Store.BenutzerZuLogin("kunde")!.SprachCode = "fr-CH";
 
         ResetPWResponse reset = await client.ResetPasswordAsync(new ResetPWRequest { Login = "kunde" });
 
         Assert.True(reset.Success, reset.Message);
-        Assert.Contains("Bonjour Hans Muster", File.ReadAllText(Directory.GetFiles(server.MailOrdner, "*.eml").Single()));
+        string mail = File.ReadAllText(Directory.GetFiles(server.MailOrdner, "*.eml").Single());
+        Assert.Contains("Subject: Nouveau mot de passe pour kunde", mail);
+        Assert.Contains("Bonjour Hans Muster", mail);
     }
 
     [Fact]
-    public async Task WriteSettings_LehntFalschenPortAbUndLaesstDieEinstellungen()
-    {
-        using var server = new JaldafenServer();
-        var client = server.GrpcClient();
-        string token = await server.Anmelden(client, "admin", "admin");
-        C7Settings settings = (await client.ReadSettingsAsync(new ReadSettingsRequest { Token = token })).Settings;
-        settings.SmtpPort = 0;
-
-        WriteettingsResponse antwort = await client.WriteSettingsAsync(new WriteSettingsRequest { Token = token, Settings = settings });
-
-        Assert.False(antwort.Success);
-        Assert.Equal(25, server.Store.Einstellungen.SmtpPort);
-    }
-
-    [Fact]
-    public async Task Einstellungen_NurFuerAdministratoren()
+    public async Task Einstellungen_SchreibenNurFuerAdministratoren()
     {
         using var server = new JaldafenServer();
         var client = server.GrpcClient();
         string token = await server.Anmelden(client, "kunde", "kunde");
 
-        ReadSettingsResponse settings = await client.ReadSettingsAsync(new ReadSettingsRequest { Token = token });
-        ReadEmailSettingResponse texte = await client.ReadEmailSettingsAsync(new ReadEmailSettingRequest { Token = token });
+        WriteettingsResponse settings = await client.WriteSettingsAsync(new WriteSettingsRequest { Token = token, Settings = new C7Settings { SmtpPort = 26 } });
+        WriteEmailSettingResponse text = await client.WriteEmailSettingAsync(new WriteEmailSettingRequest { Token = token, Setting = new OFEmailSetting { EmailId = "PW_NEU" } });
 
-        Assert.Equal(Jaldafen.Server.JaldafenService.NurAdministrator, settings.Message);
-        Assert.False(texte.Success);
+        Assert.False(settings.Success || text.Success);
+        Assert.Equal(25, server.Store.Einstellungen.SmtpPort);
     }
 
     [Fact]
@@ -78,4 +135,26 @@ public class EinstellungenTests
         Assert.False(antwort.Success);
         Assert.Equal(2, server.Store.EmailTexte.Count);
     }
+
+    /// <summary>A bUnit context with the program's registrations, logged in as login (password = login).</summary>
+    private static async Task<BunitContext> Seite(JaldafenServer server, string login)
+    {
+        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(15);
+        var ctx = new BunitContext();
+        ctx.JSInterop.Mode = JSRuntimeMode.Loose;
+        Jaldafen.Client.Program.AddJaldafenServices(ctx.Services, server.Server.BaseAddress, server.Server.CreateHandler());
+        LoginResponse antwort = await ctx.Services.GetRequiredService<OfosGrpcService.OfosGrpcServiceClient>()
+            .LoginToServerAsync(new LoginRequest { Login = login, Password = login });
+        AppData app = ctx.Services.GetRequiredService<AppData>();
+        (app.C7Token, app.UserAdministrator, app.Angemeldet) = (antwort.Token, antwort.Administrator, antwort.Success);
+        return ctx;
+    }
+
+    // The pages' markup starts with <head>, which bUnit's parser reads as a whole document: the
+    // elements are found in the rendered child components instead.
+    private static IElement Feld(IRenderedComponent<IComponent> cut, string caption) =>
+        cut.FindComponents<DxFormLayoutItem>().Last(i => i.Instance.Caption == caption).Find("input");
+
+    private static IElement Knopf(IRenderedComponent<IComponent> cut, string text) =>
+        cut.FindComponents<DxButton>().First(b => b.Instance.Text == text).Find("button");
 }
