@@ -26,11 +26,12 @@ public class EinstellungenTests
         Feld(cut, "Absender-Name").Change("Jaldafen Test");
         Feld(cut, "Port").Change("2525");
         Knopf(cut, "Speichern").Click();
-        cut.WaitForAssertion(() => Assert.Equal(2525, server.Store.Einstellungen.SmtpPort));
+        // the page saves without rendering again: wait on the store
+        for (int i = 0; i < 150 && server.Store.Einstellungen.SmtpPort != 2525; i++) await Task.Delay(100);
         Feld(cut, "Absender-Name").Change("Verworfen");
         Knopf(cut, "Abbrechen").Click();
 
-        Assert.Equal("Jaldafen Test", server.Store.Einstellungen.SenderFriendlyname);
+        Assert.Equal(("Jaldafen Test", 2525), (server.Store.Einstellungen.SenderFriendlyname, server.Store.Einstellungen.SmtpPort));
         Assert.EndsWith("/stammdaten", ctx.Services.GetRequiredService<NavigationManager>().Uri);
     }
 
@@ -136,13 +137,10 @@ public class EinstellungenTests
         Assert.Equal(2, server.Store.EmailTexte.Count);
     }
 
-    /// <summary>A bUnit context with the program's registrations, logged in as login (password = login).</summary>
+    /// <summary>The harness's bUnit context, logged in as login (password = login).</summary>
     private static async Task<BunitContext> Seite(JaldafenServer server, string login)
     {
-        BunitContext.DefaultWaitTimeout = TimeSpan.FromSeconds(15);
-        var ctx = new BunitContext();
-        ctx.JSInterop.Mode = JSRuntimeMode.Loose;
-        Jaldafen.Client.Program.AddJaldafenServices(ctx.Services, server.Server.BaseAddress, server.Server.CreateHandler());
+        var ctx = server.Kontext();
         LoginResponse antwort = await ctx.Services.GetRequiredService<OfosGrpcService.OfosGrpcServiceClient>()
             .LoginToServerAsync(new LoginRequest { Login = login, Password = login });
         AppData app = ctx.Services.GetRequiredService<AppData>();
