@@ -10,13 +10,6 @@ namespace Jaldafen.Server;
 
 public partial class JaldafenService
 {
-    /// <summary>Administrators and Sachbearbeiter may print lists and invoice; others not.</summary>
-    private Benutzer? Auswerter(string token)
-    {
-        Benutzer? b = UserFromToken(token);
-        return b != null && (b.Administrator || b.Sachbearbeiter) ? b : null;
-    }
-
     private string SchriftOrdner()
     {
         string ordner;
@@ -31,7 +24,7 @@ public partial class JaldafenService
         {
             Tabelle t;
             lock (_Store.Sperre) { t = tabelle(); }
-            byte[] inhalt = excel ? Bericht.TabelleAlsExcel(t, SchriftOrdner()) : Bericht.TabelleAlsPdf(t, quer, SchriftOrdner());
+            byte[] inhalt = excel ? Bericht.TabelleAlsExcel(t) : Bericht.TabelleAlsPdf(t, quer);
             return (new OFDocument
             {
                 DocTitle = t.Titel,
@@ -89,7 +82,7 @@ public partial class JaldafenService
 
     private RepArtikelListeResponse ArtikelListe(RepArtikelListeRequest request, bool excel)
     {
-        if (Auswerter(request.Token) == null)
+        if (SachbearbeiterZuToken(request.Token) == null)
             return new RepArtikelListeResponse { Success = false, Message = ZugriffVerweigert };
         var (dok, fehler) = Liste(ArtikelTabelle, "Artikelliste", excel, quer: true);
         return dok == null ? new RepArtikelListeResponse { Success = false, Message = fehler } : new RepArtikelListeResponse { Success = true, Report = dok };
@@ -97,7 +90,7 @@ public partial class JaldafenService
 
     private RepPreisListeResponse PreisListe(RepPreisListeRequest request, bool excel)
     {
-        if (Auswerter(request.Token) == null)
+        if (SachbearbeiterZuToken(request.Token) == null)
             return new RepPreisListeResponse { Success = false, Message = ZugriffVerweigert };
         DateTime per = request.DatumPer == null ? DateTime.Today : DateMgr.ConvertToDateTime(request.DatumPer).Date;
         var (dok, fehler) = Liste(() => PreisTabelle(per), $"Preisliste_{per:yyyyMMdd}", excel, quer: false);
@@ -135,27 +128,6 @@ public partial class JaldafenService
         return Task.FromResult(antwort);
     }
 
-    /// <summary>The customer (a Benutzer with KundeId) of an order (call inside the lock).</summary>
-    private Benutzer? KundeVon(Bestellung b) => _Store.Benutzer.FirstOrDefault(u => u.Kunde && u.KundeId == b.KundeId);
-
-    private static OFKomplettBestellung FakturaBestellung(Bestellung b, Benutzer? k)
-    {
-        var o = new OFKomplettBestellung
-        {
-            Id = b.Id, KundeId = b.KundeId, KundeName = k?.Kundenname ?? string.Empty, KundeAnrede = k?.Anrede ?? string.Empty,
-            Adresse1 = k?.Adresse1 ?? string.Empty, Adresse2 = k?.Adresse2 ?? string.Empty, KundeLand = k?.Land ?? string.Empty,
-            KundePlz = k?.Plz ?? string.Empty, KundeOrt = k?.Ort ?? string.Empty, Datum = DateMgr.ConvertToTimestamp(b.Datum),
-            Status = new OFBestellStatus { Id = b.Status, Bezeichnung = b.Status == "G" ? "geliefert" : b.Status },
-            BemerkungIntern = b.BemerkungIntern, AnzahlZeilen = b.Zeilen.Count
-        };
-        o.Zeilen.AddRange(b.Zeilen.Select(z => new OFBestellZeile
-        {
-            Id = z.Id, ArtikelId = z.ArtikelId, ArtikelBezeichnung = z.ArtikelBezeichnung, Menge = z.Menge, Preis = z.Preis,
-            Rabatt = z.Rabatt, Total = z.Total, SteuerId = z.SteuerId, SteuerSatz = z.SteuerSatz, Steuer = z.Steuer
-        }));
-        return o;
-    }
-
     /// <summary>
     /// The delivered ("G") orders of the customer (all customers when KundeId is empty) ordered
     /// from DatumVon up to DatumBis: one invoice PDF each, and a summary document followed by the
@@ -163,7 +135,7 @@ public partial class JaldafenService
     /// </summary>
     public override Task<ReadFakturaInputResponse> GenerateFakturaLauf(ReadFakturaInputRequest request, ServerCallContext context)
     {
-        if (Auswerter(request.Token) == null)
+        if (SachbearbeiterZuToken(request.Token) == null)
             return Task.FromResult(new ReadFakturaInputResponse { Success = false, Message = ZugriffVerweigert });
         DateTime faktura = request.FakturaDatum == null ? DateTime.Today : DateMgr.ConvertToDateTime(request.FakturaDatum).Date;
         DateTime von = request.DatumVon == null ? DateTime.MinValue : DateMgr.ConvertToDateTime(request.DatumVon).Date;
@@ -171,19 +143,18 @@ public partial class JaldafenService
         try
         {
             var antwort = new ReadFakturaInputResponse { Success = true };
-            string ordner = SchriftOrdner();
             lock (_Store.Sperre)
             {
                 List<Rechnung> rechnungen = _Store.Bestellungen
                     .Where(b => b.Status == "G" && (request.KundeId == string.Empty || b.KundeId == request.KundeId)
                         && b.Datum.Date >= von && b.Datum.Date <= bis)
                     .OrderBy(b => b.KundeId).ThenBy(b => b.Id)
-                    .Select(b => new Rechnung(b, KundeVon(b), faktura))
+                    .Select(b => new Rechnung(b, _Store.KundeZuId(b.KundeId), faktura))
                     .ToList();
                 foreach (Rechnung r in rechnungen)
                 {
-                    antwort.Bestllungen.Add(FakturaBestellung(r.Bestellung, r.Kunde));
-                    antwort.Pdfs.Add(new OFFakturaPDF { BesId = r.Bestellung.Id, DocBuffer = ByteString.CopyFrom(Bericht.RechnungAlsPdf(r, _Store.Einstellungen, ordner)) });
+                    antwort.Bestllungen.Add(r.Bestellung.ToProto(r.Kunde));
+                    antwort.Pdfs.Add(new OFFakturaPDF { BesId = r.Bestellung.Id, DocBuffer = ByteString.CopyFrom(Bericht.RechnungAlsPdf(r, _Store.Einstellungen)) });
                 }
                 string kunde = request.KundeId == string.Empty ? "alle Kunden" : "Kunde " + request.KundeId;
                 string untertitel = $"Rechnungsdatum {Bericht.Datum(faktura)}, gelieferte Bestellungen bis {Bericht.Datum(bis)}, {kunde}";
@@ -192,7 +163,7 @@ public partial class JaldafenService
                     DocTitle = "Fakturierung",
                     DocFilename = $"Fakturierung_{faktura:yyyyMMdd}.pdf",
                     DocFiletype = Bericht.PdfTyp,
-                    DocBuffer = ByteString.CopyFrom(Bericht.FakturalaufAlsPdf(rechnungen, untertitel, _Store.Einstellungen, ordner))
+                    DocBuffer = ByteString.CopyFrom(Bericht.FakturalaufAlsPdf(rechnungen, untertitel, _Store.Einstellungen))
                 };
             }
             return Task.FromResult(antwort);
@@ -211,7 +182,7 @@ public partial class JaldafenService
     /// </summary>
     public override Task<WriteFakturaResponse> WriteFakturaToFinance(WriteFakturaRequest request, ServerCallContext context)
     {
-        if (Auswerter(request.Token) == null)
+        if (SachbearbeiterZuToken(request.Token) == null)
             return Task.FromResult(new WriteFakturaResponse { Success = false, Message = ZugriffVerweigert });
         if (request.Rechnungen.Count == 0)
             return Task.FromResult(new WriteFakturaResponse { Success = false, Message = "Keine Rechnungen zu verbuchen." });
@@ -232,7 +203,7 @@ public partial class JaldafenService
             {
                 OFFakturaPDF? pdf = request.Pdfs.FirstOrDefault(p => p.BesId == b.Id && !p.DocBuffer.IsEmpty);
                 b.RechnungPdf = pdf != null ? pdf.DocBuffer.ToByteArray()
-                    : Bericht.RechnungAlsPdf(new Rechnung(b, KundeVon(b), DateTime.Today), _Store.Einstellungen, SchriftOrdner());
+                    : Bericht.RechnungAlsPdf(new Rechnung(b, _Store.KundeZuId(b.KundeId), DateTime.Today), _Store.Einstellungen);
                 b.Status = "F";
             }
             return Task.FromResult(new WriteFakturaResponse { Success = true, Message = $"{bestellungen.Count} Rechnungen verbucht." });

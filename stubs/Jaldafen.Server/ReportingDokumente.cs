@@ -1,6 +1,6 @@
 // Stand-in for the Jaldafen backend (the real backend is not part of this repo).
-// Area reporting: the lists as PDF (PDFsharp 6.2.4) or Excel (ClosedXML 0.105.1), the invoices
-// and the summary of an invoicing run.
+// Area reporting: the lists as PDF (PDFsharp 6.2.4, fonts from PdfSchriften) or Excel (ClosedXML
+// 0.105.1), the invoices and the summary of an invoicing run.
 using System.Globalization;
 using ClosedXML.Excel;
 using Jaldafen.Shared.Helper;
@@ -30,7 +30,7 @@ public static class Bericht
 {
     public const string PdfTyp = "application/pdf";
     public const string ExcelTyp = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
-    private const string Schrift = "Liberation Sans";
+    private const string Schrift = "DejaVu Sans";
     private const double Rand = 40;
     private const double Zeilenhoehe = 13;
 
@@ -38,13 +38,9 @@ public static class Bericht
     public static string Datum(DateTime wert) => wert.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture);
     private static string Zelle(object? wert) => wert is double d ? Betrag(d) : wert?.ToString() ?? string.Empty;
 
-    /// <summary>ClosedXML measures text with the fonts it is given; loading all system fonts instead takes long.</summary>
-    private static ClosedXML.Graphics.IXLGraphicEngine? _Grafik;
-
-    public static byte[] TabelleAlsExcel(Tabelle t, string schriftOrdner)
+    public static byte[] TabelleAlsExcel(Tabelle t)
     {
-        _Grafik ??= ClosedXML.Graphics.DefaultGraphicEngine.CreateOnlyWithFonts(File.OpenRead(Path.Combine(schriftOrdner, "LiberationSans-Regular.ttf")));
-        using var mappe = new XLWorkbook(new LoadOptions { GraphicEngine = _Grafik });
+        using var mappe = new XLWorkbook();
         IXLWorksheet blatt = mappe.Worksheets.Add(t.Titel.Length > 31 ? t.Titel[..31] : t.Titel);
         blatt.Cell(1, 1).Value = t.Titel;
         blatt.Cell(1, 1).Style.Font.Bold = true;
@@ -76,9 +72,9 @@ public static class Bericht
         return ms.ToArray();
     }
 
-    public static byte[] TabelleAlsPdf(Tabelle t, bool quer, string schriftOrdner)
+    public static byte[] TabelleAlsPdf(Tabelle t, bool quer)
     {
-        BerichtSchriften.Verwenden(schriftOrdner);
+        PdfSchriften.Einrichten();
         var doc = new PdfDocument();
         doc.Info.Title = t.Titel;
         var seite = new Seite(doc, quer);
@@ -88,9 +84,9 @@ public static class Bericht
         return Speichern(doc);
     }
 
-    public static byte[] RechnungAlsPdf(Rechnung r, Einstellungen absender, string schriftOrdner)
+    public static byte[] RechnungAlsPdf(Rechnung r, Einstellungen absender)
     {
-        BerichtSchriften.Verwenden(schriftOrdner);
+        PdfSchriften.Einrichten();
         var doc = new PdfDocument();
         doc.Info.Title = $"Rechnung {r.Bestellung.Id}";
         ZeichneRechnung(doc, r, absender);
@@ -98,9 +94,9 @@ public static class Bericht
     }
 
     /// <summary>The summary of an invoicing run, followed by each of its invoices.</summary>
-    public static byte[] FakturalaufAlsPdf(List<Rechnung> rechnungen, string untertitel, Einstellungen absender, string schriftOrdner)
+    public static byte[] FakturalaufAlsPdf(List<Rechnung> rechnungen, string untertitel, Einstellungen absender)
     {
-        BerichtSchriften.Verwenden(schriftOrdner);
+        PdfSchriften.Einrichten();
         var doc = new PdfDocument();
         doc.Info.Title = "Fakturierung";
         var seite = new Seite(doc, false);

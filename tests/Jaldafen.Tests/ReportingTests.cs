@@ -81,7 +81,7 @@ public class ReportingTests
     {
         using var server = new JaldafenServer();
         using var ctx = await AlsAdmin(server);
-        server.Store.Bestellungen.Add(Bestellung(1, "K1000", "G", DateTime.Today));
+        server.Store.Bestellungen.AddRange(new[] { Bestellung(1, "K1000", "G", DateTime.Today), Bestellung(2, "K2000", "G", DateTime.Today) });
         var seite = ImRahmen<ReportViewer>(ctx);
         string Dokument()
         {
@@ -102,12 +102,13 @@ public class ReportingTests
         Klick(".dxbl-popup-footer button.orientbutton");
         seite.WaitForAssertion(() => Assert.Contains("Preis-Liste", Dokument()));
         Bericht(2);
+        seite.WaitForAssertion(() => seite.Find(".dxbl-popup select option[value='0']").ParentElement!.Change("0"));
         Klick(".dxbl-popup-footer button.orientbutton");
         seite.WaitForAssertion(() => Assert.Contains("Rechnung 1", Dokument()));
         Klick("button[name=BT_VERBUCHEN]");
 
         seite.WaitForAssertion(() => Assert.Contains("Alles verbucht.", seite.Markup));
-        Assert.Equal("F", server.Store.Bestellungen[0].Status);
+        Assert.Equal(new[] { "F", "G" }, server.Store.Bestellungen.Select(b => b.Status));
         Assert.Empty(seite.FindAll("button[name=BT_VERBUCHEN]"));
     }
 
