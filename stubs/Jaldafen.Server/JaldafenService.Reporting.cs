@@ -46,10 +46,10 @@ public partial class JaldafenService
         DateTime heute = DateTime.Today;
         var spalten = new List<Spalte>
         {
-            new("Artikel", 45), new("Bezeichnung", 140), new("Gruppe", 70), new("Subgruppe", 85), new("Verpackung", 70),
+            new("Artikel", 45), new("Bezeichnung", 130), new("Gruppe", 70), new("Subgruppe", 90), new("Verpackung", 70),
             new("ME", 30), new("MWST", 32), new("Status", 35), new("Einkauf", 50, true)
         };
-        spalten.AddRange(_Store.Kundengruppen.Select(g => new Spalte("VK " + g.Bezeichnung, 75, true)));
+        spalten.AddRange(_Store.Kundengruppen.Select(g => new Spalte("VK " + g.Bezeichnung, 90, true)));
         var zeilen = _Store.Artikel.OrderBy(a => a.ArtikelId).Select(a => new object?[]
         {
             a.ArtikelId, a.Bezeichnung,
@@ -64,7 +64,7 @@ public partial class JaldafenService
     private Tabelle PreisTabelle(DateTime per)
     {
         var spalten = new List<Spalte> { new("Artikel", 45), new("Bezeichnung", 150), new("Gruppe", 70), new("Verpackung", 70), new("ME", 30) };
-        spalten.AddRange(_Store.Kundengruppen.Select(g => new Spalte(g.Bezeichnung, 60, true)));
+        spalten.AddRange(_Store.Kundengruppen.Select(g => new Spalte(g.Bezeichnung, 75, true)));
         var zeilen = _Store.Artikel.Where(a => a.Status == "A").OrderBy(a => a.ArtikelId).Select(a => new object?[]
         {
             a.ArtikelId, a.Bezeichnung,
