@@ -1,3 +1,4 @@
+using DevExpress.Blazor;
 using Jaldafen.Shared.BOS;
 
 namespace Jaldafen.Client.Pages;
