@@ -377,6 +377,19 @@ namespace Jaldafen.Client.Pages
                     layout.CloseComponent();
                     layout.AddMarkupContent(47, "\r\n\r\n                    ");
 
+                    // Registrieren, for visitors only (OnRegisterClicked opens /Anmeldung).
+                    layout.OpenRegion(47);
+                    layout.OpenComponent<DxButton>(0);
+                    layout.AddAttribute(1, "class", "orientbutton");
+                    layout.AddAttribute(2, "style", "margin-right: 12px; padding-top: 5px;");
+                    layout.AddAttribute(3, "RenderStyle", ButtonRenderStyle.Primary);
+                    layout.AddAttribute(4, "RenderStyleMode", ButtonRenderStyleMode.Outline);
+                    layout.AddAttribute(5, "Text", RegistrierungButtonText);
+                    layout.AddAttribute(6, "Click", EventCallback.Factory.Create<MouseEventArgs>(this, OnRegisterClicked));
+                    layout.AddAttribute(7, "Visible", !_AppDataManager.Angemeldet);
+                    layout.CloseComponent();
+                    layout.CloseRegion();
+
                     layout.OpenComponent<DxButton>(48);
                     layout.AddAttribute(49, "class", "orientbutton");
                     layout.AddAttribute(50, "style", "padding-top: 5px;");
