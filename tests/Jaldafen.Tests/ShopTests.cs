@@ -14,7 +14,7 @@ namespace Jaldafen.Tests;
 /// </summary>
 public class ShopTests
 {
-    private static async Task Anmelden(IRenderedComponent<LandingPage> seite, string login, string passwort)
+    internal static async Task Anmelden(IRenderedComponent<LandingPage> seite, string login, string passwort)
     {
         seite.FindAll("button").First(b => b.TextContent == "Anmelden").Click();
         seite.Find("input[type=text]").Change(login);
