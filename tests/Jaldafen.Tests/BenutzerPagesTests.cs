@@ -164,4 +164,70 @@ public class BenutzerPagesTests
         // group A price 12.50 less the changed 10 %; the 20 % starts only in 30 days
         shop.WaitForAssertion(() => Assert.Contains("Fr. 11.25 (10.00% Treuerabatt)", shop.Markup));
     }
+
+    [Fact]
+    public async Task Benutzer_Speichern_PruefungUndServerWeisenAb_FormularBleibtOffen()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        await AlsAdmin(ctx);
+        var seite = ImDiv<BenutzerStamm>(ctx);
+        seite.WaitForAssertion(() => Assert.Equal(2, seite.FindAll("tr.dxbl-grid-data-row").Count));
+
+        seite.Find(".dxbl-grid-new-btn").Click();
+        Feld(seite, "Login:").Change("kunde");
+        Feld(seite, "Kunde:").Change(true);
+        Feld(seite, "Administrator:").Change(true);
+        await seite.InvokeAsync(() => seite.Find(".dxbl-grid-save-btn").Click());
+        seite.WaitForAssertion(() => Assert.Contains("Dem Benutzer darf nur eine Rolle zugeweisen werden.", seite.Markup));
+        Assert.Contains("Für Kunden muss eine eindeutige Kunden-Nummer vergeben werden.", seite.Markup);
+        Assert.Contains("Kunden muss eine Kunden-Gruppe zugewiesen werden.", seite.Markup);
+
+        Feld(seite, "Kunde:").Change(false);
+        Feld(seite, "Sprache:").Change("0");
+        await seite.InvokeAsync(() => seite.Find(".dxbl-grid-save-btn").Click());
+        seite.WaitForAssertion(() => Assert.Contains("Das Login kunde ist bereits vergeben.", seite.Markup));
+        Assert.Single(seite.FindAll(".dxbl-grid-edit-form"));
+        Assert.Equal(2, server.Store.Benutzer.Count);
+    }
+
+    [Theory]
+    [InlineData("neu1", "neu2", "Passwörter sind nicht identisch!")]
+    [InlineData("", "", "Leere Passwörter sind nicht erlaubt!")]
+    public async Task Benutzer_NeuesPasswort_UngleichOderLeerWirdNichtGesetzt(string pw1, string pw2, string meldung)
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        await AlsAdmin(ctx);
+        var seite = ImDiv<BenutzerStamm>(ctx);
+        seite.WaitForAssertion(() => Assert.Equal(2, seite.FindAll("tr.dxbl-grid-data-row").Count));
+
+        await Knopf(seite, "kunde", "Reset");
+        var eingaben = seite.WaitForElements("#TitelDialog input[type=password]");
+        eingaben[0].Change(pw1);
+        seite.FindAll("#TitelDialog input[type=password]")[1].Change(pw2);
+        await Knopf(seite, "#TitelDialog", "Speichern");
+
+        seite.WaitForAssertion(() => Assert.Contains(meldung, seite.Markup));
+        Assert.NotEmpty(await server.Anmelden(server.GrpcClient(), "kunde", "kunde"));
+    }
+
+    [Fact]
+    public async Task Rabatt_ServerWeistAb_SeiteBleibtUndMeldetEs()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        await AlsAdmin(ctx);
+        ctx.Services.GetRequiredService<Jaldafen.Client.Services.AppData>().SelectedKunde = new OFUser { KundeId = "K1000", Kundenname = "Gewürzhaus Muster AG" };
+        var seite = ImDiv<Rabatte>(ctx);
+        seite.WaitForAssertion(() => Assert.Contains("Treuerabatt", seite.Markup));
+
+        await Knopf(seite, "Treuerabatt", "Bearbeiten");
+        Feld(seite, "Prozent:").Change("120");
+        await seite.InvokeAsync(() => seite.Find(".dxbl-grid-save-btn").Click());
+
+        seite.WaitForAssertion(() => Assert.Contains("Der Rabatt muss zwischen 0 und 100 Prozent liegen.", seite.Markup));
+        Assert.EndsWith("/", ctx.Services.GetRequiredService<NavigationManager>().Uri);
+        Assert.Equal(5.0, server.Store.Rabatte.Single().Prozent);
+    }
 }

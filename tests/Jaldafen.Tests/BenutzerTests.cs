@@ -9,22 +9,16 @@ namespace Jaldafen.Tests;
 public class BenutzerServerTests
 {
     [Fact]
-    public async Task WriteUser_LehntVergebenesLoginAb_NeuerBenutzerMeldetSichMitGesetztemPasswortAn()
+    public async Task WriteUser_AendernAufVergebenesLogin_WirdAbgewiesen()
     {
         using var server = new JaldafenServer();
         var client = server.GrpcClient();
         string token = await server.Anmelden(client, "admin", "admin");
 
-        var doppelt = await client.WriteUserAsync(new WriteUserRequest { Token = token, Benutzer = new OFUser { Login = "KUNDE", Sachbearbeiter = true } });
-        var neu = await client.WriteUserAsync(new WriteUserRequest { Token = token, Benutzer = new OFUser { Login = "sb@x.example", UserName = "Sach", Active = true, Sachbearbeiter = true } });
-        int id = server.Store.BenutzerZuLogin("sb@x.example").UserId;
-        var umbenannt = await client.WriteUserAsync(new WriteUserRequest { Token = token, Benutzer = new OFUser { UserId = id, Login = "admin" } });
-        await client.ResetBenuterPWAsync(new ResetBenutzerPWRequest { Token = token, UserId = id, NewPassword = "geheim" });
+        var antwort = await client.WriteUserAsync(new WriteUserRequest { Token = token, Benutzer = new OFUser { UserId = 2, Login = "Admin", Kunde = true } });
 
-        Assert.False(doppelt.Success);
-        Assert.True(neu.Success, neu.Message);
-        Assert.False(umbenannt.Success);
-        Assert.NotEmpty(await server.Anmelden(client, "sb@x.example", "geheim"));
+        Assert.False(antwort.Success);
+        Assert.Equal("kunde", server.Store.Benutzer[1].Login);
     }
 
     [Fact]
@@ -42,15 +36,13 @@ public class BenutzerServerTests
         Assert.Equal(5.0, server.Store.Rabatte.Single().Prozent);
     }
 
-    [Theory]
-    [InlineData(120.0, 0)]
-    [InlineData(10.0, -1)]
-    public async Task WriteRabatt_LehntUngueltigeProzentOderDatenAb(double prozent, int bisTage)
+    [Fact]
+    public async Task WriteRabatt_GueltigBisVorGueltigVon_WirdAbgewiesen()
     {
         using var server = new JaldafenServer();
         var client = server.GrpcClient();
         string token = await server.Anmelden(client, "admin", "admin");
-        var rabatt = new OFRabatt { Prozent = prozent, GueltigVon = DateMgr.ConvertToTimestamp(DateTime.Today), GueltigBis = DateMgr.ConvertToTimestamp(DateTime.Today.AddDays(bisTage)) };
+        var rabatt = new OFRabatt { Prozent = 10, GueltigVon = DateMgr.ConvertToTimestamp(DateTime.Today), GueltigBis = DateMgr.ConvertToTimestamp(DateTime.Today.AddDays(-1)) };
 
         var antwort = await client.WriteRabattAsync(new WriteRabattRequest { Token = token, KundeId = "K1000", Rabatt = rabatt });
 
