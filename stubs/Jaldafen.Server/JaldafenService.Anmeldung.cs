@@ -42,7 +42,7 @@ public partial class JaldafenService
     /// <summary>
     /// Makes the registration a customer user (next customer id and debtor number, the first
     /// customer group, the chosen product lines) with a new password, mails the password as
-    /// ResetPassword does and removes the registration. When the mail cannot be sent nothing is
+    /// ResetPassword does (e-mail text ANMELDUNG_UEBERNAHME) and removes the registration. When the mail cannot be sent nothing is
     /// stored.
     /// </summary>
     public override Task<TakeOverAnmeldungResponse> TakeOverAnmeldung(TakeOverAnmeldungRequest request, ServerCallContext context)
@@ -69,13 +69,14 @@ public partial class JaldafenService
             return Task.FromResult(new TakeOverAnmeldungResponse { Success = false, Message = "Für diese Anmeldung ist keine E-Mail-Adresse hinterlegt." });
 
         string passwort = RandomNumberGenerator.GetString("abcdefghjkmnpqrstuvwxyzABCDEFGHJKLMNPQRSTUVWXYZ23456789", 10);
-        string text = $"Guten Tag {kunde.Vorname} {kunde.Name}\r\n\r\n"
-            + $"Ihre Anmeldung wurde angenommen. Ihr Login ist {kunde.Login}, Ihr Passwort:\r\n\r\n"
-            + $"    {passwort}\r\n\r\n"
-            + "Bitte melden Sie sich damit an.\r\n\r\nFreundliche Grüsse\r\nJaldafen Bestellsystem";
+        var werte = new Dictionary<string, string>
+        {
+            ["Vorname"] = kunde.Vorname, ["Name"] = kunde.Name, ["Firma"] = kunde.Kundenname,
+            ["Login"] = kunde.Login, ["Passwort"] = passwort
+        };
         try
         {
-            SendeMail(empfaenger, "Jaldafen: Ihr Zugang", text);
+            SendeEmailText(MailAnmeldungUebernommen, empfaenger, kunde.SprachCode, werte);
         }
         catch (Exception ex)
         {

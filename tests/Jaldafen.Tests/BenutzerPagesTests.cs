@@ -41,8 +41,7 @@ public class BenutzerPagesTests
     }
 
     private static string GemailtesPasswort(JaldafenServer server) =>
-        File.ReadAllText(Directory.GetFiles(server.MailOrdner, "*.eml").Single())
-            .Split('\n').Select(z => z.Trim()).First(z => z.Length == 10 && !z.Contains(' '));
+        System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Directory.GetFiles(server.MailOrdner, "*.eml").Single()), @"Passwort: (\S+)").Groups[1].Value;
 
     [Fact]
     public void Job8_Registrieren_FormularWeistFehlendesAbUndSendetDieAnmeldung()
