@@ -12,7 +12,7 @@ public partial class JaldafenService
     /// (ArtikelsubkatId, empty: all subgroups), with the group prices valid today. A customer's
     /// token limits the list to the customer's product lines; without (or with an unknown) token
     /// all active articles are listed. The purchase price goes only to administrators and
-    /// Sachbearbeiter.
+    /// Sachbearbeiter. Name and packaging come in the request's language where translated.
     /// </summary>
     public override Task<ReadArtikelResponse> ReadArtikel(ReadArtikelRequest request, ServerCallContext context)
     {
@@ -33,12 +33,13 @@ public partial class JaldafenService
 
             foreach (Artikel a in liste)
             {
+                ArtikelUebersetzung? u = a.UebersetzungIn(request.SprachCode);
                 antwort.Artikel.Add(new OFArtikel
                 {
                     ArtikelId = a.ArtikelId,
-                    Bezeichnung = a.Bezeichnung,
+                    Bezeichnung = u?.Bezeichnung ?? a.Bezeichnung,
                     Status = a.Status,
-                    VerpackungEinheit = a.VerpackungEinheit,
+                    VerpackungEinheit = string.IsNullOrEmpty(u?.VerpackungEinheit) ? a.VerpackungEinheit : u.VerpackungEinheit,
                     Masseinheit = a.Masseinheit,
                     PreisEinkauf = intern ? a.PreisEinkauf : 0.0,
                     Bild = Google.Protobuf.ByteString.CopyFrom(a.Bild ?? Array.Empty<byte>()),
