@@ -7,8 +7,6 @@ using System;
 using Microsoft.AspNetCore.Authorization;
 using System.Collections.Generic;      
 using System.Threading.Tasks;          
-using Microsoft.AspNetCore.WebUtilities;
-using Microsoft.AspNetCore.Http.Extensions;
 using Jaldafen.Client.Helper;
 using OfosProto;
 using System.Net.Http;
