@@ -1,12 +1,259 @@
+using AngleSharp.Dom;
+using Bunit;
+using Bunit.Rendering;
 using Google.Protobuf;
+using Jaldafen.Client.Pages;
+using Jaldafen.Client.Pages.Components;
+using Jaldafen.Client.Services;
 using Jaldafen.Shared.Helper;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
 using OfosProto;
+using Tewr.Blazor.FileReader;
 
 namespace Jaldafen.Tests;
 
-/// <summary>Rules of the backend stand-in that the article jobs (9 to 13, 6) rest on.</summary>
+/// <summary>
+/// Jobs 9 to 13 and 6 through the pages (master-data tiles, articles, translations, prices,
+/// picture and fact sheet upload and download), and the rules of the backend stand-in they rest on.
+/// </summary>
 public class ArtikelTests
 {
+    /// <summary>
+    /// A bUnit context after admin's login: AppData holds the token and the caches the landing
+    /// page loads (set here from the same calls, so no landing page renders in the background).
+    /// </summary>
+    private static BunitContext AlsAdmin(JaldafenServer server)
+    {
+        var client = server.GrpcClient();
+        string token = server.Anmelden(client, "admin", "admin").Result;
+        var frueh = client.ReadEarlyCachedDataAsync(new ReadCachedDataRequest()).ResponseAsync.Result;
+        var cache = client.ReadCachedDataAsync(new ReadCachedDataRequest { Token = token }).ResponseAsync.Result;
+        var ctx = server.Kontext();
+        var appData = ctx.Services.GetRequiredService<AppData>();
+        (appData.C7Token, appData.Angemeldet, appData.UserAdministrator) = (token, true, true);
+        (appData.Sprachen, appData.ArtikelSubgruppen) = (frueh.Sprachen.ToList(), frueh.ArtikelSubgruppen.ToList());
+        (appData.Artikelgruppen, appData.SteuerCodes, appData.Kundengruppen) = (cache.ArtikelGruppen.ToList(), cache.SteuerSimpleCodes.ToList(), cache.KundenGruppen.ToList());
+        return ctx;
+    }
+
+    /// <summary>The input or select of the form item with the caption.</summary>
+    private static IElement Feld<T>(IRenderedComponent<T> seite, string caption) where T : IComponent =>
+        seite.FindAll(".dxbl-fl-item").Last(i => i.QuerySelector("label")?.TextContent == caption).QuerySelector("input, select, textarea")!;
+
+    private static void Setze<T>(IRenderedComponent<T> seite, string caption, string wert) where T : IComponent
+    {
+        IElement feld = Feld(seite, caption);
+        feld.Change(feld.TagName == "SELECT" ? feld.QuerySelectorAll("option").First(o => o.TextContent == wert).GetAttribute("value") : wert);
+    }
+
+    private static void Knopf<T>(IRenderedComponent<T> seite, string text, string? zeile = null) where T : IComponent =>
+        (zeile == null ? seite.Find("table") : seite.FindAll("tr.dxbl-grid-data-row").First(r => r.TextContent.Contains(zeile)))
+            .QuerySelectorAll("button").First(b => b.TextContent.Trim() == text).Click();
+
+    /// <summary>Saves the grid's edit form and waits until the page's handler is through and the form closed.</summary>
+    private static void Speichern<T>(IRenderedComponent<T> seite) where T : IComponent
+    {
+        seite.Find(".dxbl-grid-save-btn").Click();
+        seite.WaitForAssertion(() => Assert.Empty(seite.FindAll(".dxbl-grid-edit-form")));
+        Ruhe(seite);
+    }
+
+    /// <summary>Waits until the page's async work (async void handlers) has rendered its last.</summary>
+    private static void Ruhe<T>(IRenderedComponent<T> seite) where T : IComponent
+    {
+        for (string vorher = ""; vorher != seite.Markup; Thread.Sleep(150)) vorher = seite.Markup;
+    }
+
+    /// <summary>The page inside a div: bUnit's parser drops all after the leading &lt;head&gt; the pages write.</summary>
+    private static IRenderedComponent<ContainerFragment> ImDiv<T>(BunitContext ctx, string? parameter = null, object? wert = null) where T : IComponent =>
+        ctx.Render(b => { b.OpenElement(0, "div"); b.OpenComponent<T>(1); if (parameter != null) b.AddAttribute(2, parameter, wert); b.CloseComponent(); b.CloseElement(); });
+
+    /// <summary>The page with its grid rows loaded.</summary>
+    private static IRenderedComponent<ContainerFragment> Seite<T>(BunitContext ctx) where T : IComponent
+    {
+        var seite = ImDiv<T>(ctx);
+        seite.WaitForAssertion(() => Assert.Contains("dxbl-grid-data-row", seite.Markup));
+        Ruhe(seite);
+        return seite;
+    }
+
+    /// <summary>The file the user chooses next in a FileReaderCommon (the file reader's JS calls answered).</summary>
+    private static void DateiWaehlen(BunitContext ctx, string name, string typ, byte[] inhalt)
+    {
+        Type infoTyp = typeof(IFileReaderService).Assembly.GetType("Tewr.Blazor.FileReader.BrowserFileInfo")!;
+        object info = Activator.CreateInstance(infoTyp)!;
+        infoTyp.GetProperty("Name")!.SetValue(info, name);
+        infoTyp.GetProperty("Size")!.SetValue(info, (long)inhalt.Length);
+        infoTyp.GetProperty("Type")!.SetValue(info, typ);
+        Array infos = Array.CreateInstance(infoTyp, 1);
+        infos.SetValue(info, 0);
+        object handler = typeof(BunitJSInteropSetupExtensions).GetMethods()
+            .Single(m => m.Name == "Setup" && m.GetParameters().Select(x => x.ParameterType).SequenceEqual(new[] { typeof(BunitJSInterop), typeof(string), typeof(InvocationMatcher) }))
+            .MakeGenericMethod(infos.GetType()).Invoke(null, new object[] { ctx.JSInterop, "tewrFileReader.files", (InvocationMatcher)(_ => true) })!;
+        handler.GetType().GetMethod("SetResult")!.Invoke(handler, new object[] { infos });
+        ctx.JSInterop.Setup<byte[]>("tewrFileReader.read", _ => true).SetResult(inhalt);
+    }
+
+    [Fact]
+    public void Stammdaten_KachelnFuehrenZuIhrenSeiten()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+
+        var seite = ImDiv<Stammdaten>(ctx);
+
+        seite.WaitForAssertion(() => Assert.Equal(
+            new[] { "/Einstellungen", "/EmailSettings", "/ArtikelGruppen", "/ArtikelSubGruppen", "/ArtikelStamm", "/BenutzerStamm", "/Bestellungen", "/ReportViewer", "/AnmeldungTakeOver" },
+            seite.FindAll("a.orientbutton").Select(a => a.GetAttribute("href"))));
+        Assert.Equal("Artikel", seite.FindAll("a.orientbutton")[4].TextContent);
+        Assert.Equal("/ArtikelStamm", ((RouteAttribute)Attribute.GetCustomAttribute(typeof(ArtikelStamm), typeof(RouteAttribute))!).Template);
+    }
+
+    [Fact]
+    public void ArtikelStamm_ListeAnlegenBearbeitenLoeschen()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = AlsAdmin(server);
+        var seite = Seite<ArtikelStamm>(ctx);
+        Assert.Contains("Pfeffer schwarz, ganz", seite.Markup);
+
+        Knopf(seite, "Neu");
+        Setze(seite, "Artikel-Id:", "01010200042");
+        Setze(seite, "Bezeichnung:", "Zimtstangen");
+        Setze(seite, "Status:", "aktiv");
+        Setze(seite, "Steuercode:", "reduzierter Satz");
+        Setze(seite, "Artikelgruppe:", "Gewürze");
+        Setze(seite, "Artikelsubgruppe:", "Pfeffer");
+        Speichern(seite);
+        Assert.Contains(seite.FindAll("tr.dxbl-grid-data-row"), r => r.TextContent.Contains("01 0102 00042"));
+
+        Knopf(seite, "Bearbeiten", "01 0102 00042");
+        Setze(seite, "Bezeichnung:", "Zimtstangen Ceylon");
+        Speichern(seite);
+        Assert.Contains("Zimtstangen Ceylon", seite.Markup);
+
+        Knopf(seite, "Löschen", "01 0102 00042");
+        seite.WaitForAssertion(() => Assert.DoesNotContain("01 0102 00042", seite.Markup));
+        Assert.DoesNotContain(server.Store.Artikel, a => a.Bezeichnung.StartsWith("Zimt"));
+    }
+
+    [Fact]
+    public void ArtikelStamm_LeereIdWeistDieSeiteAb_LeereBezeichnungDerServerMitSeinerMeldung()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = AlsAdmin(server);
+        var seite = Seite<ArtikelStamm>(ctx);
+        int anzahl = server.Store.Artikel.Count;
+
+        Knopf(seite, "Neu");
+        seite.Find(".dxbl-grid-save-btn").Click();
+        seite.WaitForAssertion(() => Assert.Contains("Id muss 2 Zeichen lang sein.", seite.Markup));
+        Setze(seite, "Artikel-Id:", "01010200043");
+        Setze(seite, "Status:", "aktiv");
+        Setze(seite, "Steuercode:", "Normalsatz");
+        Setze(seite, "Artikelgruppe:", "Gewürze");
+        seite.Find(".dxbl-grid-save-btn").Click();
+
+        seite.WaitForAssertion(() => Assert.Contains("Die Bezeichnung darf nicht leer sein.", seite.Markup));
+        Assert.Single(seite.FindAll(".dxbl-grid-edit-form"));
+        Assert.Equal(anzahl, server.Store.Artikel.Count);
+    }
+
+    [Fact]
+    public void ArtikelTranslation_UebersetzungAnlegenUndLoeschen()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = AlsAdmin(server);
+        var nav = ctx.Services.GetRequiredService<NavigationManager>();
+        Knopf(Seite<ArtikelStamm>(ctx), "Übersetzung", "10003");
+        Assert.EndsWith("/ArtikelTranslation", nav.Uri);
+
+        var seite = ImDiv<ArtikelTranslation>(ctx);
+        Knopf(seite, "Neu");
+        Setze(seite, "Sprachcode:", "Français");
+        Setze(seite, "Bezeichnung:", "Paprika doux");
+        seite.Find(".dxbl-grid-save-btn").Click();
+
+        seite.WaitForAssertion(() => Assert.EndsWith("/ArtikelStamm", nav.Uri));
+        Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "10003");
+        Assert.Equal("Paprika doux", artikel.UebersetzungIn("fr-CH")?.Bezeichnung);
+        Knopf(Seite<ArtikelStamm>(ctx), "Übersetzung", "10003");
+        var liste = Seite<ArtikelTranslation>(ctx);
+        Knopf(liste, "Löschen", "fr-CH");
+        liste.WaitForAssertion(() => Assert.Empty(artikel.Uebersetzungen));
+    }
+
+    [Fact]
+    public void ArtikelPreis_NeuerPreisFuerGruppeA_RueckwirkendWirdAbgewiesen()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = AlsAdmin(server);
+        Knopf(Seite<ArtikelStamm>(ctx), "Preis", "10002");
+        var seite = Seite<ArtikelPreis>(ctx);
+
+        Knopf(seite, "Neu");
+        Setze(seite, "Kundengruppe:", "Grosshandel");
+        Setze(seite, "Gültig von:", "01.01.2020");
+        Setze(seite, "Preis:", "9");
+        seite.Find(".dxbl-grid-save-btn").Click();
+        seite.WaitForAssertion(() => Assert.Contains("Gültig-Datum darf nicht rückwirkend sein.", seite.Markup));
+        DateTime morgen = DateTime.Today.AddDays(1);
+        Setze(seite, "Gültig von:", morgen.ToString("dd.MM.yyyy"));
+        Speichern(seite);
+
+        Assert.Equal(4, seite.FindAll("tr.dxbl-grid-data-row").Count);
+        Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "10002");
+        Assert.Equal((8.40, 9.0), (artikel.PreisPer("A", DateTime.Today), artikel.PreisPer("A", morgen)));
+    }
+
+    [Fact]
+    public void ArtikelStamm_BildUndFactsheetHochladen()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = AlsAdmin(server);
+        var seite = Seite<ArtikelStamm>(ctx);
+        Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "10004");
+        void Hochladen(string knopf, string name, string typ, byte[] inhalt)
+        {
+            DateiWaehlen(ctx, name, typ, inhalt);
+            Knopf(seite, knopf, "10004");
+            seite.Find(".dxbl-popup input[type=file]").Change("");
+            seite.WaitForAssertion(() => Assert.Contains(name, seite.Find(".dxbl-popup").TextContent));
+            seite.FindAll(".dxbl-popup button").First(b => b.TextContent.Trim() == "Upload").Click();
+            seite.WaitForAssertion(() => Assert.Empty(seite.FindAll(".dxbl-popup")));
+            Ruhe(seite);
+        }
+
+        Hochladen("Bild", "chili.png", "image/png", new byte[] { 137, 80, 78, 71 });
+        Hochladen("Facts", "chili.pdf", "application/pdf", "%PDF-1.4 Chili"u8.ToArray());
+
+        Assert.Equal((4, "%PDF-1.4 Chili"), (artikel.Bild.Length, System.Text.Encoding.ASCII.GetString(artikel.Factsheet)));
+        // The list is read again after the picture only (the page says so), so one flag shows.
+        seite.WaitForAssertion(() => Assert.Single(seite.FindAll("tr.dxbl-grid-data-row").First(r => r.TextContent.Contains("10004")).QuerySelectorAll("input[type=checkbox][checked]")));
+    }
+
+    [Fact]
+    public async Task ArtikelComp_BesucherLaedtDasFactsheetHerunter_OhneFactsheetEineMeldung()
+    {
+        using var server = new JaldafenServer();
+        var client = server.GrpcClient();
+        byte[] pdf = "%PDF-1.4 Pfeffer"u8.ToArray();
+        await client.WriteArtikelFactsheetAsync(new() { Token = await server.Anmelden(client, "admin", "admin"), ArtikelId = "10001", Factsheet = Datei("p.pdf", "application/pdf", pdf) });
+        using var ctx = server.Kontext();
+
+        var mit = ImDiv<ArtikelComp>(ctx, "Artikel", new OFArtikel { ArtikelId = "10001" });
+        mit.FindAll("button").First(b => b.TextContent.Trim() == "Details").Click();
+        var ohne = ImDiv<ArtikelComp>(ctx, "Artikel", new OFArtikel { ArtikelId = "10002" });
+        ohne.FindAll("button").First(b => b.TextContent.Trim() == "Details").Click();
+
+        mit.WaitForAssertion(() => Assert.Single(ctx.JSInterop.Invocations["downloadFromByteArray"]));
+        object daten = ctx.JSInterop.Invocations["downloadFromByteArray"][0].Arguments[0]!;
+        Assert.Equal(Convert.ToBase64String(pdf), daten.GetType().GetProperty("ByteArray")!.GetValue(daten));
+        Assert.Equal("temp.10001.pdf", daten.GetType().GetProperty("FileName")!.GetValue(daten));
+        ohne.WaitForAssertion(() => Assert.Contains("Kein Factsheet verfügbar.", ohne.Markup));
+    }
+
     private static OFArtikelStammItem Neu(string id, string bezeichnung = "Zimtstangen") => new()
     {
         ArtikelId = id, Bezeichnung = bezeichnung, Status = "A", SteuerId = "R", ArtikelgruppeId = "01", ArtikelSubkatId = "0102"
