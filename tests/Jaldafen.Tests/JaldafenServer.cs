@@ -7,6 +7,9 @@ using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
 using OfosProto;
 
+// The pages share static state (Translator.Translations) and wait on renders: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Jaldafen.Tests;
 
 /// <summary>
