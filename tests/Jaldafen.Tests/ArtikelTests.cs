@@ -166,7 +166,7 @@ public class ArtikelTests
         using var server = new JaldafenServer();
         using var ctx = AlsAdmin(server);
         var nav = ctx.Services.GetRequiredService<NavigationManager>();
-        Knopf(Seite<ArtikelStamm>(ctx), "Übersetzung", "10003");
+        Knopf(Seite<ArtikelStamm>(ctx), "Übersetzung", "01 0102 10003");
         Assert.EndsWith("/ArtikelTranslation", nav.Uri);
 
         var seite = ImDiv<ArtikelTranslation>(ctx);
@@ -176,9 +176,9 @@ public class ArtikelTests
         seite.Find(".dxbl-grid-save-btn").Click();
 
         seite.WaitForAssertion(() => Assert.EndsWith("/ArtikelStamm", nav.Uri));
-        Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "10003");
+        Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "01 0102 10003");
         Assert.Equal("Paprika doux", artikel.UebersetzungIn("fr-CH")?.Bezeichnung);
-        Knopf(Seite<ArtikelStamm>(ctx), "Übersetzung", "10003");
+        Knopf(Seite<ArtikelStamm>(ctx), "Übersetzung", "01 0102 10003");
         var liste = Seite<ArtikelTranslation>(ctx);
         Knopf(liste, "Löschen", "fr-CH");
         liste.WaitForAssertion(() => Assert.Empty(artikel.Uebersetzungen));
@@ -189,7 +189,7 @@ public class ArtikelTests
     {
         using var server = new JaldafenServer();
         using var ctx = AlsAdmin(server);
-        Knopf(Seite<ArtikelStamm>(ctx), "Preis", "10002");
+        Knopf(Seite<ArtikelStamm>(ctx), "Preis", "01 0101 10002");
         var seite = Seite<ArtikelPreis>(ctx);
 
         Knopf(seite, "Neu");
@@ -203,7 +203,7 @@ public class ArtikelTests
         Speichern(seite);
 
         Assert.Equal(4, seite.FindAll("tr.dxbl-grid-data-row").Count);
-        Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "10002");
+        Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "01 0101 10002");
         Assert.Equal((8.40, 9.0), (artikel.PreisPer("A", DateTime.Today), artikel.PreisPer("A", morgen)));
     }
 
@@ -213,11 +213,11 @@ public class ArtikelTests
         using var server = new JaldafenServer();
         using var ctx = AlsAdmin(server);
         var seite = Seite<ArtikelStamm>(ctx);
-        Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "10004");
+        Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "01 0102 10004");
         void Hochladen(string knopf, string name, string typ, byte[] inhalt)
         {
             DateiWaehlen(ctx, name, typ, inhalt);
-            Knopf(seite, knopf, "10004");
+            Knopf(seite, knopf, "01 0102 10004");
             seite.Find(".dxbl-popup input[type=file]").Change("");
             seite.WaitForAssertion(() => Assert.Contains(name, seite.Find(".dxbl-popup").TextContent));
             seite.FindAll(".dxbl-popup button").First(b => b.TextContent.Trim() == "Upload").Click();
@@ -230,7 +230,7 @@ public class ArtikelTests
 
         Assert.Equal((4, "%PDF-1.4 Chili"), (artikel.Bild.Length, System.Text.Encoding.ASCII.GetString(artikel.Factsheet)));
         // The list is read again after the picture only (the page says so), so one flag shows.
-        seite.WaitForAssertion(() => Assert.Single(seite.FindAll("tr.dxbl-grid-data-row").First(r => r.TextContent.Contains("10004")).QuerySelectorAll("input[type=checkbox][checked]")));
+        seite.WaitForAssertion(() => Assert.Single(seite.FindAll("tr.dxbl-grid-data-row").First(r => r.TextContent.Contains("01 0102 10004")).QuerySelectorAll("input[type=checkbox][checked]")));
     }
 
     [Fact]
@@ -239,18 +239,18 @@ public class ArtikelTests
         using var server = new JaldafenServer();
         var client = server.GrpcClient();
         byte[] pdf = "%PDF-1.4 Pfeffer"u8.ToArray();
-        await client.WriteArtikelFactsheetAsync(new() { Token = await server.Anmelden(client, "admin", "admin"), ArtikelId = "10001", Factsheet = Datei("p.pdf", "application/pdf", pdf) });
+        await client.WriteArtikelFactsheetAsync(new() { Token = await server.Anmelden(client, "admin", "admin"), ArtikelId = "01 0101 10001", Factsheet = Datei("p.pdf", "application/pdf", pdf) });
         using var ctx = server.Kontext();
 
-        var mit = ImDiv<ArtikelComp>(ctx, "Artikel", new OFArtikel { ArtikelId = "10001" });
+        var mit = ImDiv<ArtikelComp>(ctx, "Artikel", new OFArtikel { ArtikelId = "01 0101 10001" });
         mit.FindAll("button").First(b => b.TextContent.Trim() == "Details").Click();
-        var ohne = ImDiv<ArtikelComp>(ctx, "Artikel", new OFArtikel { ArtikelId = "10002" });
+        var ohne = ImDiv<ArtikelComp>(ctx, "Artikel", new OFArtikel { ArtikelId = "01 0101 10002" });
         ohne.FindAll("button").First(b => b.TextContent.Trim() == "Details").Click();
 
         mit.WaitForAssertion(() => Assert.Single(ctx.JSInterop.Invocations["downloadFromByteArray"]));
         object daten = ctx.JSInterop.Invocations["downloadFromByteArray"][0].Arguments[0]!;
         Assert.Equal(Convert.ToBase64String(pdf), daten.GetType().GetProperty("ByteArray")!.GetValue(daten));
-        Assert.Equal("temp.10001.pdf", daten.GetType().GetProperty("FileName")!.GetValue(daten));
+        Assert.Equal("temp.01 0101 10001.pdf", daten.GetType().GetProperty("FileName")!.GetValue(daten));
         ohne.WaitForAssertion(() => Assert.Contains("Kein Factsheet verfügbar.", ohne.Markup));
     }
 
@@ -290,14 +290,14 @@ public class ArtikelTests
         var client = server.GrpcClient();
         string admin = await server.Anmelden(client, "admin", "admin");
 
-        WriteArtikelStammResponse doppelt = await client.WriteArtikelStammAsync(new() { Token = admin, Artikel = Neu("10001") });
+        WriteArtikelStammResponse doppelt = await client.WriteArtikelStammAsync(new() { Token = admin, Artikel = Neu("01 0101 10001") });
         WriteArtikelStammResponse leer = await client.WriteArtikelStammAsync(new() { Token = admin, Artikel = Neu("01 0102 00043", " ") });
         OFArtikelStammItem fremd = Neu("01 0102 00044");
         fremd.ArtikelSubkatId = "0201";
-        OFArtikelStammItem geaendert = (await client.ReadArtikelStammAsync(new() { Token = admin })).Artikel.Single(a => a.ArtikelId == "10001");
+        OFArtikelStammItem geaendert = (await client.ReadArtikelStammAsync(new() { Token = admin })).Artikel.Single(a => a.ArtikelId == "01 0101 10001");
         geaendert.Bezeichnung = "Pfeffer schwarz, Tellicherry";
 
-        Assert.Equal((false, "Die Artikel-Id 10001 ist bereits vergeben."), (doppelt.Success, doppelt.Message));
+        Assert.Equal((false, "Die Artikel-Id 01 0101 10001 ist bereits vergeben."), (doppelt.Success, doppelt.Message));
         Assert.Equal((false, "Die Bezeichnung darf nicht leer sein."), (leer.Success, leer.Message));
         Assert.False((await client.WriteArtikelStammAsync(new() { Token = admin, Artikel = fremd })).Success);
         Assert.True((await client.WriteArtikelStammAsync(new() { Token = admin, Artikel = geaendert })).Success);
@@ -312,17 +312,17 @@ public class ArtikelTests
         string admin = await server.Anmelden(client, "admin", "admin");
         OFArtikelPreis Preis(string gruppe, int rowId, DateTime von, DateTime? bis) => new() { KdgrpId = gruppe, RowId = rowId, Preis = 9.9, GueltigVon = DateMgr.ConvertToTimestamp(von), GueltigBis = DateMgr.ConvertToTimestamp(bis) };
 
-        WritePreisResponse gruppe = await client.WritePreisAsync(new() { Token = admin, ArtikelId = "10002", ArtikelPreis = Preis("X", 0, DateTime.Today, null) });
-        WritePreisResponse verkehrt = await client.WritePreisAsync(new() { Token = admin, ArtikelId = "10002", ArtikelPreis = Preis("A", 0, DateTime.Today, DateTime.Today.AddDays(-1)) });
-        WritePreisResponse aendern = await client.WritePreisAsync(new() { Token = admin, ArtikelId = "10002", ArtikelPreis = Preis("A", 5, new DateTime(2020, 1, 1), null) });
+        WritePreisResponse gruppe = await client.WritePreisAsync(new() { Token = admin, ArtikelId = "01 0101 10002", ArtikelPreis = Preis("X", 0, DateTime.Today, null) });
+        WritePreisResponse verkehrt = await client.WritePreisAsync(new() { Token = admin, ArtikelId = "01 0101 10002", ArtikelPreis = Preis("A", 0, DateTime.Today, DateTime.Today.AddDays(-1)) });
+        WritePreisResponse aendern = await client.WritePreisAsync(new() { Token = admin, ArtikelId = "01 0101 10002", ArtikelPreis = Preis("A", 5, new DateTime(2020, 1, 1), null) });
 
         Assert.Equal("Unbekannte Kundengruppe 'X'.", gruppe.Message);
         Assert.Equal("Gültig bis liegt vor Gültig von.", verkehrt.Message);
         Assert.True(aendern.Success);
-        ReadArtikelPreisResponse preise = await client.ReadArtikelPreiseAsync(new() { Token = admin, ArtikelId = "10002" });
+        ReadArtikelPreisResponse preise = await client.ReadArtikelPreiseAsync(new() { Token = admin, ArtikelId = "01 0101 10002" });
         Assert.Equal((3, 9.9), (preise.ArtikelPreise.Count, preise.ArtikelPreise.Single(p => p.RowId == 5).Preis));
-        Assert.True((await client.DeletePreisAsync(new() { Token = admin, ArtikelId = "10002", ArtikelPreis = new() { RowId = 5 } })).Success);
-        Assert.Equal(0.0, server.Store.Artikel.Single(a => a.ArtikelId == "10002").PreisPer("A", DateTime.Today));
+        Assert.True((await client.DeletePreisAsync(new() { Token = admin, ArtikelId = "01 0101 10002", ArtikelPreis = new() { RowId = 5 } })).Success);
+        Assert.Equal(0.0, server.Store.Artikel.Single(a => a.ArtikelId == "01 0101 10002").PreisPer("A", DateTime.Today));
     }
 
     [Fact]
@@ -333,15 +333,15 @@ public class ArtikelTests
         string admin = await server.Anmelden(client, "admin", "admin");
         byte[] pdf = "%PDF-1.4 Fact"u8.ToArray();
 
-        WriteArtikelFactsheetResponse keinPdf = await client.WriteArtikelFactsheetAsync(new() { Token = admin, ArtikelId = "10003", Factsheet = Datei("f.txt", "text/plain", "Hallo"u8.ToArray()) });
-        await client.WriteArtikelFactsheetAsync(new() { Token = admin, ArtikelId = "10003", Factsheet = Datei("f.pdf", "application/pdf", pdf) });
-        await client.WriteArtikelFactsheetAsync(new() { Token = admin, ArtikelId = "10009", Factsheet = Datei("f.pdf", "application/pdf", pdf) });
-        await client.WriteArtikeTranslationAsync(new() { Token = admin, ArtikelId = "10003", ArtikelTranslation = new() { SprachCode = "it-CH", Bezeichnung = "Paprika dolce" } });
-        WriteArtikeTranslationResponse zweite = await client.WriteArtikeTranslationAsync(new() { Token = admin, ArtikelId = "10003", ArtikelTranslation = new() { SprachCode = "it-CH", Bezeichnung = "Paprika" } });
+        WriteArtikelFactsheetResponse keinPdf = await client.WriteArtikelFactsheetAsync(new() { Token = admin, ArtikelId = "01 0102 10003", Factsheet = Datei("f.txt", "text/plain", "Hallo"u8.ToArray()) });
+        await client.WriteArtikelFactsheetAsync(new() { Token = admin, ArtikelId = "01 0102 10003", Factsheet = Datei("f.pdf", "application/pdf", pdf) });
+        await client.WriteArtikelFactsheetAsync(new() { Token = admin, ArtikelId = "01 0102 10009", Factsheet = Datei("f.pdf", "application/pdf", pdf) });
+        await client.WriteArtikeTranslationAsync(new() { Token = admin, ArtikelId = "01 0102 10003", ArtikelTranslation = new() { SprachCode = "it-CH", Bezeichnung = "Paprika dolce" } });
+        WriteArtikeTranslationResponse zweite = await client.WriteArtikeTranslationAsync(new() { Token = admin, ArtikelId = "01 0102 10003", ArtikelTranslation = new() { SprachCode = "it-CH", Bezeichnung = "Paprika" } });
 
         Assert.Equal("f.txt ist kein PDF.", keinPdf.Message);
-        Assert.Equal(pdf, (await client.ReadFactsheetAsync(new() { ArtikelId = "10003" })).Buffer.ToByteArray());
-        Assert.False((await client.ReadFactsheetAsync(new() { ArtikelId = "10009" })).Success);
+        Assert.Equal(pdf, (await client.ReadFactsheetAsync(new() { ArtikelId = "01 0102 10003" })).Buffer.ToByteArray());
+        Assert.False((await client.ReadFactsheetAsync(new() { ArtikelId = "01 0102 10009" })).Success);
         Assert.Equal("Für die Sprache it-CH gibt es schon eine Übersetzung.", zweite.Message);
         Assert.False((await client.ReadArtikelStammAsync(new() { Token = await server.Anmelden(client, "kunde", "kunde") })).Success);
     }

@@ -21,7 +21,7 @@ public class BestellungenTests
         lock (server.Store.Sperre)
         {
             var b = new Bestellung { Id = server.Store.NaechsteBestellId(), KundeId = kundeId, UserId = 2, Datum = datum, Status = status };
-            b.Zeilen.Add(new BestellZeile { Id = 1, ArtikelId = "10001", ArtikelBezeichnung = "Pfeffer schwarz, ganz", Menge = 1, Preis = total, Total = total, SteuerId = "R", SteuerSatz = 2.6 });
+            b.Zeilen.Add(new BestellZeile { Id = 1, ArtikelId = "01 0101 10001", ArtikelBezeichnung = "Pfeffer schwarz, ganz", Menge = 1, Preis = total, Total = total, SteuerId = "R", SteuerSatz = 2.6 });
             server.Store.Bestellungen.Add(b);
             return b;
         }

@@ -23,7 +23,7 @@ public class ReportingTests
     internal static Bestellung Bestellung(int id, string kundeId, string status, DateTime datum) => new()
     {
         Id = id, KundeId = kundeId, UserId = 2, Datum = datum, Status = status,
-        Zeilen = { new BestellZeile { Id = 1, ArtikelId = "10002", ArtikelBezeichnung = "Pfeffer weiss, gemahlen", Menge = 2, Preis = 8.40, SteuerId = "R", SteuerSatz = 2.6, Steuer = 0.44 } }
+        Zeilen = { new BestellZeile { Id = 1, ArtikelId = "01 0101 10002", ArtikelBezeichnung = "Pfeffer weiss, gemahlen", Menge = 2, Preis = 8.40, SteuerId = "R", SteuerSatz = 2.6, Steuer = 0.44 } }
     };
 
     /// <summary>The server's bUnit context, logged in as admin.</summary>
@@ -73,7 +73,7 @@ public class ReportingTests
         Assert.Contains("Safranfäden (ausgelaufen)", PdfText(Google.Protobuf.ByteString.CopyFrom(laden[0].Inhalt)));
         Assert.Contains("11.90", PdfText(Google.Protobuf.ByteString.CopyFrom(laden[2].Inhalt)));
         using var mappe = new XLWorkbook(new MemoryStream(laden[3].Inhalt));
-        Assert.Contains(mappe.Worksheet(1).RowsUsed(), r => r.Cell(1).GetString() == "10001" && r.Cell(6).GetDouble() == 11.90);
+        Assert.Contains(mappe.Worksheet(1).RowsUsed(), r => r.Cell(1).GetString() == "01 0101 10001" && r.Cell(6).GetDouble() == 11.90);
     }
 
     [Fact]
@@ -125,13 +125,13 @@ public class ReportingTests
         string kunde = await server.Anmelden(client, "kunde", "kunde");
         var verweigert = await client.GetRepPreisListReportAsync(new RepPreisListeRequest { Token = kunde });
 
-        // 10001 cost 11.90 for group A until 2023; 12.50 is valid only from 2024. 10009 is inactive.
+        // 01 0101 10001 cost 11.90 for group A until 2023; 12.50 is valid only from 2024. 01 0102 10009 is inactive.
         string text = PdfText(pdf.Report.DocBuffer);
         Assert.Contains("11.90", text);
         Assert.DoesNotContain("12.50", text);
-        Assert.DoesNotContain("10009", text);
+        Assert.DoesNotContain("01 0102 10009", text);
         using var mappe = new XLWorkbook(new MemoryStream(excel.Report.DocBuffer.ToByteArray()));
-        var zeile = mappe.Worksheet(1).RowsUsed().Single(r => r.Cell(1).GetString() == "10001");
+        var zeile = mappe.Worksheet(1).RowsUsed().Single(r => r.Cell(1).GetString() == "01 0101 10001");
         Assert.Equal(11.90, zeile.Cell(6).GetDouble());
         Assert.Equal("Preisliste_20230601.xlsx", excel.Report.DocFilename);
         Assert.Equal(JaldafenService.ZugriffVerweigert, verweigert.Message);

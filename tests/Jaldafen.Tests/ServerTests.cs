@@ -18,9 +18,9 @@ public class ServerTests
         ReadArtikelResponse fremde = await client.ReadArtikelAsync(new ReadArtikelRequest { Token = token, ArtikelkatId = "03" });
 
         Assert.True(eigene.Success, eigene.Message);
-        // 10001 had 11.90 until 2023; the price valid today is 12.50. The inactive 10009 is left out.
-        Assert.Equal(12.50, eigene.Artikel.Single(a => a.ArtikelId == "10001").PreisVKA);
-        Assert.DoesNotContain(eigene.Artikel, a => a.ArtikelId == "10009");
+        // 01 0101 10001 had 11.90 until 2023; the price valid today is 12.50. The inactive 01 0102 10009 is left out.
+        Assert.Equal(12.50, eigene.Artikel.Single(a => a.ArtikelId == "01 0101 10001").PreisVKA);
+        Assert.DoesNotContain(eigene.Artikel, a => a.ArtikelId == "01 0102 10009");
         Assert.Empty(fremde.Artikel);
     }
 

@@ -32,7 +32,7 @@ public class ShopTests
         seite.WaitForAssertion(() => Assert.Contains("Gewürze", seite.Markup));
         seite.FindComponents<KategorieComp>().First().Find("img").Click();
 
-        seite.WaitForAssertion(() => Assert.Contains("Artikel: 10001", seite.Markup));
+        seite.WaitForAssertion(() => Assert.Contains("Artikel: 01 0101 10001", seite.Markup));
         Assert.Contains("Für Preisinformationen müssen Sie angemeldet sein.", seite.Markup);
     }
 

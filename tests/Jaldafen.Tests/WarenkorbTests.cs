@@ -27,7 +27,7 @@ public class WarenkorbTests
         await seite.InvokeAsync(() => seite.FindAll("button").Last(b => b.TextContent == "Anmelden").Click());
         seite.WaitForAssertion(() => Assert.Equal(2, seite.FindComponents<KategorieComp>().Count));
         seite.FindComponents<KategorieComp>().First().Find("img").Click();
-        seite.WaitForAssertion(() => Assert.Contains("Artikel: 10002", seite.Markup));
+        seite.WaitForAssertion(() => Assert.Contains("Artikel: 01 0101 10002", seite.Markup));
         return seite;
     }
 
@@ -52,14 +52,14 @@ public class WarenkorbTests
         var seite = await KundeImShop(ctx);
         Assert.False(HatButton(seite, "Warenkorb"));
 
-        Bestellen(seite, "10001", "3");
+        Bestellen(seite, "01 0101 10001", "3");
 
         seite.WaitForAssertion(() => Assert.True(HatButton(seite, "Warenkorb")));
         Assert.Equal("Ihr Warenkorb enthält 1 Bestellung.", appData.WarenkorbMsg);
         var pos = Assert.Single(appData.Warenkorb);
         // Group A list price 12.50; the popup takes the 5 % off the line once (1.875) and adds
         // 2.6 % tax; the total is rounded to 0.05.
-        Assert.Equal(("10001", "K1000", 3m, 12.50m, 36.55m), (pos.ArtikelId, pos.KundeId, pos.Menge, pos.Preis, pos.Total));
+        Assert.Equal(("01 0101 10001", "K1000", 3m, 12.50m, 36.55m), (pos.ArtikelId, pos.KundeId, pos.Menge, pos.Preis, pos.Total));
         Assert.Equal((1.875m, 2.6m), (pos.Rabatt, pos.SteuerSatz));
     }
 
@@ -70,8 +70,8 @@ public class WarenkorbTests
         using var ctx = server.Kontext();
         var appData = ctx.Services.GetRequiredService<AppData>();
         var shop = await KundeImShop(ctx);
-        Bestellen(shop, "10001", "3");
-        Bestellen(shop, "10002", "1");
+        Bestellen(shop, "01 0101 10001", "3");
+        Bestellen(shop, "01 0101 10002", "1");
         Assert.Equal("Ihr Warenkorb enthält 2 Bestellungen.", appData.WarenkorbMsg);
         CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
 
@@ -92,7 +92,7 @@ public class WarenkorbTests
         Assert.Equal(string.Empty, appData.WarenkorbMsg);
         var bestellung = Assert.Single(server.Store.Bestellungen);
         var zeile = Assert.Single(bestellung.Zeilen);
-        Assert.Equal(("K1000", "B", "10001"), (bestellung.KundeId, bestellung.Status, zeile.ArtikelId));
+        Assert.Equal(("K1000", "B", "01 0101 10001"), (bestellung.KundeId, bestellung.Status, zeile.ArtikelId));
         Assert.Equal((3.0, 12.50, 1.875, 36.55), (zeile.Menge, zeile.Preis, zeile.Rabatt, zeile.Total));
     }
 
@@ -103,7 +103,7 @@ public class WarenkorbTests
         using var ctx = server.Kontext();
         var appData = ctx.Services.GetRequiredService<AppData>();
         var nav = ctx.Services.GetRequiredService<NavigationManager>();
-        appData.Warenkorb.Add(new OFBestellungGUI { Id = 1, ArtikelId = "10001", Menge = 1, Preis = 12.5m, Total = 12.5m });
+        appData.Warenkorb.Add(new OFBestellungGUI { Id = 1, ArtikelId = "01 0101 10001", Menge = 1, Preis = 12.5m, Total = 12.5m });
 
         // The page's markup opens with a <head> block, so its DOM is searched within the form layout.
         var korb = ctx.Render<Warenkorb>().FindComponent<DxFormLayout>();
@@ -143,7 +143,7 @@ public class WarenkorbTests
         var client = server.GrpcClient();
         string admin = await server.Anmelden(client, "admin", "admin");
         string kunde = await server.Anmelden(client, "kunde", "kunde");
-        var zeile = new OFBestellung { ArtikelId = "10001", Menge = 1, Preis = 12.5, Total = 12.5 };
+        var zeile = new OFBestellung { ArtikelId = "01 0101 10001", Menge = 1, Preis = 12.5, Total = 12.5 };
 
         var nichtKunde = new AddBestellungRequest { Token = admin, Bestellungen = { zeile } };
         var leer = new AddBestellungRequest { Token = kunde };
