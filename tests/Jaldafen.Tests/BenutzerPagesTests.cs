@@ -12,59 +12,98 @@ namespace Jaldafen.Tests;
 /// </summary>
 public class BenutzerPagesTests
 {
-    /// <summary>The input or select of the form layout item with this caption (waits for it: clicks render later).</summary>
-    private static IElement Feld<T>(IRenderedComponent<T> r, string caption) where T : IComponent
+    /// <summary>
+    /// Waits till finden finds an element, then finds it again and acts on it in one turn of the renderer: the pages
+    /// load and save in async void handlers that re-render later, so between a find and an act outside the renderer a
+    /// re-render may drop the element or its handler, and an act sent while the renderer is busy returns before it ran.
+    /// Afterwards the act's synchronous part and the render it caused are done.
+    /// </summary>
+    private static async Task Tun<T>(IRenderedComponent<T> r, Func<IElement?> finden, Action<IElement> tun) where T : IComponent
     {
-        IElement? Suchen() => r.FindAll(".dxbl-fl-item").LastOrDefault(i => i.QuerySelector(":scope > label")?.TextContent == caption)?.QuerySelector("input, select");
-        r.WaitForState(() => Suchen() != null);
-        return Suchen()!;
+        for (bool getan = false; !getan;)
+        {
+            r.WaitForState(() => finden() != null);
+            getan = await r.InvokeAsync(() => finden() is { } e && Getan(() => tun(e)));
+        }
     }
 
-    private static IElement Zeile<T>(IRenderedComponent<T> r, string text) where T : IComponent =>
-        r.FindAll("tr.dxbl-grid-data-row").First(z => z.TextContent.Contains(text));
+    private static bool Getan(Action tun)
+    {
+        tun();
+        return true;
+    }
+
+    /// <summary>The input or select of the (last) form layout item with this caption, or null.</summary>
+    private static IElement? Feld<T>(IRenderedComponent<T> r, string caption) where T : IComponent =>
+        r.FindAll(".dxbl-fl-item").LastOrDefault(i => i.QuerySelector(":scope > label")?.TextContent == caption)?.QuerySelector("input, select");
+
+    private static Task Setzen<T>(IRenderedComponent<T> r, string caption, object wert) where T : IComponent =>
+        Tun(r, () => Feld(r, caption), e => e.Change(wert));
+
+    private static Task Klicken<T>(IRenderedComponent<T> r, string selektor) where T : IComponent =>
+        Tun(r, () => r.FindAll(selektor).FirstOrDefault(), e => e.Click());
+
+    private static IElement? Zeile<T>(IRenderedComponent<T> r, string text) where T : IComponent =>
+        r.FindAll("tr.dxbl-grid-data-row").FirstOrDefault(z => z.TextContent.Contains(text));
+
+    private static IElement? Knopf(IEnumerable<IElement> knoepfe, string text) =>
+        knoepfe.FirstOrDefault(b => b.TextContent.Trim() == text);
 
     /// <summary>Clicks the button with this text in the row holding zeile (or in the element of that selector).</summary>
     private static Task Knopf<T>(IRenderedComponent<T> r, string zeile, string text) where T : IComponent =>
-        r.InvokeAsync(() => (zeile.StartsWith('#') ? r.Find(zeile) : Zeile(r, zeile))
-            .QuerySelectorAll("button").First(b => b.TextContent.Trim() == text).Click());
+        Tun(r, () => (zeile.StartsWith('#') ? r.FindAll(zeile).FirstOrDefault() : Zeile(r, zeile)) is { } ort ? Knopf(ort.QuerySelectorAll("button"), text) : null, b => b.Click());
+
+    /// <summary>Types the two passwords into the reset dialog.</summary>
+    private static async Task Passwoerter<T>(IRenderedComponent<T> r, string pw1, string pw2) where T : IComponent
+    {
+        await Tun(r, () => r.FindAll("#TitelDialog input[type=password]").ElementAtOrDefault(0), e => e.Change(pw1));
+        await Tun(r, () => r.FindAll("#TitelDialog input[type=password]").ElementAtOrDefault(1), e => e.Change(pw2));
+    }
 
     /// <summary>The page inside a div: bUnit's parser drops all after the leading &lt;head&gt; the pages write.</summary>
     private static IRenderedComponent<Bunit.Rendering.ContainerFragment> ImDiv<TSeite>(BunitContext ctx) where TSeite : IComponent =>
         ctx.Render(b => { b.OpenElement(0, "div"); b.OpenComponent<TSeite>(1); b.CloseComponent(); b.CloseElement(); });
 
-    private static async Task AlsAdmin(BunitContext ctx)
+    /// <summary>Logs in through the landing page's dialog once the page has loaded; returns when the login took effect.</summary>
+    private static async Task<IRenderedComponent<LandingPage>> Anmelden(BunitContext ctx, string login, string passwort)
     {
         var start = ctx.Render<LandingPage>();
         start.WaitForAssertion(() => Assert.Contains("Gewürze", start.Markup));
-        await ShopTests.Anmelden(start, "admin", "admin");
+        await Tun(start, () => Knopf(start.FindAll("button"), "Anmelden"), b => b.Click());
+        await Tun(start, () => start.FindAll("#LoginDialog input[type=text]").FirstOrDefault(), e => e.Change(login));
+        await Tun(start, () => start.FindAll("#LoginDialog input[type=password]").FirstOrDefault(), e => e.Change(passwort));
+        await Tun(start, () => Knopf(start.FindAll("#LoginDialog button"), "Anmelden"), b => b.Click());
         start.WaitForAssertion(() => Assert.Contains("Abmelden", start.Markup));
+        return start;
     }
+
+    private static Task AlsAdmin(BunitContext ctx) => Anmelden(ctx, "admin", "admin");
 
     private static string GemailtesPasswort(JaldafenServer server) =>
         System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Directory.GetFiles(server.MailOrdner, "*.eml").Single()), @"Passwort: (\S+)").Groups[1].Value;
 
     [Fact]
-    public void Job8_Registrieren_FormularWeistFehlendesAbUndSendetDieAnmeldung()
+    public async Task Job8_Registrieren_FormularWeistFehlendesAbUndSendetDieAnmeldung()
     {
         using var server = new JaldafenServer();
         using var ctx = server.Kontext();
         var start = ctx.Render<LandingPage>();
         start.WaitForAssertion(() => Assert.Contains("Gewürze", start.Markup));
-        start.FindAll("button").First(b => b.TextContent.Trim() == "Registrieren").Click();
+        await Tun(start, () => Knopf(start.FindAll("button"), "Registrieren"), b => b.Click());
         Assert.EndsWith("/Anmeldung", ctx.Services.GetRequiredService<NavigationManager>().Uri);
         var seite = ImDiv<Anmeldung>(ctx);
 
-        seite.Find("form").Submit();
-        Feld(seite, "E-Mail").Change("kaputt");
+        await Tun(seite, () => seite.FindAll("form").FirstOrDefault(), f => f.Submit());
+        await Setzen(seite, "E-Mail", "kaputt");
         Assert.Contains("Email/Login ist zwingend.", seite.Markup);
         Assert.Contains("Name muss erfasst werden.", seite.Markup);
         Assert.Contains("E-Mail ist ungültig.", seite.Markup);
 
         foreach (var (caption, wert) in new[] { ("Login", "anna@x.example"), ("Name", "Neu"), ("Firma", "Küchenwelt"), ("PLZ", "8001"), ("E-Mail", "info@x.example") })
-            Feld(seite, caption).Change(wert);
-        Feld(seite, "Artikelgruppen").Change("1");
+            await Setzen(seite, caption, wert);
+        await Setzen(seite, "Artikelgruppen", "1");
         Assert.Empty(server.Store.Anmeldungen);
-        seite.Find("form").Submit();
+        await Tun(seite, () => seite.FindAll("form").FirstOrDefault(), f => f.Submit());
 
         seite.WaitForAssertion(() => Assert.Contains("Vielen Dank. Ihre Anmeldung wurde verschickt.", seite.Markup));
         var anmeldung = server.Store.Anmeldungen.Single();
@@ -85,6 +124,8 @@ public class BenutzerPagesTests
 
         await Knopf(seite, "bert", "Übernehmen");
         seite.WaitForAssertion(() => Assert.Contains("Der Kunde wurde angelegt.", seite.Markup));
+        // the take-over reloads the list after its message; a reload still under way could bring anna back after her deletion
+        seite.WaitForAssertion(() => Assert.Null(Zeile(seite, "bert")));
         await Knopf(seite, "anna", "Löschen");
 
         seite.WaitForAssertion(() => Assert.Contains("Keine Daten", seite.Markup));
@@ -104,27 +145,30 @@ public class BenutzerPagesTests
         var seite = ImDiv<BenutzerStamm>(ctx);
         seite.WaitForAssertion(() => Assert.Equal(2, seite.FindAll("tr.dxbl-grid-data-row").Count));
 
-        seite.Find(".dxbl-grid-new-btn").Click();
-        Feld(seite, "Login:").Change("sb@x.example");
-        Feld(seite, "Sprache:").Change("0");
-        Feld(seite, "Sachbearbeiter:").Change(true);
-        await seite.InvokeAsync(() => seite.Find(".dxbl-grid-save-btn").Click());
+        await Klicken(seite, ".dxbl-grid-new-btn");
+        await Setzen(seite, "Login:", "sb@x.example");
+        await Setzen(seite, "Sprache:", "0");
+        await Setzen(seite, "Sachbearbeiter:", true);
+        await Klicken(seite, ".dxbl-grid-save-btn");
         seite.WaitForAssertion(() => Assert.Equal(3, seite.FindAll("tr.dxbl-grid-data-row").Count));
         await Knopf(seite, "sb@x.example", "Bearbeiten");
-        Feld(seite, "Vorname:").Change("Susi");
-        await seite.InvokeAsync(() => seite.Find(".dxbl-grid-save-btn").Click());
-        seite.WaitForAssertion(() => Assert.Contains("Susi", Zeile(seite, "sb@x.example").TextContent));
+        await Setzen(seite, "Vorname:", "Susi");
+        await Klicken(seite, ".dxbl-grid-save-btn");
+        seite.WaitForAssertion(() => Assert.Contains("Susi", Zeile(seite, "sb@x.example")?.TextContent));
 
         await Knopf(seite, "sb@x.example", "Reset");
-        foreach (var eingabe in seite.WaitForElements("#TitelDialog input[type=password]"))
-            eingabe.Change("geheim");
+        await Passwoerter(seite, "geheim", "geheim");
         await Knopf(seite, "#TitelDialog", "Speichern");
         seite.WaitForAssertion(() => Assert.Contains("Neues Passwort gesetzt.", seite.Markup));
         Assert.NotEmpty(await server.Anmelden(server.GrpcClient(), "sb@x.example", "geheim"));
 
         await Knopf(seite, "kunde", "Gruppen");
-        seite.WaitForElement("#ArtGrpDialog select").Change("2");
-        await Knopf(seite, "#ArtGrpDialog", "Speichern");
+        // choice and save in one turn: each re-render of the page (the reset's list reload may still come) resets the choice
+        await Tun(seite, () => seite.FindAll("#ArtGrpDialog select").FirstOrDefault(), s =>
+        {
+            s.Change("2");
+            Knopf(seite.Find("#ArtGrpDialog").QuerySelectorAll("button"), "Speichern")!.Click();
+        });
         seite.WaitForAssertion(() => Assert.Equal(new[] { "01", "02", "03" }, server.Store.BenutzerZuLogin("kunde").ArtikelGruppen));
 
         await Knopf(seite, "sb@x.example", "Löschen");
@@ -145,21 +189,19 @@ public class BenutzerPagesTests
         seite.WaitForAssertion(() => Assert.Contains("Treuerabatt", seite.Markup));
 
         await Knopf(seite, "Treuerabatt", "Bearbeiten");
-        Feld(seite, "Prozent:").Change("10");
-        await seite.InvokeAsync(() => seite.Find(".dxbl-grid-save-btn").Click());
+        await Setzen(seite, "Prozent:", "10");
+        await Klicken(seite, ".dxbl-grid-save-btn");
         seite.WaitForAssertion(() => Assert.Equal(10.0, server.Store.Rabatte[0].Prozent));
-        seite.WaitForElement(".dxbl-grid-new-btn").Click();
-        Feld(seite, "Gültig von:").Change(DateTime.Today.AddDays(30).ToString("dd.MM.yyyy"));
-        Feld(seite, "Prozent:").Change("20");
-        await seite.InvokeAsync(() => seite.Find(".dxbl-grid-save-btn").Click());
+        await Klicken(seite, ".dxbl-grid-new-btn");
+        await Setzen(seite, "Gültig von:", DateTime.Today.AddDays(30).ToString("dd.MM.yyyy"));
+        await Setzen(seite, "Prozent:", "20");
+        await Klicken(seite, ".dxbl-grid-save-btn");
 
         seite.WaitForAssertion(() => Assert.Equal(2, server.Store.Rabatte.Count));
         using var kundeCtx = server.Kontext();
-        var shop = kundeCtx.Render<LandingPage>();
-        shop.WaitForAssertion(() => Assert.Contains("Gewürze", shop.Markup));
-        await ShopTests.Anmelden(shop, "kunde", "kunde");
+        var shop = await Anmelden(kundeCtx, "kunde", "kunde");
         shop.WaitForAssertion(() => Assert.Equal(2, shop.FindComponents<Jaldafen.Client.Pages.Components.KategorieComp>().Count));
-        shop.FindComponents<Jaldafen.Client.Pages.Components.KategorieComp>().First().Find("img").Click();
+        await Tun(shop, () => shop.FindComponents<Jaldafen.Client.Pages.Components.KategorieComp>().FirstOrDefault()?.FindAll("img").FirstOrDefault(), i => i.Click());
         // group A price 12.50 less the changed 10 %; the 20 % starts only in 30 days
         shop.WaitForAssertion(() => Assert.Contains("Fr. 11.25 (10.00% Treuerabatt)", shop.Markup));
     }
@@ -173,18 +215,18 @@ public class BenutzerPagesTests
         var seite = ImDiv<BenutzerStamm>(ctx);
         seite.WaitForAssertion(() => Assert.Equal(2, seite.FindAll("tr.dxbl-grid-data-row").Count));
 
-        seite.Find(".dxbl-grid-new-btn").Click();
-        Feld(seite, "Login:").Change("kunde");
-        Feld(seite, "Kunde:").Change(true);
-        Feld(seite, "Administrator:").Change(true);
-        await seite.InvokeAsync(() => seite.Find(".dxbl-grid-save-btn").Click());
+        await Klicken(seite, ".dxbl-grid-new-btn");
+        await Setzen(seite, "Login:", "kunde");
+        await Setzen(seite, "Kunde:", true);
+        await Setzen(seite, "Administrator:", true);
+        await Klicken(seite, ".dxbl-grid-save-btn");
         seite.WaitForAssertion(() => Assert.Contains("Dem Benutzer darf nur eine Rolle zugeweisen werden.", seite.Markup));
         Assert.Contains("Für Kunden muss eine eindeutige Kunden-Nummer vergeben werden.", seite.Markup);
         Assert.Contains("Kunden muss eine Kunden-Gruppe zugewiesen werden.", seite.Markup);
 
-        Feld(seite, "Kunde:").Change(false);
-        Feld(seite, "Sprache:").Change("0");
-        await seite.InvokeAsync(() => seite.Find(".dxbl-grid-save-btn").Click());
+        await Setzen(seite, "Kunde:", false);
+        await Setzen(seite, "Sprache:", "0");
+        await Klicken(seite, ".dxbl-grid-save-btn");
         seite.WaitForAssertion(() => Assert.Contains("Das Login kunde ist bereits vergeben.", seite.Markup));
         Assert.Single(seite.FindAll(".dxbl-grid-edit-form"));
         Assert.Equal(2, server.Store.Benutzer.Count);
@@ -202,9 +244,7 @@ public class BenutzerPagesTests
         seite.WaitForAssertion(() => Assert.Equal(2, seite.FindAll("tr.dxbl-grid-data-row").Count));
 
         await Knopf(seite, "kunde", "Reset");
-        var eingaben = seite.WaitForElements("#TitelDialog input[type=password]");
-        eingaben[0].Change(pw1);
-        seite.FindAll("#TitelDialog input[type=password]")[1].Change(pw2);
+        await Passwoerter(seite, pw1, pw2);
         await Knopf(seite, "#TitelDialog", "Speichern");
 
         seite.WaitForAssertion(() => Assert.Contains(meldung, seite.Markup));
@@ -222,8 +262,8 @@ public class BenutzerPagesTests
         seite.WaitForAssertion(() => Assert.Contains("Treuerabatt", seite.Markup));
 
         await Knopf(seite, "Treuerabatt", "Bearbeiten");
-        Feld(seite, "Prozent:").Change("120");
-        await seite.InvokeAsync(() => seite.Find(".dxbl-grid-save-btn").Click());
+        await Setzen(seite, "Prozent:", "120");
+        await Klicken(seite, ".dxbl-grid-save-btn");
 
         seite.WaitForAssertion(() => Assert.Contains("Der Rabatt muss zwischen 0 und 100 Prozent liegen.", seite.Markup));
         Assert.EndsWith("/", ctx.Services.GetRequiredService<NavigationManager>().Uri);
