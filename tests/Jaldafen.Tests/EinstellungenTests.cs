@@ -23,13 +23,13 @@ public class EinstellungenTests
         var cut = ctx.Render<Einstellungen>();
         cut.WaitForAssertion(() => Assert.Equal("Jaldafen Gewürzhandel", Feld(cut, "Absender-Name").GetAttribute("value")));
 
-        Feld(cut, "Absender-Name").Change("Jaldafen Test");
-        Feld(cut, "Port").Change("2525");
-        Knopf(cut, "Speichern").Click();
+        await ShopTests.Tun(cut, () => Feld(cut, "Absender-Name"), e => e.Change("Jaldafen Test"));
+        await ShopTests.Tun(cut, () => Feld(cut, "Port"), e => e.Change("2525"));
+        await ShopTests.Tun(cut, () => Knopf(cut, "Speichern"), e => e.Click());
         // the page saves without rendering again: wait on the store
         for (int i = 0; i < 150 && server.Store.Einstellungen.SmtpPort != 2525; i++) await Task.Delay(100);
-        Feld(cut, "Absender-Name").Change("Verworfen");
-        Knopf(cut, "Abbrechen").Click();
+        await ShopTests.Tun(cut, () => Feld(cut, "Absender-Name"), e => e.Change("Verworfen"));
+        await ShopTests.Tun(cut, () => Knopf(cut, "Abbrechen"), e => e.Click());
 
         Assert.Equal(("Jaldafen Test", 2525), (server.Store.Einstellungen.SenderFriendlyname, server.Store.Einstellungen.SmtpPort));
         Assert.EndsWith("/stammdaten", ctx.Services.GetRequiredService<NavigationManager>().Uri);
@@ -41,10 +41,8 @@ public class EinstellungenTests
         using var server = new JaldafenServer();
         using var ctx = await Seite(server, "admin");
         var cut = ctx.Render<Einstellungen>();
-        cut.WaitForAssertion(() => Feld(cut, "Port"));
-
-        Feld(cut, "Port").Change("0");
-        Knopf(cut, "Speichern").Click();
+        await ShopTests.Tun(cut, () => Feld(cut, "Port"), e => e.Change("0"));
+        await ShopTests.Tun(cut, () => Knopf(cut, "Speichern"), e => e.Click());
 
         cut.WaitForAssertion(() => Assert.Contains("Der Port muss", cut.FindComponent<DxPopup>().Markup));
         Assert.Equal(25, server.Store.Einstellungen.SmtpPort);
@@ -70,9 +68,9 @@ public class EinstellungenTests
         cut.WaitForAssertion(() => Assert.Equal(2, cut.FindComponent<DxGrid>().FindAll("tr.dxbl-grid-data-row").Count));
         Assert.Empty(cut.FindComponent<DxGrid>().FindAll(".dxbl-grid-new-btn, .dxbl-grid-delete-btn"));
 
-        cut.FindComponent<DxGrid>().FindAll("tr.dxbl-grid-data-row").Single(r => r.TextContent.Contains("PW_NEU")).QuerySelector(".dxbl-grid-edit-btn")!.Click();
-        Feld(cut, "Betreff (deutsch):").Change("Ihr neues Kennwort");
-        cut.FindComponent<DxGrid>().Find(".dxbl-grid-save-btn").Click();
+        await ShopTests.Tun(cut, () => cut.FindComponent<DxGrid>().FindAll("tr.dxbl-grid-data-row").Single(r => r.TextContent.Contains("PW_NEU")).QuerySelector(".dxbl-grid-edit-btn")!, e => e.Click());
+        await ShopTests.Tun(cut, () => Feld(cut, "Betreff (deutsch):"), e => e.Change("Ihr neues Kennwort"));
+        await ShopTests.Tun(cut, () => cut.FindComponent<DxGrid>().Find(".dxbl-grid-save-btn"), e => e.Click());
 
         cut.WaitForAssertion(() => Assert.Empty(cut.FindComponent<DxGrid>().FindAll(".dxbl-grid-edit-form")));
         Assert.Equal("Ihr neues Kennwort", server.Store.EmailTexte.Single(t => t.EmailId == "PW_NEU").SubjectD);
@@ -84,11 +82,10 @@ public class EinstellungenTests
         using var server = new JaldafenServer();
         using var ctx = await Seite(server, "admin");
         var cut = ctx.Render<EmailSettings>();
-        cut.WaitForAssertion(() => cut.FindComponent<DxGrid>().Find(".dxbl-grid-edit-btn"));
-        cut.FindComponent<DxGrid>().Find(".dxbl-grid-edit-btn").Click();
+        await ShopTests.Tun(cut, () => cut.FindComponent<DxGrid>().Find(".dxbl-grid-edit-btn"), e => e.Click());
         ctx.Services.GetRequiredService<AppData>().C7Token = "abgelaufen";
 
-        cut.FindComponent<DxGrid>().Find(".dxbl-grid-save-btn").Click();
+        await ShopTests.Tun(cut, () => cut.FindComponent<DxGrid>().Find(".dxbl-grid-save-btn"), e => e.Click());
 
         cut.WaitForAssertion(() => Assert.Contains(Jaldafen.Server.JaldafenService.ZugriffVerweigert, cut.FindComponent<DxPopup>().Markup));
         Assert.Single(cut.FindComponent<DxGrid>().FindAll(".dxbl-grid-edit-form"));

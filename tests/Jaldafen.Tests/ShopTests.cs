@@ -1,9 +1,11 @@
+using AngleSharp.Dom;
 using Bunit;
 using Jaldafen.Client.Helper;
 using Jaldafen.Client.Pages;
 using Jaldafen.Client.Pages.Components;
 using Jaldafen.Client.Services;
 using Jaldafen.Shared.BOS;
+using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 using OfosProto;
 
@@ -16,21 +18,32 @@ public class ShopTests
 {
     internal static async Task Anmelden(IRenderedComponent<LandingPage> seite, string login, string passwort)
     {
-        seite.FindAll("button").First(b => b.TextContent == "Anmelden").Click();
-        seite.Find("input[type=text]").Change(login);
-        seite.Find("input[type=password]").Change(passwort);
-        await seite.InvokeAsync(() => seite.FindAll("button").Last(b => b.TextContent == "Anmelden").Click());
+        await Tun(seite, () => seite.FindAll("button").First(b => b.TextContent == "Anmelden"), e => e.Click());
+        await Tun(seite, () => seite.Find("input[type=text]"), e => e.Change(login));
+        await Tun(seite, () => seite.Find("input[type=password]"), e => e.Change(passwort));
+        await Tun(seite, () => seite.FindAll("button").Last(b => b.TextContent == "Anmelden"), e => e.Click());
+    }
+
+    /// <summary>
+    /// Waits until finden finds the element, then finds it again and acts on it on the renderer's
+    /// thread: no render can come between finding and acting and leave a stale event handler, and
+    /// the action's synchronous part has run when the task ends.
+    /// </summary>
+    internal static async Task Tun<T>(IRenderedComponent<T> cut, Func<IElement> finden, Action<IElement> tun) where T : IComponent
+    {
+        cut.WaitForAssertion(() => finden());
+        await cut.InvokeAsync(() => tun(finden()));
     }
 
     [Fact]
-    public void Besucher_SiehtProduktlinienUndDerenArtikel()
+    public async Task Besucher_SiehtProduktlinienUndDerenArtikel()
     {
         using var server = new JaldafenServer();
         using var ctx = server.Kontext();
 
         var seite = ctx.Render<LandingPage>();
         seite.WaitForAssertion(() => Assert.Contains("Gewürze", seite.Markup));
-        seite.FindComponents<KategorieComp>().First().Find("img").Click();
+        await Tun(seite, () => seite.FindComponents<KategorieComp>().First().Find("img"), e => e.Click());
 
         seite.WaitForAssertion(() => Assert.Contains("Artikel: 01 0101 10001", seite.Markup));
         Assert.Contains("Für Preisinformationen müssen Sie angemeldet sein.", seite.Markup);
@@ -46,13 +59,13 @@ public class ShopTests
 
         await Anmelden(seite, "kunde", "falsch");
         seite.WaitForAssertion(() => Assert.Contains("Zugriff verweigert!", seite.Markup));
-        seite.FindAll("button").Last(b => b.TextContent == "Abbrechen").Click();
+        await Tun(seite, () => seite.FindAll("button").Last(b => b.TextContent == "Abbrechen"), e => e.Click());
 
         await Anmelden(seite, "kunde", "kunde");
         seite.WaitForAssertion(() => Assert.Contains("Abmelden", seite.Markup));
         Assert.True(ctx.Services.GetRequiredService<AppData>().Angemeldet);
 
-        seite.FindAll("button").First(b => b.TextContent == "Abmelden").Click();
+        await Tun(seite, () => seite.FindAll("button").First(b => b.TextContent == "Abmelden"), e => e.Click());
         Assert.False(ctx.Services.GetRequiredService<AppData>().Angemeldet);
         seite.WaitForAssertion(() => Assert.Contains("Anmelden", seite.Markup));
     }
@@ -64,8 +77,8 @@ public class ShopTests
         using var ctx = server.Kontext();
         var login = ctx.Render<LoginComp>();
 
-        login.Find("input[type=text]").Change("kunde");
-        await login.InvokeAsync(() => login.FindAll("button").First(b => b.TextContent.StartsWith("Passwort vergessen")).Click());
+        await Tun(login, () => login.Find("input[type=text]"), e => e.Change("kunde"));
+        await Tun(login, () => login.FindAll("button").First(b => b.TextContent.StartsWith("Passwort vergessen")), e => e.Click());
 
         login.WaitForAssertion(() => Assert.Contains("Das neue Passwort wurde an kunde zugestellt.", login.Markup));
         string mail = File.ReadAllText(Directory.GetFiles(server.MailOrdner, "*.eml").Single());
@@ -87,7 +100,7 @@ public class ShopTests
         // Only the customer's two product lines, not "Zubehör".
         seite.WaitForAssertion(() => Assert.Equal(2, seite.FindComponents<KategorieComp>().Count));
         Assert.DoesNotContain("Zubehör", seite.Markup);
-        seite.FindComponents<KategorieComp>().First().Find("img").Click();
+        await Tun(seite, () => seite.FindComponents<KategorieComp>().First().Find("img"), e => e.Click());
 
         // Group A price 12.50 less the seeded 5 % discount.
         seite.WaitForAssertion(() => Assert.Contains("Fr. 11.88 (5.00% Treuerabatt)", seite.Markup));

@@ -1,4 +1,5 @@
 using System.Globalization;
+using AngleSharp.Dom;
 using Bunit;
 using DevExpress.Blazor;
 using Jaldafen.Client.Pages;
@@ -21,24 +22,24 @@ public class WarenkorbTests
     {
         var seite = ctx.Render<LandingPage>();
         seite.WaitForAssertion(() => Assert.Contains("Gewürze", seite.Markup));
-        seite.FindAll("button").First(b => b.TextContent == "Anmelden").Click();
-        seite.Find("input[type=text]").Change("kunde");
-        seite.Find("input[type=password]").Change("kunde");
-        await seite.InvokeAsync(() => seite.FindAll("button").Last(b => b.TextContent == "Anmelden").Click());
+        await ShopTests.Anmelden(seite, "kunde", "kunde");
         seite.WaitForAssertion(() => Assert.Equal(2, seite.FindComponents<KategorieComp>().Count));
-        seite.FindComponents<KategorieComp>().First().Find("img").Click();
+        await Tun(seite, () => seite.FindComponents<KategorieComp>().First().Find("img"), e => e.Click());
         seite.WaitForAssertion(() => Assert.Contains("Artikel: 01 0101 10002", seite.Markup));
         return seite;
     }
 
     /// <summary>Orders an article from its card: Bestellen, the quantity, Bestellen in the popup.</summary>
-    private static void Bestellen(IRenderedComponent<LandingPage> seite, string artikelId, string menge)
+    private static async Task Bestellen(IRenderedComponent<LandingPage> seite, string artikelId, string menge)
     {
         var karte = seite.FindComponents<ArtikelComp>().Single(k => k.Instance.Artikel.ArtikelId == artikelId);
-        karte.FindAll("button").First(b => b.TextContent.Trim() == "Bestellen").Click();
-        karte.Find(".dxbl-spin-edit input").Change(menge);
-        karte.FindAll(".dxbl-popup-footer button").First(b => b.TextContent.Trim() == "Bestellen").Click();
+        await Tun(karte, () => karte.FindAll("button").First(b => b.TextContent.Trim() == "Bestellen"), e => e.Click());
+        await Tun(karte, () => karte.Find(".dxbl-spin-edit input"), e => e.Change(menge));
+        await Tun(karte, () => karte.FindAll(".dxbl-popup-footer button").First(b => b.TextContent.Trim() == "Bestellen"), e => e.Click());
     }
+
+    private static Task Tun<T>(IRenderedComponent<T> cut, Func<IElement> finden, Action<IElement> tun) where T : IComponent =>
+        ShopTests.Tun(cut, finden, tun);
 
     private static bool HatButton(IRenderedComponent<LandingPage> seite, string text) =>
         seite.FindAll("button").Any(b => b.TextContent.Trim() == text);
@@ -52,7 +53,7 @@ public class WarenkorbTests
         var seite = await KundeImShop(ctx);
         Assert.False(HatButton(seite, "Warenkorb"));
 
-        Bestellen(seite, "01 0101 10001", "3");
+        await Bestellen(seite, "01 0101 10001", "3");
 
         seite.WaitForAssertion(() => Assert.True(HatButton(seite, "Warenkorb")));
         Assert.Equal("Ihr Warenkorb enthält 1 Bestellung.", appData.WarenkorbMsg);
@@ -70,8 +71,8 @@ public class WarenkorbTests
         using var ctx = server.Kontext();
         var appData = ctx.Services.GetRequiredService<AppData>();
         var shop = await KundeImShop(ctx);
-        Bestellen(shop, "01 0101 10001", "3");
-        Bestellen(shop, "01 0101 10002", "1");
+        await Bestellen(shop, "01 0101 10001", "3");
+        await Bestellen(shop, "01 0101 10002", "1");
         Assert.Equal("Ihr Warenkorb enthält 2 Bestellungen.", appData.WarenkorbMsg);
         CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
 
@@ -80,12 +81,12 @@ public class WarenkorbTests
         var korb = seite.FindComponent<DxFormLayout>();
         Assert.Equal(2, korb.FindAll("tr.dxbl-grid-data-row").Count);
         Assert.Contains("Pfeffer weiss, gemahlen", korb.Markup);
-        korb.FindAll("tr.dxbl-grid-data-row")[1].QuerySelector("button")!.Click();
+        await Tun(korb, () => korb.FindAll("tr.dxbl-grid-data-row")[1].QuerySelector("button")!, e => e.Click());
         korb.WaitForAssertion(() => Assert.Single(korb.FindAll("tr.dxbl-grid-data-row")));
         // The totals row: Netto, Steuer, Total of the remaining line.
         Assert.Equal(new[] { "35.63", "0.93", "36.55" }, korb.FindAll(".dxbl-grid-summary").Select(s => s.TextContent));
 
-        await korb.InvokeAsync(() => korb.FindAll("button").First(b => b.TextContent.Trim() == "Abschicken").Click());
+        await Tun(korb, () => korb.FindAll("button").First(b => b.TextContent.Trim() == "Abschicken"), e => e.Click());
 
         seite.WaitForAssertion(() => Assert.Contains("Vielen Dank. Ihre Bestellung wurde verschickt.", seite.Markup));
         Assert.Empty(appData.Warenkorb);
@@ -97,7 +98,7 @@ public class WarenkorbTests
     }
 
     [Fact]
-    public void Warenkorb_LoeschenLeertIhnUndFuehrtZumShop_LeererWarenkorbAuch()
+    public async Task Warenkorb_LoeschenLeertIhnUndFuehrtZumShop_LeererWarenkorbAuch()
     {
         using var server = new JaldafenServer();
         using var ctx = server.Kontext();
@@ -107,7 +108,7 @@ public class WarenkorbTests
 
         // The page's markup opens with a <head> block, so its DOM is searched within the form layout.
         var korb = ctx.Render<Warenkorb>().FindComponent<DxFormLayout>();
-        korb.FindAll("button").First(b => b.TextContent.Trim() == "Warenkorb löschen").Click();
+        await Tun(korb, () => korb.FindAll("button").First(b => b.TextContent.Trim() == "Warenkorb löschen"), e => e.Click());
 
         Assert.Empty(appData.Warenkorb);
         Assert.EndsWith("/LandingPage", nav.Uri);
