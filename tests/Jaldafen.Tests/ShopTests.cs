@@ -25,6 +25,14 @@ public class ShopTests
     }
 
     /// <summary>
+    /// Waits until the product reload that a login starts has ended: the page marks the login
+    /// button's area only after it. A click before that races with the reload, whose late render
+    /// replaces the article cards.
+    /// </summary>
+    internal static void AngemeldetGeladen(IRenderedComponent<LandingPage> seite) =>
+        seite.WaitForAssertion(() => Assert.Contains("anmeldenbuttonrightsideangemeldet", seite.Markup));
+
+    /// <summary>
     /// Waits until finden finds the element, then finds it again and acts on it on the renderer's
     /// thread: no render can come between finding and acting and leave a stale event handler, and
     /// the action's synchronous part has run when the task ends.
@@ -63,6 +71,7 @@ public class ShopTests
 
         await Anmelden(seite, "kunde", "kunde");
         seite.WaitForAssertion(() => Assert.Contains("Abmelden", seite.Markup));
+        AngemeldetGeladen(seite);
         Assert.True(ctx.Services.GetRequiredService<AppData>().Angemeldet);
 
         await Tun(seite, () => seite.FindAll("button").First(b => b.TextContent == "Abmelden"), e => e.Click());
@@ -98,6 +107,7 @@ public class ShopTests
 
         await Anmelden(seite, "kunde", "kunde");
         // Only the customer's two product lines, not "Zubehör".
+        AngemeldetGeladen(seite);
         seite.WaitForAssertion(() => Assert.Equal(2, seite.FindComponents<KategorieComp>().Count));
         Assert.DoesNotContain("Zubehör", seite.Markup);
         await Tun(seite, () => seite.FindComponents<KategorieComp>().First().Find("img"), e => e.Click());

@@ -23,6 +23,7 @@ public class WarenkorbTests
         var seite = ctx.Render<LandingPage>();
         seite.WaitForAssertion(() => Assert.Contains("Gewürze", seite.Markup));
         await ShopTests.Anmelden(seite, "kunde", "kunde");
+        ShopTests.AngemeldetGeladen(seite);
         seite.WaitForAssertion(() => Assert.Equal(2, seite.FindComponents<KategorieComp>().Count));
         await Tun(seite, () => seite.FindComponents<KategorieComp>().First().Find("img"), e => e.Click());
         seite.WaitForAssertion(() => Assert.Contains("Artikel: 01 0101 10002", seite.Markup));
