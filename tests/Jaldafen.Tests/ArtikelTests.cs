@@ -37,24 +37,36 @@ public class ArtikelTests
         return ctx;
     }
 
-    /// <summary>The input or select of the form item with the caption.</summary>
-    private static IElement Feld<T>(IRenderedComponent<T> seite, string caption) where T : IComponent =>
-        seite.FindAll(".dxbl-fl-item").Last(i => i.QuerySelector("label")?.TextContent == caption).QuerySelector("input, select, textarea")!;
-
-    private static void Setze<T>(IRenderedComponent<T> seite, string caption, string wert) where T : IComponent
+    /// <summary>
+    /// Waits until the element is there, then finds it again and acts on it in one go on the
+    /// renderer: the pages load and re-render from async void handlers, so an element found
+    /// earlier may be gone or carry a stale handler.
+    /// </summary>
+    private static void Tu<T>(IRenderedComponent<T> seite, Func<IElement> finde, Action<IElement> tun) where T : IComponent
     {
-        IElement feld = Feld(seite, caption);
-        feld.Change(feld.TagName == "SELECT" ? feld.QuerySelectorAll("option").First(o => o.TextContent == wert).GetAttribute("value") : wert);
+        seite.WaitForAssertion(() => finde());
+        seite.InvokeAsync(() => tun(finde())).GetAwaiter().GetResult();
     }
 
+    private static void Klick<T>(IRenderedComponent<T> seite, string selektor) where T : IComponent => Tu(seite, () => seite.Find(selektor), e => e.Click());
+
+    /// <summary>The input or select of the form item with the caption.</summary>
+    private static IElement Feld<T>(IRenderedComponent<T> seite, string caption) where T : IComponent =>
+        seite.FindAll(".dxbl-fl-item").Last(i => i.QuerySelector("label")?.TextContent == caption).QuerySelector("input, select, textarea")
+            ?? throw new InvalidOperationException($"No field '{caption}'.");
+
+    private static void Setze<T>(IRenderedComponent<T> seite, string caption, string wert) where T : IComponent =>
+        Tu(seite, () => Feld(seite, caption),
+            feld => feld.Change(feld.TagName == "SELECT" ? feld.QuerySelectorAll("option").First(o => o.TextContent == wert).GetAttribute("value") : wert));
+
     private static void Knopf<T>(IRenderedComponent<T> seite, string text, string? zeile = null) where T : IComponent =>
-        (zeile == null ? seite.Find("table") : seite.FindAll("tr.dxbl-grid-data-row").First(r => r.TextContent.Contains(zeile)))
-            .QuerySelectorAll("button").First(b => b.TextContent.Trim() == text).Click();
+        Tu(seite, () => (zeile == null ? seite.Find("table") : seite.FindAll("tr.dxbl-grid-data-row").First(r => r.TextContent.Contains(zeile)))
+            .QuerySelectorAll("button").First(b => b.TextContent.Trim() == text), b => b.Click());
 
     /// <summary>Saves the grid's edit form and waits until the page's handler is through and the form closed.</summary>
     private static void Speichern<T>(IRenderedComponent<T> seite) where T : IComponent
     {
-        seite.Find(".dxbl-grid-save-btn").Click();
+        Klick(seite, ".dxbl-grid-save-btn");
         seite.WaitForAssertion(() => Assert.Empty(seite.FindAll(".dxbl-grid-edit-form")));
         Ruhe(seite);
     }
@@ -126,12 +138,12 @@ public class ArtikelTests
         Setze(seite, "Artikelgruppe:", "Gewürze");
         Setze(seite, "Artikelsubgruppe:", "Pfeffer");
         Speichern(seite);
-        Assert.Contains(seite.FindAll("tr.dxbl-grid-data-row"), r => r.TextContent.Contains("01 0102 00042"));
+        seite.WaitForAssertion(() => Assert.Contains(seite.FindAll("tr.dxbl-grid-data-row"), r => r.TextContent.Contains("01 0102 00042")));
 
         Knopf(seite, "Bearbeiten", "01 0102 00042");
         Setze(seite, "Bezeichnung:", "Zimtstangen Ceylon");
         Speichern(seite);
-        Assert.Contains("Zimtstangen Ceylon", seite.Markup);
+        seite.WaitForAssertion(() => Assert.Contains("Zimtstangen Ceylon", seite.Markup));
 
         Knopf(seite, "Löschen", "01 0102 00042");
         seite.WaitForAssertion(() => Assert.DoesNotContain("01 0102 00042", seite.Markup));
@@ -147,13 +159,13 @@ public class ArtikelTests
         int anzahl = server.Store.Artikel.Count;
 
         Knopf(seite, "Neu");
-        seite.Find(".dxbl-grid-save-btn").Click();
+        Klick(seite, ".dxbl-grid-save-btn");
         seite.WaitForAssertion(() => Assert.Contains("Id muss 2 Zeichen lang sein.", seite.Markup));
         Setze(seite, "Artikel-Id:", "01010200043");
         Setze(seite, "Status:", "aktiv");
         Setze(seite, "Steuercode:", "Normalsatz");
         Setze(seite, "Artikelgruppe:", "Gewürze");
-        seite.Find(".dxbl-grid-save-btn").Click();
+        Klick(seite, ".dxbl-grid-save-btn");
 
         seite.WaitForAssertion(() => Assert.Contains("Die Bezeichnung darf nicht leer sein.", seite.Markup));
         Assert.Single(seite.FindAll(".dxbl-grid-edit-form"));
@@ -173,7 +185,7 @@ public class ArtikelTests
         Knopf(seite, "Neu");
         Setze(seite, "Sprachcode:", "Français");
         Setze(seite, "Bezeichnung:", "Paprika doux");
-        seite.Find(".dxbl-grid-save-btn").Click();
+        Klick(seite, ".dxbl-grid-save-btn");
 
         seite.WaitForAssertion(() => Assert.EndsWith("/ArtikelStamm", nav.Uri));
         Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "01 0102 10003");
@@ -196,13 +208,13 @@ public class ArtikelTests
         Setze(seite, "Kundengruppe:", "Grosshandel");
         Setze(seite, "Gültig von:", "01.01.2020");
         Setze(seite, "Preis:", "9");
-        seite.Find(".dxbl-grid-save-btn").Click();
+        Klick(seite, ".dxbl-grid-save-btn");
         seite.WaitForAssertion(() => Assert.Contains("Gültig-Datum darf nicht rückwirkend sein.", seite.Markup));
         DateTime morgen = DateTime.Today.AddDays(1);
         Setze(seite, "Gültig von:", morgen.ToString("dd.MM.yyyy"));
         Speichern(seite);
 
-        Assert.Equal(4, seite.FindAll("tr.dxbl-grid-data-row").Count);
+        seite.WaitForAssertion(() => Assert.Equal(4, seite.FindAll("tr.dxbl-grid-data-row").Count));
         Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "01 0101 10002");
         Assert.Equal((8.40, 9.0), (artikel.PreisPer("A", DateTime.Today), artikel.PreisPer("A", morgen)));
     }
@@ -218,9 +230,9 @@ public class ArtikelTests
         {
             DateiWaehlen(ctx, name, typ, inhalt);
             Knopf(seite, knopf, "01 0102 10004");
-            seite.Find(".dxbl-popup input[type=file]").Change("");
+            Tu(seite, () => seite.Find(".dxbl-popup input[type=file]"), e => e.Change(""));
             seite.WaitForAssertion(() => Assert.Contains(name, seite.Find(".dxbl-popup").TextContent));
-            seite.FindAll(".dxbl-popup button").First(b => b.TextContent.Trim() == "Upload").Click();
+            Tu(seite, () => seite.FindAll(".dxbl-popup button").First(b => b.TextContent.Trim() == "Upload"), b => b.Click());
             seite.WaitForAssertion(() => Assert.Empty(seite.FindAll(".dxbl-popup")));
             Ruhe(seite);
         }
@@ -243,9 +255,9 @@ public class ArtikelTests
         using var ctx = server.Kontext();
 
         var mit = ImDiv<ArtikelComp>(ctx, "Artikel", new OFArtikel { ArtikelId = "01 0101 10001" });
-        mit.FindAll("button").First(b => b.TextContent.Trim() == "Details").Click();
+        Tu(mit, () => mit.FindAll("button").First(b => b.TextContent.Trim() == "Details"), b => b.Click());
         var ohne = ImDiv<ArtikelComp>(ctx, "Artikel", new OFArtikel { ArtikelId = "01 0101 10002" });
-        ohne.FindAll("button").First(b => b.TextContent.Trim() == "Details").Click();
+        Tu(ohne, () => ohne.FindAll("button").First(b => b.TextContent.Trim() == "Details"), b => b.Click());
 
         mit.WaitForAssertion(() => Assert.Single(ctx.JSInterop.Invocations["downloadFromByteArray"]));
         object daten = ctx.JSInterop.Invocations["downloadFromByteArray"][0].Arguments[0]!;
