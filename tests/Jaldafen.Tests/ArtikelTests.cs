@@ -43,10 +43,7 @@ public class ArtikelTests
     /// earlier may be gone or carry a stale handler.
     /// </summary>
     private static void Tu<T>(IRenderedComponent<T> seite, Func<IElement> finde, Action<IElement> tun) where T : IComponent
-    {
-        seite.WaitForAssertion(() => finde());
-        seite.InvokeAsync(() => tun(finde())).GetAwaiter().GetResult();
-    }
+        => ShopTests.Tun(seite, finde, tun).GetAwaiter().GetResult();
 
     private static void Klick<T>(IRenderedComponent<T> seite, string selektor) where T : IComponent => Tu(seite, () => seite.Find(selektor), e => e.Click());
 
