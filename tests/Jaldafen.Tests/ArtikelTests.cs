@@ -1,5 +1,6 @@
 using AngleSharp.Dom;
 using Bunit;
+using static Jaldafen.Tests.Seiten;
 using Bunit.Rendering;
 using Google.Protobuf;
 using Jaldafen.Client.Pages;
@@ -73,10 +74,6 @@ public class ArtikelTests
     {
         for (string vorher = ""; vorher != seite.Markup; Thread.Sleep(150)) vorher = seite.Markup;
     }
-
-    /// <summary>The page inside a div: bUnit's parser drops all after the leading &lt;head&gt; the pages write.</summary>
-    private static IRenderedComponent<ContainerFragment> ImDiv<T>(BunitContext ctx, string? parameter = null, object? wert = null) where T : IComponent =>
-        ctx.Render(b => { b.OpenElement(0, "div"); b.OpenComponent<T>(1); if (parameter != null) b.AddAttribute(2, parameter, wert); b.CloseComponent(); b.CloseElement(); });
 
     /// <summary>The page with its grid rows loaded.</summary>
     private static IRenderedComponent<ContainerFragment> Seite<T>(BunitContext ctx) where T : IComponent

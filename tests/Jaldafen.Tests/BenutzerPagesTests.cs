@@ -1,5 +1,6 @@
 using AngleSharp.Dom;
 using Bunit;
+using static Jaldafen.Tests.Seiten;
 using Jaldafen.Client.Pages;
 using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
@@ -59,10 +60,6 @@ public class BenutzerPagesTests
         await Tun(r, () => r.FindAll("#TitelDialog input[type=password]").ElementAtOrDefault(0), e => e.Change(pw1));
         await Tun(r, () => r.FindAll("#TitelDialog input[type=password]").ElementAtOrDefault(1), e => e.Change(pw2));
     }
-
-    /// <summary>The page inside a div: bUnit's parser drops all after the leading &lt;head&gt; the pages write.</summary>
-    private static IRenderedComponent<Bunit.Rendering.ContainerFragment> ImDiv<TSeite>(BunitContext ctx) where TSeite : IComponent =>
-        ctx.Render(b => { b.OpenElement(0, "div"); b.OpenComponent<TSeite>(1); b.CloseComponent(); b.CloseElement(); });
 
     /// <summary>Logs in through the landing page's dialog once the page has loaded; returns when the login took effect.</summary>
     private static async Task<IRenderedComponent<LandingPage>> Anmelden(BunitContext ctx, string login, string passwort)

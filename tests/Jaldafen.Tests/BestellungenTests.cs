@@ -1,4 +1,5 @@
 using Bunit;
+using static Jaldafen.Tests.Seiten;
 using Jaldafen.Client.Pages;
 using Jaldafen.Client.Services;
 using Jaldafen.Server;
@@ -36,10 +37,6 @@ public class BestellungenTests
         appData.Angemeldet = appData.UserAdministrator = true;
         return ctx;
     }
-
-    /// <summary>The page inside a div: bUnit's parser drops all after a leading &lt;head&gt; the page writes.</summary>
-    private static IRenderedComponent<Bunit.Rendering.ContainerFragment> ImDiv<TSeite>(BunitContext ctx) where TSeite : Microsoft.AspNetCore.Components.IComponent =>
-        ctx.Render(b => { b.OpenElement(0, "div"); b.OpenComponent<TSeite>(1); b.CloseComponent(); b.CloseElement(); });
 
     /// <summary>Waits until the edit form has closed and the first row shows the text.</summary>
     private static void Gespeichert(IRenderedComponent<Bunit.Rendering.ContainerFragment> seite, string text) => seite.WaitForAssertion(() =>

@@ -1,7 +1,9 @@
 using Bunit;
+using Bunit.Rendering;
 using Grpc.Net.Client;
 using Grpc.Net.Client.Web;
 using Jaldafen.Server;
+using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Extensions.DependencyInjection;
@@ -55,4 +57,14 @@ public sealed class JaldafenServer : WebApplicationFactory<Program>
         Assert.True(antwort.Success, antwort.Message);
         return antwort.Token;
     }
+}
+
+/// <summary>
+/// Renders a page inside a div: the pages open with a &lt;head&gt; element, and markup that starts with
+/// one is parsed by bUnit as a whole document, leaving the body out of its nodes.
+/// </summary>
+internal static class Seiten
+{
+    public static IRenderedComponent<ContainerFragment> ImDiv<T>(BunitContext ctx, string? parameter = null, object? wert = null) where T : IComponent =>
+        ctx.Render(b => { b.OpenElement(0, "div"); b.OpenComponent<T>(1); if (parameter != null) b.AddAttribute(2, parameter, wert); b.CloseComponent(); b.CloseElement(); });
 }

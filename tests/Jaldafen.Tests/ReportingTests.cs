@@ -1,4 +1,5 @@
 using Bunit;
+using static Jaldafen.Tests.Seiten;
 using ClosedXML.Excel;
 using Jaldafen.Client.Pages;
 using Jaldafen.Client.Services;
@@ -36,19 +37,12 @@ public class ReportingTests
         return ctx;
     }
 
-    /// <summary>
-    /// Renders the page inside a &lt;main&gt;: the pages open with a &lt;head&gt; element, and markup that
-    /// starts with one is parsed by bUnit as a whole document, leaving the body out of its nodes.
-    /// </summary>
-    internal static IRenderedComponent<IComponent> ImRahmen<T>(BunitContext ctx) where T : IComponent
-        => ctx.Render(b => { b.OpenElement(0, "main"); b.OpenComponent<T>(1); b.CloseComponent(); b.CloseElement(); });
-
     [Fact]
     public async Task Job25_ArtikellisteUndPreislisteAlsPdfUndExcelHerunterladen()
     {
         using var server = new JaldafenServer();
         using var ctx = await AlsAdmin(server);
-        var seite = ImRahmen<Reporting>(ctx);
+        var seite = ImDiv<Reporting>(ctx);
         var laden = new List<(string Datei, byte[] Inhalt)>();
         void Herunterladen(int bericht, bool excel, string? stichtag = null)
         {
@@ -82,7 +76,7 @@ public class ReportingTests
         using var server = new JaldafenServer();
         using var ctx = await AlsAdmin(server);
         server.Store.Bestellungen.AddRange(new[] { Bestellung(1, "K1000", "G", DateTime.Today), Bestellung(2, "K2000", "G", DateTime.Today) });
-        var seite = ImRahmen<ReportViewer>(ctx);
+        var seite = ImDiv<ReportViewer>(ctx);
         string Dokument()
         {
             string data = seite.Find("object.dxbl-report-document").GetAttribute("data")!;
