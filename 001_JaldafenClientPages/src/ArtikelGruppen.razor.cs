@@ -61,8 +61,7 @@ namespace Jaldafen.Client.Pages
                 if (reply.Success)
                 {
                     // A new list instance replaces the old one instead of clearing it, so any
-                    // holder of the previous list (such as KundenArtikelGruppen) keeps the old
-                    // contents.
+                    // holder of the previous list keeps the old contents.
                     _GruppenList = new List<OFArtikelgruppe>();
                     _GruppenList.AddRange(reply.ArtikelGruppen);
 
@@ -137,7 +136,7 @@ namespace Jaldafen.Client.Pages
             {
 
                 await ReadArtikelgruppen();
-                _AppDataManager.KundenArtikelGruppen = _GruppenList;
+                _AppDataManager.Artikelgruppen = _GruppenList;
             }
             else
             {

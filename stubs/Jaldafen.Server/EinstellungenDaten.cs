@@ -61,7 +61,7 @@ public partial class EmailText
 
 public partial class Einstellungen
 {
-    /// <summary>A new settings record from the page's values; the stand-in's pickup folder stays.</summary>
+    /// <summary>A new settings record from the page's values; the stand-in's pickup folder and font folder stay.</summary>
     public Einstellungen Mit(C7Settings s) => new()
     {
         SmtpHost = s.SmtpHost,
@@ -73,6 +73,7 @@ public partial class Einstellungen
         FinanzMandant = s.FinanzMandant,
         FinanzGjnbr = s.FinanzGjnbr,
         DebiSammelkonto = s.DebiSammelkonto,
-        MailPickupDirectory = MailPickupDirectory
+        MailPickupDirectory = MailPickupDirectory,
+        FontOrdner = FontOrdner
     };
 }

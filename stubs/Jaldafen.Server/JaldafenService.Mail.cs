@@ -37,7 +37,8 @@ public partial class JaldafenService
         nachricht.To.Add(empfaenger);
         if (!string.IsNullOrWhiteSpace(cc)) nachricht.CC.Add(cc);
 
-        using var client = new SmtpClient(e.SmtpHost, e.SmtpPort) { EnableSsl = e.MailSsl };
+        // SSL applies only to the SMTP server, not to the pickup folder.
+        using var client = new SmtpClient(e.SmtpHost, e.SmtpPort) { EnableSsl = e.MailSsl && string.IsNullOrWhiteSpace(e.MailPickupDirectory) };
         if (!string.IsNullOrEmpty(e.MailPassword))
         {
             client.Credentials = new NetworkCredential(e.EmailSender, e.MailPassword);

@@ -42,6 +42,13 @@ public class WarenkorbTests
     private static Task Tun<T>(IRenderedComponent<T> cut, Func<IElement> finden, Action<IElement> tun) where T : IComponent =>
         ShopTests.Tun(cut, finden, tun);
 
+    /// <summary>Clicks "Entfernen" on the cart's line of an article and waits until one line is left.</summary>
+    private static async Task Entfernen(IRenderedComponent<DxFormLayout> korb, string artikel)
+    {
+        await Tun(korb, () => korb.FindAll("tr.dxbl-grid-data-row").Single(r => r.TextContent.Contains(artikel)).QuerySelector("button")!, e => e.Click());
+        korb.WaitForAssertion(() => Assert.Single(korb.FindAll("tr.dxbl-grid-data-row")));
+    }
+
     private static bool HatButton(IRenderedComponent<LandingPage> seite, string text) =>
         seite.FindAll("button").Any(b => b.TextContent.Trim() == text);
 
@@ -72,8 +79,8 @@ public class WarenkorbTests
         using var ctx = server.Kontext();
         var appData = ctx.Services.GetRequiredService<AppData>();
         var shop = await KundeImShop(ctx);
-        await Bestellen(shop, "01 0101 10001", "3");
         await Bestellen(shop, "01 0101 10002", "1");
+        await Bestellen(shop, "01 0101 10001", "3");
         Assert.Equal("Ihr Warenkorb enthält 2 Bestellungen.", appData.WarenkorbMsg);
         CultureInfo.CurrentCulture = CultureInfo.GetCultureInfo("en-US");
 
@@ -81,9 +88,14 @@ public class WarenkorbTests
         // The page's markup opens with a <head> block, so its DOM is searched within the form layout.
         var korb = seite.FindComponent<DxFormLayout>();
         Assert.Equal(2, korb.FindAll("tr.dxbl-grid-data-row").Count);
-        Assert.Contains("Pfeffer weiss, gemahlen", korb.Markup);
-        await Tun(korb, () => korb.FindAll("tr.dxbl-grid-data-row")[1].QuerySelector("button")!, e => e.Click());
-        korb.WaitForAssertion(() => Assert.Single(korb.FindAll("tr.dxbl-grid-data-row")));
+        await Entfernen(korb, "Pfeffer weiss, gemahlen");
+
+        // An article ordered after a removal gets an Id of its own, so "Entfernen" removes its line.
+        await Bestellen(shop, "01 0102 10003", "1");
+        seite = ctx.Render<Warenkorb>();
+        korb = seite.FindComponent<DxFormLayout>();
+        await Entfernen(korb, "Paprika edelsüss");
+        Assert.Equal("01 0101 10001", Assert.Single(appData.Warenkorb).ArtikelId);
         // The totals row: Netto, Steuer, Total of the remaining line.
         Assert.Equal(new[] { "35.63", "0.93", "36.55" }, korb.FindAll(".dxbl-grid-summary").Select(s => s.TextContent));
 

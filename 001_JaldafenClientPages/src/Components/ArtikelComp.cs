@@ -231,7 +231,7 @@ public class ArtikelComp : JaldafenComponentBase
   }
 
   /// <summary>
-  /// Id is the cart count plus one, e.g. 3 items give 4; with no cart it is 1.
+  /// Id is one above the highest Id in the cart, e.g. Ids 1 and 3 give 4; with an empty cart it is 1.
   /// </summary>
   private int GetNextId()
   {
@@ -239,7 +239,7 @@ public class ArtikelComp : JaldafenComponentBase
 
     if (_AppDataManager.Warenkorb != null)
     {
-      id = _AppDataManager.Warenkorb.Count + 1;
+      id = _AppDataManager.Warenkorb.Select(p => p.Id).DefaultIfEmpty(0).Max() + 1;
     }
 
     return id;
