@@ -192,6 +192,8 @@ namespace Jaldafen.Client.Pages
         /// </summary>
         private async void HandleValidSubmit()
         {
+            // Switched off before the request, so a second click cannot send it again.
+            SendButtonEnabled = false;
             OfCallResult _result = await SaveAnmeldung();
 
             if (_result.Success)
@@ -512,7 +514,7 @@ namespace Jaldafen.Client.Pages
             builder.CloseComponent();
 
             builder.OpenComponent<DxFormLayoutItem>(85);
-            builder.AddAttribute(86, "Id", "email_lbl");
+            builder.AddAttribute(86, "Id", "login_lbl");
             builder.AddAttribute(87, "ColSpanMd", 4);
             builder.AddAttribute(88, "Caption", Translator.Translate(PageName, "Login", "Login"));
             builder.AddAttribute(89, "CaptionPosition", CaptionPosition.Vertical);
@@ -520,7 +522,7 @@ namespace Jaldafen.Client.Pages
             {
                 item.OpenComponent<DxTextBox>(91);
                 item.AddAttribute(92, "Id", "login_tb");
-                item.AddAttribute(93, "InputId", "email_lbl");
+                item.AddAttribute(93, "InputId", "login_lbl");
                 item.AddAttribute(94, "aria-describedby", "emailHelp");
                 item.AddAttribute(95, "tabindex", "1");
                 item.AddAttribute(96, "ReadOnly", false);

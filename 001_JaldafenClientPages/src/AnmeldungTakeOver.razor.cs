@@ -29,10 +29,8 @@ public partial class AnmeldungTakeOver : JaldafenComponentBase
         // leitet zur Startseite weiter wenn die Berechtigung nicht vorhanden ist.
         if (!_AppDataManager.UserAdministrator)
         {
-            // Navigation does not stop this method, so the read below still runs for a
-            // non-administrator.
             _NavigationManager.NavigateTo("/LandingPage");
-
+            return;
         }
 
         ShowSpinner = true;

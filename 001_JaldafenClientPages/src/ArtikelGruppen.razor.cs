@@ -17,6 +17,8 @@ namespace Jaldafen.Client.Pages
         public ArtikelGruppen() : base("ArtikelGruppen") { }
 
         private bool NewMode { get; set; } = false;
+        /// <summary>The edit model of the group being created; it stays new while its Id is typed.</summary>
+        private OFArtikelgruppe? NewGruppe;
 
         private List<OFArtikelgruppe> _GruppenList = new List<OFArtikelgruppe>();
         public List<OFArtikelgruppe> GruppenList
@@ -30,14 +32,14 @@ namespace Jaldafen.Client.Pages
         public IGrid? Grid { get; set; } = new DxGrid();
 
         /// <summary>
-        /// Non-administrators are redirected, but the method does not return, so the read request
-        /// is still sent.
+        /// Non-administrators are redirected and nothing is read.
         /// </summary>
         protected override async void OnJaldafenInitialized()
         {
             if (!_AppDataManager.UserAdministrator)
             {
                 _NavigationManager.NavigateTo("/LandingPage");
+                return;
             }
             ShowSpinner = true;
             await ReadArtikelgruppen();
@@ -90,14 +92,15 @@ namespace Jaldafen.Client.Pages
         }
 
         /// <summary>
-        /// Decides whether the edit form is creating or editing: a group with no Id yet is new, so
-        /// the Id textbox is enabled only then; the razor edit template calls this on every render
-        /// of the form.
+        /// Decides whether the edit form is creating or editing: a group with no Id yet is new, and
+        /// stays new after its Id is typed, so the Id textbox is enabled only then; the razor edit
+        /// template calls this on every render of the form.
         /// </summary>
         public void CheckMode(OFArtikelgruppe test)
         {
-            if (String.IsNullOrEmpty(test.Id))
+            if (String.IsNullOrEmpty(test.Id) || ReferenceEquals(test, NewGruppe))
             {
+                NewGruppe = test;
                 NewMode = true;
             }
             else
@@ -163,15 +166,14 @@ namespace Jaldafen.Client.Pages
                 ritorno = false;
             }
 
-            // Uses >= so a Bezeichnung of exactly 100 characters is rejected; the accepted maximum
-            // is 99. Beschrieb below behaves the same way with 300, accepting at most 299.
-            if (gruppe.Bezeichnung.Length >= 100)
+            // A Bezeichnung may have up to 100 characters, a Beschrieb up to 300.
+            if (gruppe.Bezeichnung.Length > 100)
             {
                 errmsg = errmsg + string.Format("{0}{1})", "Bezeichnung darf maimal 100 Zeichen lang sein.", Environment.NewLine);
                 ritorno = false;
             }
 
-            if (gruppe.Beschrieb.Length >= 300)
+            if (gruppe.Beschrieb.Length > 300)
             {
                 errmsg = errmsg + string.Format("{0}{1})", "Beschrieb darf maimal 300 Zeichen lang sein.", Environment.NewLine);
                 ritorno = false;
@@ -229,7 +231,7 @@ namespace Jaldafen.Client.Pages
         /// async void, so the grid does not wait for the delete to finish. Setting e.Cancel after
         /// the await may therefore come too late to stop the grid.
         /// </summary>
-        public async void OnGruppeDeleting(GridDataItemDeletingEventArgs e)
+        public async Task OnGruppeDeleting(GridDataItemDeletingEventArgs e)
         {
             if (e.DataItem is not OFArtikelgruppe)
             {
@@ -245,6 +247,7 @@ namespace Jaldafen.Client.Pages
             {
 
                 await ReadArtikelgruppen();
+                _AppDataManager.Artikelgruppen = _GruppenList;
 
             }
             else

@@ -26,11 +26,10 @@ namespace Jaldafen.Client.Pages
         protected override async void OnJaldafenInitialized()
         {
 
-            // NavigateTo does not stop this method. The lines below still run after the redirect,
-            // which is why the article is checked for null again before its prices are read.
             if (!_AppDataManager.UserAdministrator)
             {
                 _NavigationManager.NavigateTo("/LandingPage", false);
+                return;
             }
 
             Artikel = _AppDataManager.SelectedArtikel;
@@ -216,10 +215,8 @@ namespace Jaldafen.Client.Pages
             var preisGUI = (OFArtikelPreisGUI)e.DataItem;
             var preis = preisGUI.ConvertToProto(preisGUI);
 
-            // When the delete fails, the row stays in the grid. This early return leaves
-            // ShowLoadingPanel unchanged here, and only ShowSpinner is reset in
-            // DeleteArtikelPreis.
-            if (!await DeleteArtikelPreis(preis)) { e.Cancel = true; return; }
+            // When the delete fails, the row stays in the grid and the loading panel is hidden.
+            if (!await DeleteArtikelPreis(preis)) { ShowLoadingPanel = false; e.Cancel = true; return; }
             await RefreshPreise();
 
             ShowLoadingPanel = false;

@@ -19,6 +19,8 @@ namespace Jaldafen.Client.Pages
         
         public DevExpress.Blazor.IGrid Grid { get; set; } = new DevExpress.Blazor.DxGrid();
         private bool NewMode { get; set; }
+        /// <summary>The edit model of the article being created; it stays new while its Id is typed.</summary>
+        private OFArtikelStammItemGUI? NewArtikel;
 
         public List<OFArtikelStammItemGUI> ArtikelList { get => _ArtikelList; set => _ArtikelList = value; }
         public OFArtikelStammItemGUI SelectedArtikel { get; set; }
@@ -37,6 +39,7 @@ namespace Jaldafen.Client.Pages
             if (!_AppDataManager.UserAdministrator)
             {
                 _NavigationManager.NavigateTo("/LandingPage", false, false);
+                return;
             }
 
             // The spinner replaces the whole layout until ReadArtikelStamdaten resets the flag in
@@ -88,13 +91,15 @@ namespace Jaldafen.Client.Pages
             await InvokeAsync(StateHasChanged);
         }
         /// <summary>
-        /// An empty ArtikelId marks a row that has not been saved yet. The edit form enables the
-        /// masked Id input only in that case, because ArtikelId is the grid's key field.
+        /// An empty ArtikelId marks a row that has not been saved yet; it stays new after its Id is
+        /// typed. The edit form enables the masked Id input only in that case, because ArtikelId is
+        /// the grid's key field.
         /// </summary>
         public void CheckMode(OFArtikelStammItemGUI test)
         {
-            if (test.ArtikelId == string.Empty)
+            if (test.ArtikelId == string.Empty || ReferenceEquals(test, NewArtikel))
             {
+                NewArtikel = test;
                 NewMode = true;
             }
             else
@@ -167,19 +172,18 @@ namespace Jaldafen.Client.Pages
                 errmsg = errmsg + $"{"Id muss 2 Zeichen lang sein. (Bsp. >01 0001 00001<)"}{Environment.NewLine})";
                 ritorno = false;
             }
-            // The check uses >=, so a Bezeichnung is accepted only with 0 to 99 characters. The
-            // two checks below work the same way with 0 to 49.
-            if (artikel.Bezeichnung.Length >= 100)
+            // A Bezeichnung may have up to 100 characters, the two texts below up to 50.
+            if (artikel.Bezeichnung.Length > 100)
             {
                 errmsg = errmsg + $"{"Bezeichnung darf maimal 100 Zeichen lang sein."}{Environment.NewLine})";
                 ritorno = false;
             }
-            if (artikel.VerpackungEinheit.Length >= 50)
+            if (artikel.VerpackungEinheit.Length > 50)
             {
                 errmsg = errmsg + $"{"Verpackungseinheit darf maimal 50 Zeichen lang sein."}{Environment.NewLine})";
                 ritorno = false;
             }
-            if (artikel.Masseinheit.Length >= 50)
+            if (artikel.Masseinheit.Length > 50)
             {
                 errmsg = errmsg + $"{"Masseinheit darf maimal 50 Zeichen lang sein."}{Environment.NewLine})";
                 ritorno = false;

@@ -19,6 +19,8 @@ namespace Jaldafen.Client.Pages
         public ArtikelSubGruppen() : base("ArtikelSubGruppen") { }
 
         private bool NewMode { get; set; } = false;
+        /// <summary>The edit model of the row being created; it stays new while its Id is typed.</summary>
+        private OFArtikelSubgruppe? NewGruppe;
         public IGrid? Grid { get; set; } = new DxGrid();
         private List<OFArtikelSubgruppe> _GruppenList = new List<OFArtikelSubgruppe>();
         public List<OFArtikelSubgruppe> GruppenList { get { return _GruppenList; } set { _GruppenList = value; } }
@@ -31,11 +33,10 @@ namespace Jaldafen.Client.Pages
         /// </summary>
         protected override async void OnJaldafenInitialized()
         {
-            // The redirect does not return, so the load below still starts for non-administrators
-            // while navigation is under way.
             if (!_AppDataManager.UserAdministrator)
             {
                 _NavigationManager.NavigateTo("/LandingPage");
+                return;
             }
 
             // The spinner replaces the whole layout until ReadArtikelSubgruppen clears it in its
@@ -103,13 +104,14 @@ namespace Jaldafen.Client.Pages
         /// <summary>
         /// Sets NewMode from the edit model: an empty or null Id means a row that has not been
         /// saved yet. This is called from RenderEditForm on every render of the form, so the Id box
-        /// is enabled only while creating. Once typing gives a new row an Id, NewMode turns false
-        /// on the next render.
+        /// is enabled only while creating. A new row's model stays new after its Id is typed, so
+        /// the Id can still be corrected.
         /// </summary>
         public void CheckMode(OFArtikelSubgruppe test)
         {
-            if (string.IsNullOrEmpty(test.Id))
+            if (string.IsNullOrEmpty(test.Id) || ReferenceEquals(test, NewGruppe))
             {
+                NewGruppe = test;
                 NewMode = true;
                 return;
             }
@@ -191,13 +193,13 @@ namespace Jaldafen.Client.Pages
                 valid = false;
             }
 
-            if (gruppe.Bezeichnung.Length >= 100)
+            if (gruppe.Bezeichnung.Length > 100)
             {
                 errmsg = errmsg + string.Format("{0}{1})", "Bezeichnung darf maimal 100 Zeichen lang sein.", Environment.NewLine);
                 valid = false;
             }
 
-            if (gruppe.Beschrieb.Length >= 300)
+            if (gruppe.Beschrieb.Length > 300)
             {
                 errmsg = errmsg + string.Format("{0}{1})", "Beschrieb darf maimal 300 Zeichen lang sein.", Environment.NewLine);
                 valid = false;
@@ -253,7 +255,7 @@ namespace Jaldafen.Client.Pages
         /// async void so the grid's delete event is not awaited. e.Cancel is set only after the
         /// awaited delete, by which time the grid may already have gone on.
         /// </summary>
-        public async void OnGruppeDeleting(GridDataItemDeletingEventArgs e)
+        public async System.Threading.Tasks.Task OnGruppeDeleting(GridDataItemDeletingEventArgs e)
         {
             if (e.DataItem is not OFArtikelSubgruppe)
             {
@@ -266,9 +268,9 @@ namespace Jaldafen.Client.Pages
             bool ok_to_continue = await DeleteSubGruppe(gruppe);
             if (ok_to_continue)
             {
-                // On success the shared _AppDataManager.ArtikelSubgruppen is not refreshed, unlike
-                // the save path.
+                // As on the save path, the shared list follows the reload.
                 await ReadArtikelSubgruppen();
+                _AppDataManager.ArtikelSubgruppen = _GruppenList;
             }
             else
             {

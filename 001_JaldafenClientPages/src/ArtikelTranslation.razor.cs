@@ -28,15 +28,12 @@ namespace Jaldafen.Client.Pages
 
         public ArtikelTranslation() : base("ArtikelTranslation") { }
 
-        /// <summary>
-        /// Navigating away does not end this method; the steps below still run for a
-        /// non-administrator.
-        /// </summary>
         protected async override void OnJaldafenInitialized()
         {
             if (!_AppDataManager.UserAdministrator)
             {
                 _NavigationManager.NavigateTo("/LandingPage");
+                return;
             }
 
             Artikel = _AppDataManager.SelectedArtikel;

@@ -60,6 +60,7 @@ namespace Jaldafen.Client.Pages
             {
                 // User has no rights to be here -> nav to LandingPage!
                 _NavigationManager.NavigateTo("/LandingPage", false, false);
+                return;
             }
             // The markup replaces the whole grid with the spinner while this flag is set.
             // ReadBenutzerStamdaten clears it.
@@ -308,6 +309,7 @@ namespace Jaldafen.Client.Pages
         /// </summary>
         public void CheckMode(OfosProto.OFUser test)
         {
+            bool ersterAufruf = !ReferenceEquals(SelectedBenutzer, test);
             SelectedBenutzer = test;
             
             if (SelectedBenutzer.UserId == 0)
@@ -320,8 +322,10 @@ namespace Jaldafen.Client.Pages
             }
             if (NewMode)
             {
-                // New accounts start active unless the checkbox is cleared before saving.
-                SelectedBenutzer.Active = true;
+                // New accounts start active unless the checkbox is cleared before saving; only the
+                // form's first render sets it, so a cleared checkbox stays cleared.
+                if (ersterAufruf)
+                    SelectedBenutzer.Active = true;
             }
             else
             {

@@ -69,9 +69,8 @@ public class Bestellungen : JaldafenComponentBase
   {
     if (!_AppDataManager.UserAdministrator)
     {
-      // NavigateTo does not return from this method, so the read below is still issued.
       _NavigationManager.NavigateTo("/LandingPage", forceLoad: false);
-
+      return;
     }
     await ReadBestellungen();
   }

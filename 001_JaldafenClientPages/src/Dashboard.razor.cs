@@ -50,11 +50,10 @@ namespace Jaldafen.Client.Pages
         /// </summary>
         protected override async void OnJaldafenInitialized()
         {
-            // NavigateTo does not stop this method. The customer list is still requested for
-            // non-administrators.
             if ( !_AppDataManager.UserAdministrator )
             {
                 _NavigationManager.NavigateTo("/LandingPage", false, false);
+                return;
             }
 
             ShowSpinner = true;
@@ -100,9 +99,9 @@ namespace Jaldafen.Client.Pages
 
         /// <summary>
         /// Called from the combo box as async void. Selecting another customer before the three
-        /// reads finish starts a second chain that runs alongside the first. The four reads all use
-        /// SelectedKunde, so later reads may use the newer customer. A cleared selection arrives as
-        /// null and keeps the previous customer on screen.
+        /// reads finish starts a second chain that runs alongside the first; each read drops a reply
+        /// for a customer that is no longer selected. A cleared selection arrives as null and keeps
+        /// the previous customer on screen.
         /// </summary>
         private async void SelectedKundeChanged(OFKunde kunde)
         {
@@ -129,6 +128,7 @@ namespace Jaldafen.Client.Pages
             try
             {
                 Response = await _JaldafenServiceClient.ReadKundenHistoryAsync(Request);
+                if (Request.KundeId != SelectedKunde.KundeId) return;
 
                 if (Response.Success)
                 {
@@ -316,6 +316,7 @@ namespace Jaldafen.Client.Pages
             try
             {
                 Response = await _JaldafenServiceClient.ReadKundenInfoAsync(Request);
+                if (Request.KundeId != SelectedKunde.KundeId) return;
                 if (Response.Success)
                 {
                     // Every StateHasChanged in this method runs with a complete info and chart
@@ -369,6 +370,7 @@ namespace Jaldafen.Client.Pages
             try
             {
                 Response = await _JaldafenServiceClient.ReadBestellungenAsync(Request);
+                if (Request.KundeId != SelectedKunde.KundeId) return;
                 if (Response.Success)
                 {
                     _BestellungenList = new List<OFKomplettBestellungGUI>();

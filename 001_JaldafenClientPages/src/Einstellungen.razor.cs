@@ -25,8 +25,8 @@ namespace Jaldafen.Client.Pages
         }
 
         /// <summary>
-        /// Runs when the page initialises. It sends non-administrators to the landing page and then
-        /// loads the settings from the service.
+        /// Runs when the page initialises. It sends non-administrators to the landing page; for an
+        /// administrator it loads the settings from the service.
         /// </summary>
         protected override async void OnJaldafenInitialized()
         {
@@ -34,7 +34,7 @@ namespace Jaldafen.Client.Pages
             if (!_AppDataManager.UserAdministrator)
             {
                 _NavigationManager.NavigateTo("/LandingPage",false,false);
-
+                return;
             }
 
             // The spinner is switched on and a render is requested before the remote call, so it
@@ -120,16 +120,17 @@ namespace Jaldafen.Client.Pages
 
 
         /// <summary>
-        /// Starts SaveSettings on the renderer's dispatcher and returns without waiting for it to
-        /// finish.
+        /// Waits for SaveSettings and reports the save only when it succeeded; a failure has
+        /// already shown its message.
         /// </summary>
-        void OnSpeichernClicked(MouseEventArgs args)
+        async void OnSpeichernClicked(MouseEventArgs args)
         {
             ShowSpinner = true;
-                _ = InvokeAsync(SaveSettings);
+                bool gespeichert = await SaveSettings();
 
             ShowSpinner = false;
-            ShowError("Daten gespeichert.");
+            if (gespeichert)
+                ShowError("Daten gespeichert.");
 
         }
 

@@ -42,6 +42,7 @@ public class EmailSettings : JaldafenComponentBase
         if (!_AppDataManager.UserAdministrator)
         {
             _NavigationManager.NavigateTo("/Stammdaten", false, false);
+            return;
         }
 
         ShowSpinner = true;

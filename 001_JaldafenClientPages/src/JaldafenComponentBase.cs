@@ -287,6 +287,7 @@ namespace Jaldafen.Client.Pages
             }
             catch (Exception er)
             {
+                ritorno = false;
                 ShowError(er.Message);
             }
 
@@ -364,12 +365,12 @@ namespace Jaldafen.Client.Pages
                 }
                 else
                 {
-                    Fehlertext = response.Message;
+                    ShowError(response.Message);
                 }
             }
             catch (Exception er)
             {
-                Fehlertext = er.Message;
+                ShowError(er.Message);
             }
         }
         /// <summary>

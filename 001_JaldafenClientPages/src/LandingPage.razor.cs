@@ -52,6 +52,11 @@ namespace Jaldafen.Client.Pages
 
         private List<OFArtikel> _ArtikelList = new List<OFArtikel>();
 
+        /// <summary>
+        /// Set by the first parameter set; the first load runs from OnJaldafenInitialized.
+        /// </summary>
+        private bool _ParameterGesetzt = false;
+
         public LandingPage():base("LandingPage")
         {
 
@@ -96,9 +101,14 @@ namespace Jaldafen.Client.Pages
                 }
              }
              // Setting this flag here means every navigation to this route starts on the spinner
-             // until a load finishes.
+             // until a load finishes. A page reused for a new route value loads here.
              ShowSpinner = true;
-             return base.OnParametersSetAsync();
+             if (!_ParameterGesetzt)
+             {
+                 _ParameterGesetzt = true;
+                 return base.OnParametersSetAsync();
+             }
+             return ReadArtikelStamdaten();
         }
 
         /// <summary>

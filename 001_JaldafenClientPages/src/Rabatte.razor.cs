@@ -47,8 +47,8 @@ namespace Jaldafen.Client.Pages
             if (!_AppDataManager.UserAdministrator)
             {
                 _NavigationManager.NavigateTo("/LandingPage", false);
+                return;
             }
-            // Runs even after the redirect above, since NavigateTo does not stop this method.
             KundeId = _AppDataManager.SelectedKunde.KundeId;
             FormTitle = $"{Translator.Translate(PageName, "TITEL_TEXT", "Rabatte für")} {_AppDataManager.SelectedKunde.Kundenname}";
             ShowSpinner = true;
@@ -139,7 +139,7 @@ namespace Jaldafen.Client.Pages
             //Wir prüfen ob der Rabatt gespeichert wurde
             if (await SaveRabatt(rabatt, e.IsNew))
             {
-                _NavigationManager.NavigateTo("/BenutzerStamm", false);
+                await ReadRabatte();
             }
             else
             {

@@ -88,11 +88,10 @@ namespace Jaldafen.Client.Pages
         /// </summary>
         protected override async void OnJaldafenInitialized()
         {
-            // NavigateTo does not stop execution; the rest of the method still runs for
-            // non-administrators before the page is left.
             if (!_AppDataManager.UserAdministrator)
             {
                 _NavigationManager.NavigateTo("/LandingPage",false,false);
+                return;
             }
             try
             {
@@ -323,8 +322,8 @@ namespace Jaldafen.Client.Pages
 
 
         /// <summary>
-        /// async void event handler: an exception from GetPreisListe is not caught here and the
-        /// loading panel stays visible.
+        /// async void event handler: an exception from GetPreisListe is shown as an error and the
+        /// loading panel is hidden either way.
         /// </summary>
         protected async void OnRepPreislisteSelOKClicked(MouseEventArgs args)
         {
@@ -336,7 +335,14 @@ namespace Jaldafen.Client.Pages
                 // Copied from the dialog, but GetPreisListe always sends Excel = false, so this
                 // value does not affect the request.
                 RepPreislisteSearchExcel = PreislisteSelDialog.Excel;
-                _Report = await GetPreisListe();
+                try
+                {
+                    _Report = await GetPreisListe();
+                }
+                catch (Exception ex)
+                {
+                    ShowError(ex.Message);
+                }
                 ShowTimer(false);
                 await InvokeAsync(StateHasChanged);
             }
@@ -372,8 +378,8 @@ namespace Jaldafen.Client.Pages
         }
   
         /// <summary>
-        /// Like the price list handler, failures here are not caught. Only FakturaDatum, BisDatum
-        /// and KundenId come from the dialog.
+        /// Like the price list handler, an exception is shown as an error and the loading panel is
+        /// hidden either way. Only FakturaDatum, BisDatum and KundenId come from the dialog.
         /// </summary>
         protected async void OnRepFakturierungSelOKClicked(MouseEventArgs args)
         {
@@ -385,7 +391,14 @@ namespace Jaldafen.Client.Pages
                 RepFakturierungDatumBis = FakturierungSelDialog.BisDatum;
                 // An empty KundenId is passed as is.
                 RepFakturierungKundeId = FakturierungSelDialog.KundenId;
-                _Report = await GetFakturierung();
+                try
+                {
+                    _Report = await GetFakturierung();
+                }
+                catch (Exception ex)
+                {
+                    ShowError(ex.Message);
+                }
                 ShowTimer(false);
                 await InvokeAsync(StateHasChanged);
             }
@@ -433,9 +446,10 @@ namespace Jaldafen.Client.Pages
 
 
         /// <summary>
-        /// Posts the last run's orders and PDFs in one request. On success the button is hidden, so
-        /// the same run cannot be posted again from the toolbar until a new invoicing run is
-        /// started.
+        /// Posts the last run's orders and PDFs in one request. The run is taken out of _BestList
+        /// while it is posted, so a second click meanwhile posts nothing; only a failed post puts it
+        /// back. On success the button is hidden, so the same run cannot be posted again from the
+        /// toolbar until a new invoicing run is started.
         /// </summary>
         async Task<bool> OnRechnungenVerbuchenClicked()
         {
@@ -444,8 +458,10 @@ namespace Jaldafen.Client.Pages
             {
                 return await Task.FromResult(ritorno);
             }
+            List<OfosProto.OFKomplettBestellung> bestList = _BestList;
+            _BestList = null;
             OfosProto.WriteFakturaRequest req = new OfosProto.WriteFakturaRequest { Token = _AppDataManager.C7Token };
-            foreach(var b in _BestList)
+            foreach(var b in bestList)
             {
                 req.Rechnungen.Add(b);
             }
@@ -460,6 +476,7 @@ namespace Jaldafen.Client.Pages
                 if (!rep.Success)
                 {
                     ritorno = false;
+                    _BestList = bestList;
                     ShowError(rep.Message);
                 }
                 else
@@ -469,7 +486,7 @@ namespace Jaldafen.Client.Pages
                     ShowError("Alles verbucht.");
                 }
             }
-            catch(Exception ex) { ritorno = false; ShowError(ex.Message); }
+            catch(Exception ex) { ritorno = false; _BestList = bestList; ShowError(ex.Message); }
             finally
             {
                 ShowSpinner = false;

@@ -178,6 +178,7 @@ public partial class Reporting : JaldafenComponentBase
             DatumPer = DateMgr.ConvertToTimestamp(this.RepPreislisteSearchPerDatum),
             Excel = this.RepPreislisteSearchExcel
         };
+        ShowSpinner = true;
         try {
             resp = await _JaldafenServiceClient.GetRepPreisListReportAsync(req);
             if (resp.Success) {

@@ -62,9 +62,9 @@ namespace Jaldafen.Client.Pages
         #region Button Eventi
 
         /// <summary>
-        /// Sends the order once per page instance. The send button is switched off afterwards
-        /// whatever the outcome, so a second click cannot resend. The result text is shown in the
-        /// popup for both success and failure.
+        /// Sends the order once per page instance. The send button is switched off after a sent
+        /// order, so a second click cannot resend; after a failure it stays on. The result text is
+        /// shown in the popup for both success and failure.
         /// </summary>
         protected async void OnAbschickenClicked(MouseEventArgs args)
         {
@@ -80,7 +80,7 @@ namespace Jaldafen.Client.Pages
                 ShowError(ris.Message);
             }
             ShowLoadingPanel = false;
-            AbsendenButtonEnabled = false;
+            AbsendenButtonEnabled = !ris.Success;
             // Called through InvokeAsync because the await above can resume outside the render
             // dispatcher, and the loading panel and button state must be redrawn.
             await InvokeAsync(StateHasChanged);
@@ -145,9 +145,9 @@ namespace Jaldafen.Client.Pages
                 ritorno.Message = err.Message;
             }
 
-            // The cart is emptied after the call on every path, including a failed response or a
-            // caught exception, so the grid is empty after any send attempt.
-            _AppDataManager.Warenkorb.Clear();
+            // Only a sent order empties the cart; after a failure it stays, so it can be sent again.
+            if (ritorno.Success)
+                _AppDataManager.Warenkorb.Clear();
 
             return ritorno;
         }

@@ -40,7 +40,10 @@ public partial class JaldafenService
         return Task.FromResult(antwort);
     }
 
-    /// <summary>After login: tax rates and codes, customer groups, all product lines, settings.</summary>
+    /// <summary>
+    /// After login: tax rates and codes, customer groups, all product lines, settings. The mail
+    /// password stays on the server: every login gets these settings in its browser.
+    /// </summary>
     public override Task<ReadCachedDataResponse> ReadCachedData(ReadCachedDataRequest request, ServerCallContext context)
     {
         if (UserFromToken(request.Token) == null)
@@ -56,6 +59,7 @@ public partial class JaldafenService
             antwort.KundenGruppen.AddRange(_Store.Kundengruppen.Select(k => k.ToProto()));
             antwort.ArtikelGruppen.AddRange(_Store.Artikelgruppen.Select(g => g.ToProto()));
             antwort.Settings = _Store.Einstellungen.ToProto();
+            antwort.Settings.MailPassword = string.Empty;
         }
         return Task.FromResult(antwort);
     }

@@ -211,6 +211,12 @@ public class ArtikelTests
         seite.WaitForAssertion(() => Assert.Equal(4, seite.FindAll("tr.dxbl-grid-data-row").Count));
         Jaldafen.Server.Artikel artikel = server.Store.Artikel.Single(a => a.ArtikelId == "01 0101 10002");
         Assert.Equal((8.40, 9.0), (artikel.PreisPer("A", DateTime.Today), artikel.PreisPer("A", morgen)));
+
+        // a price deleted meanwhile elsewhere: the refusal shows and the page is not left blocked
+        artikel.Preise.Clear();
+        Knopf(seite, "Löschen");
+        seite.WaitForAssertion(() => Assert.Contains("Den Preis gibt es nicht mehr.", seite.Markup));
+        Assert.False(seite.FindComponent<ArtikelPreis>().Instance.ShowLoadingPanel);
     }
 
     [Fact]

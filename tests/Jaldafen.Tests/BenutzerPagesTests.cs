@@ -195,6 +195,9 @@ public class BenutzerPagesTests
         await Klicken(seite, ".dxbl-grid-save-btn");
 
         seite.WaitForAssertion(() => Assert.Equal(2, server.Store.Rabatte.Count));
+        // a saved discount keeps the page on the customer's discounts, read again
+        seite.WaitForAssertion(() => Assert.Equal(2, seite.FindAll("tr.dxbl-grid-data-row").Count));
+        Assert.EndsWith("/Rabatte", ctx.Services.GetRequiredService<NavigationManager>().Uri);
         using var kundeCtx = server.Kontext();
         var shop = await Anmelden(kundeCtx, "kunde", "kunde");
         shop.WaitForAssertion(() => Assert.Equal(2, shop.FindComponents<Jaldafen.Client.Pages.Components.KategorieComp>().Count));
@@ -213,6 +216,7 @@ public class BenutzerPagesTests
         seite.WaitForAssertion(() => Assert.Equal(2, seite.FindAll("tr.dxbl-grid-data-row").Count));
 
         await Klicken(seite, ".dxbl-grid-new-btn");
+        await Setzen(seite, "Aktiv:", false);
         await Setzen(seite, "Login:", "kunde");
         await Setzen(seite, "Kunde:", true);
         await Setzen(seite, "Administrator:", true);
@@ -227,6 +231,12 @@ public class BenutzerPagesTests
         seite.WaitForAssertion(() => Assert.Contains("Das Login kunde ist bereits vergeben.", seite.Markup));
         Assert.Single(seite.FindAll(".dxbl-grid-edit-form"));
         Assert.Equal(2, server.Store.Benutzer.Count);
+
+        // the cleared "Aktiv:" stays cleared through the form's renders
+        await Setzen(seite, "Login:", "inaktiv@x.example");
+        await Klicken(seite, ".dxbl-grid-save-btn");
+        seite.WaitForAssertion(() => Assert.NotNull(server.Store.BenutzerZuLogin("inaktiv@x.example")));
+        Assert.False(server.Store.BenutzerZuLogin("inaktiv@x.example")!.Active);
     }
 
     [Theory]
@@ -246,6 +256,26 @@ public class BenutzerPagesTests
 
         seite.WaitForAssertion(() => Assert.Contains(meldung, seite.Markup));
         Assert.NotEmpty(await server.Anmelden(server.GrpcClient(), "kunde", "kunde"));
+    }
+
+    [Fact]
+    public async Task NichtAdministrator_RabatteUndDashboardLeitenUm_OhneZuLesen()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        var appData = ctx.Services.GetRequiredService<Jaldafen.Client.Services.AppData>();
+        appData.C7Token = await server.Anmelden(server.GrpcClient(), "kunde", "kunde");
+        appData.SelectedKunde = new OFUser { KundeId = "K1000" };
+        void Pruefe<T>() where T : JaldafenComponentBase
+        {
+            var seite = ctx.Render<T>();
+            seite.WaitForAssertion(() => Assert.False(seite.Instance.ShowSpinner));
+            Assert.Equal(string.Empty, seite.Instance.Fehlertext);
+            Assert.EndsWith("/LandingPage", ctx.Services.GetRequiredService<NavigationManager>().Uri);
+        }
+
+        Pruefe<Rabatte>();
+        Pruefe<Dashboard>();
     }
 
     [Fact]

@@ -43,20 +43,39 @@ public class EinstellungenTests
         var cut = ctx.Render<Einstellungen>();
         await ShopTests.Tun(cut, () => Feld(cut, "Port"), e => e.Change("0"));
         await ShopTests.Tun(cut, () => Knopf(cut, "Speichern"), e => e.Click());
+        // no success message while the save runs or after it failed
+        Assert.DoesNotContain("Daten gespeichert.", cut.FindComponent<DxPopup>().Markup);
 
         cut.WaitForAssertion(() => Assert.Contains("Der Port muss", cut.FindComponent<DxPopup>().Markup));
         Assert.Equal(25, server.Store.Einstellungen.SmtpPort);
     }
 
     [Fact]
-    public async Task Einstellungen_OhneAdministratorZurLandingPage()
+    public async Task Einstellungen_OhneAdministratorZurLandingPage_OhneZuLesen()
     {
         using var server = new JaldafenServer();
         using var ctx = await Seite(server, "kunde");
         var cut = ctx.Render<Einstellungen>();
 
-        cut.WaitForAssertion(() => Assert.Contains(Jaldafen.Server.JaldafenService.NurAdministrator, cut.FindComponent<DxPopup>().Markup));
+        cut.WaitForAssertion(() => Assert.False(cut.Instance.ShowSpinner));
+        Assert.Equal(string.Empty, cut.Instance.Fehlertext);
         Assert.EndsWith("/LandingPage", ctx.Services.GetRequiredService<NavigationManager>().Uri);
+    }
+
+    [Fact]
+    public async Task ReadCachedData_GibtDasMailPasswortNichtInDenBrowser()
+    {
+        using var server = new JaldafenServer();
+        var client = server.GrpcClient();
+        server.Store.Einstellungen.MailPassword = "geheim";
+        string kunde = await server.Anmelden(client, "kunde", "kunde");
+        string admin = await server.Anmelden(client, "admin", "admin");
+
+        ReadCachedDataResponse cache = await client.ReadCachedDataAsync(new ReadCachedDataRequest { Token = kunde });
+
+        Assert.True(cache.Success, cache.Message);
+        Assert.Equal(string.Empty, cache.Settings.MailPassword);
+        Assert.Equal("geheim", (await client.ReadSettingsAsync(new ReadSettingsRequest { Token = admin })).Settings.MailPassword);
     }
 
     [Fact]

@@ -153,6 +153,23 @@ public class ShopTests
         Assert.Equal(0m, appData.GetSteuersatz("X", DateTime.Today).SteuerSatz);
         Assert.Equal(10m, appData.GetKundenRabatt(new DateTime(2024, 6, 30)).Prozent);
         Assert.Equal(0m, appData.GetKundenRabatt(new DateTime(2024, 7, 1)).Prozent);
+        Assert.True(appData.HasKundeRabatt(new DateTime(2024, 6, 30), out _, out decimal prozent));
+        Assert.Equal(10m, prozent);
+        Assert.False(appData.HasKundeRabatt(new DateTime(2024, 7, 1), out _, out _));
+    }
+
+    [Fact]
+    public void Besucher_WechseltDieProduktlinieUeberDieAdresse_DieSeiteLaedtNeu()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        var seite = ctx.Render<LandingPage>(p => p.Add(s => s.childId, 1));
+        seite.WaitForAssertion(() => Assert.Contains("Artikel: 01 0101 10001", seite.Markup));
+
+        seite.Render(p => p.Add(s => s.childId, 2));
+
+        seite.WaitForAssertion(() => Assert.Contains("Artikel: 02 0201 20001", seite.Markup));
+        Assert.False(seite.Instance.ShowSpinner);
     }
 
     [Fact]

@@ -111,6 +111,26 @@ public class WarenkorbTests
     }
 
     [Fact]
+    public async Task Warenkorb_MisslungenesAbschickenBehaeltDieBestellung()
+    {
+        using var server = new JaldafenServer();
+        using var ctx = server.Kontext();
+        var appData = ctx.Services.GetRequiredService<AppData>();
+        var shop = await KundeImShop(ctx);
+        await Bestellen(shop, "01 0101 10001", "3");
+        // meanwhile the article has left the range
+        server.Store.Artikel.RemoveAll(a => a.ArtikelId == "01 0101 10001");
+
+        var seite = ctx.Render<Warenkorb>();
+        var korb = seite.FindComponent<DxFormLayout>();
+        await Tun(korb, () => korb.FindAll("button").First(b => b.TextContent.Trim() == "Abschicken"), e => e.Click());
+
+        seite.WaitForAssertion(() => Assert.Contains("Artikel 01 0101 10001 ist unbekannt.", seite.Markup));
+        Assert.Equal("01 0101 10001", Assert.Single(appData.Warenkorb).ArtikelId);
+        Assert.False(korb.FindAll("button").First(b => b.TextContent.Trim() == "Abschicken").HasAttribute("disabled"));
+    }
+
+    [Fact]
     public async Task Warenkorb_LoeschenLeertIhnUndFuehrtZumShop_LeererWarenkorbAuch()
     {
         using var server = new JaldafenServer();

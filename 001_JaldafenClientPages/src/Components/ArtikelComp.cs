@@ -368,7 +368,7 @@ public class ArtikelComp : JaldafenComponentBase
   {
     // Sequence numbers must stay unique and stable per position so Blazor can diff the tree; keep
     // them when editing.
-    builder.AddMarkupContent(0, "<link rel=\"stylesheet\" href=\"~/css/c7.css\">\r\n\r\n");
+    builder.AddMarkupContent(0, "<link rel=\"stylesheet\" href=\"/css/c7.css\">\r\n\r\n");
 
     // Artikel card
     builder.OpenElement(1, "div");

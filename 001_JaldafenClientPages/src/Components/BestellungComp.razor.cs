@@ -34,10 +34,9 @@ namespace Jaldafen.Client.Pages.Components
         protected override void OnAfterRender(bool firstRender)
         {
             base.OnAfterRender(firstRender);
-            if (MengeFeld != null)
+            if (firstRender && MengeFeld != null)
             {
-                // This runs after every render, so the quantity field takes focus again each time
-                // the component re-renders.
+                // Only the first render puts the focus into the quantity field.
                 MengeFeld.FocusAsync();
             }
         }

@@ -155,7 +155,7 @@ namespace Jaldafen.Client.Pages.Components
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            builder.AddMarkupContent(0, "<link rel=\"stylesheet\" href=\"~/css/c7.css\">\r\n\r\n");
+            builder.AddMarkupContent(0, "<link rel=\"stylesheet\" href=\"/css/c7.css\">\r\n\r\n");
             builder.OpenElement(1, "div");
             builder.AddAttribute(2, "class", "d-flex flex-fill pt-1 pb-2 w-100");
             builder.AddAttribute(3, "style", "font-family: 'Assistant',sans-serif !important;");

@@ -171,7 +171,7 @@ namespace Jaldafen.Client.Pages.Components
 
         /// <summary>
         /// Files are sent first and the list is cleared afterwards; if reading or the callback
-        /// throws, the clear is skipped and the list stays as it was.
+        /// throws, the clear is skipped, the list stays as it was and the error is shown.
         /// </summary>
         public async Task OnReadClick()
         {
@@ -185,7 +185,7 @@ namespace Jaldafen.Client.Pages.Components
             }
             catch (Exception ex)
             {
-                var tmp = ex.Message;
+                ShowError(ex.Message);
             }
         }
 
@@ -206,9 +206,8 @@ namespace Jaldafen.Client.Pages.Components
                 byte[] file_data = new byte[pair.Stream.Length]; 
                 if (pair.Stream.Length <= this.MaxAllowedSize)
                 {
-                    // A single ReadAsync call; the whole file is only received if the stream
-                    // returns everything in one read.
-                    await pair.Stream.ReadAsync(file_data, 0, Convert.ToInt32(pair.Stream.Length));
+                    // Reads until the buffer is full, however many chunks the stream returns.
+                    await pair.Stream.ReadExactlyAsync(file_data, 0, Convert.ToInt32(pair.Stream.Length));
                 }
 
                 // Each file gets a fresh Guid as its Id and the current UTC time as its send time.
@@ -238,7 +237,7 @@ namespace Jaldafen.Client.Pages.Components
         /// </summary>
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            builder.AddMarkupContent(0, "<link rel=\"stylesheet\" href=\"~/css/c7.css\">");
+            builder.AddMarkupContent(0, "<link rel=\"stylesheet\" href=\"/css/c7.css\">");
 
             builder.OpenElement(1, "style");
             builder.AddMarkupContent(2, ".");

@@ -104,7 +104,7 @@ namespace Jaldafen.Client.Pages.Components
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
-            builder.AddMarkupContent(0, "<link rel=\"stylesheet\" href=\"~/css/c7.css\">");
+            builder.AddMarkupContent(0, "<link rel=\"stylesheet\" href=\"/css/c7.css\">");
             builder.AddMarkupContent(1, "<style>"
                 + " .of-kategorielist-item { font-size: 20px; font-weight: bold; opacity: 0.65; }"
                 + " .listbox-item-template { display: flex; align-items: center; }"
@@ -136,6 +136,8 @@ namespace Jaldafen.Client.Pages.Components
             builder.AddAttribute(17, "src", KategorieBild);
             builder.AddAttribute(18, "onclick", (Action<Microsoft.AspNetCore.Components.Web.MouseEventArgs>)OnSelectClicked);
             builder.AddAttribute(19, "alt", "Artikel-Bild");
+            // The card around the picture has the same handler; one click selects once.
+            Microsoft.AspNetCore.Components.Web.WebRenderTreeBuilderExtensions.AddEventStopPropagationAttribute(builder, 20, "onclick", true);
             builder.CloseElement();
 
             builder.OpenElement(21, "div");

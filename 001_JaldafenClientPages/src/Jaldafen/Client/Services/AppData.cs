@@ -361,8 +361,8 @@ public class AppData
     }
 
     /// <summary>
-    /// The out values are zero and empty before lookup, and take the text and percent of whatever
-    /// GetKundenRabatt returns.
+    /// The out values are zero and empty before lookup, and take the text and percent of the
+    /// discount GetKundenRabatt finds; its empty stand-in for no discount counts as none.
     /// </summary>
     public bool HasKundeRabatt(DateTime per, out string rabattText, out decimal prozent)
     {
@@ -370,7 +370,7 @@ public class AppData
         rabattText = string.Empty;
         prozent = 0.0m;
         OFRabattGUI rab = this.GetKundenRabatt(per);
-        if (rab != null)
+        if (rab != null && this.KundenRabatte?.Contains(rab) == true)
         {
             retVal = true;
             rabattText = rab.Bezeichnung;

@@ -120,8 +120,8 @@ public class OFKomplettBestellungGUI
             BemerkungIntern = best.BemerkungIntern,
             AnzahlZeilen = best.AnzahlZeilen
         };
-        // Any exception while converting lines is swallowed, returning an order with only the
-        // lines added so far.
+        // An exception while converting lines goes to the caller, so no order leaves without
+        // some of its lines.
         try
         {
             OFBestellZeileGUI gZeile = new OFBestellZeileGUI();
@@ -134,6 +134,7 @@ public class OFKomplettBestellungGUI
         }
         catch (Exception)
         {
+            throw;
         }
         return protoBestellung;
     }
