@@ -107,6 +107,24 @@ public class ReportingTests
     }
 
     [Fact]
+    public async Task Viewer_PreislisteOhneServer_MeldetEsUndGibtDieSeiteFrei()
+    {
+        var server = new JaldafenServer();
+        using var ctx = await AlsAdmin(server);
+        var seite = ImDiv<ReportViewer>(ctx);
+        seite.WaitForAssertion(() => seite.Find("select.dxbl-combobox-input").Change("1"));
+        seite.WaitForAssertion(() => seite.Find("button[title='Report aufbereiten']").Click());
+        seite.WaitForAssertion(() => seite.Find(".dxbl-popup-footer button.orientbutton"));
+        // the backend is gone (network failure)
+        server.Dispose();
+
+        seite.WaitForAssertion(() => seite.Find(".dxbl-popup-footer button.orientbutton").Click());
+
+        seite.WaitForAssertion(() => Assert.False(seite.FindComponent<ReportViewer>().Instance.TimerVisible));
+        Assert.NotEmpty(seite.FindComponent<ReportViewer>().Instance.Fehlertext);
+    }
+
+    [Fact]
     public async Task PreisListe_ZeigtDiePreiseDesStichtags()
     {
         using var server = new JaldafenServer();
