@@ -216,7 +216,7 @@ public class ArtikelTests
         artikel.Preise.Clear();
         Knopf(seite, "Löschen");
         seite.WaitForAssertion(() => Assert.Contains("Den Preis gibt es nicht mehr.", seite.Markup));
-        Assert.False(seite.FindComponent<ArtikelPreis>().Instance.ShowLoadingPanel);
+        seite.WaitForAssertion(() => Assert.False(seite.FindComponent<ArtikelPreis>().Instance.ShowLoadingPanel));
     }
 
     [Fact]
