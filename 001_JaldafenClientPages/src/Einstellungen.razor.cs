@@ -126,7 +126,7 @@ namespace Jaldafen.Client.Pages
         async void OnSpeichernClicked(MouseEventArgs args)
         {
             ShowSpinner = true;
-                bool gespeichert = await SaveSettings();
+            bool gespeichert = await SaveSettings();
 
             ShowSpinner = false;
             if (gespeichert)

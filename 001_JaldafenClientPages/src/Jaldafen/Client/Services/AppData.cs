@@ -370,7 +370,7 @@ public class AppData
         rabattText = string.Empty;
         prozent = 0.0m;
         OFRabattGUI rab = this.GetKundenRabatt(per);
-        if (rab != null && this.KundenRabatte?.Contains(rab) == true)
+        if (this.KundenRabatte?.Contains(rab) == true)
         {
             retVal = true;
             rabattText = rab.Bezeichnung;
