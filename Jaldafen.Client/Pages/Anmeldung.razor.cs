@@ -292,7 +292,7 @@ namespace Jaldafen.Client.Pages
             builder.CloseComponent();
 
             builder.OpenComponent<DxFormLayout>(7);
-            builder.AddAttribute(8, "ItemSizeMode", (SizeMode?)SizeMode.Medium);
+            builder.AddAttribute(8, "ItemSizeMode", SizeMode.Medium);
             builder.AddAttribute(9, "ChildContent", (RenderFragment)BuildPageContent);
             builder.CloseComponent();
 
@@ -335,8 +335,8 @@ namespace Jaldafen.Client.Pages
 
             builder.OpenComponent<DxPopup>(505);
             builder.AddAttribute(506, "Id", "LoginDialog");
-            builder.AddAttribute(507, "HorizontalAlignment", (HorizontalAlignment?)HorizontalAlignment.Right);
-            builder.AddAttribute(508, "VerticalAlignment", (VerticalAlignment?)VerticalAlignment.Top);
+            builder.AddAttribute(507, "HorizontalAlignment", HorizontalAlignment.Right);
+            builder.AddAttribute(508, "VerticalAlignment", VerticalAlignment.Top);
             builder.AddAttribute(509, "CssClass", "loginpopupfontsize");
             builder.AddAttribute(510, "ShowFooter", true);
             builder.AddAttribute(511, "HeaderText", Translator.Translate(PageName, "LINDLG_TIT", "Anmelden"));

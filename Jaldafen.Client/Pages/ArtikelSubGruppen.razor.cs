@@ -400,7 +400,7 @@ namespace Jaldafen.Client.Pages
             builder.CloseComponent();
 
             builder.OpenComponent<DxFormLayout>(6);
-            builder.AddAttribute(7, "ItemSizeMode", (SizeMode?)SizeMode.Medium);
+            builder.AddAttribute(7, "ItemSizeMode", SizeMode.Medium);
             builder.AddAttribute(8, "ChildContent", (RenderFragment)(layout =>
             {
                 // While loading, only the spinner item is emitted and the lambda returns early.
@@ -505,8 +505,8 @@ namespace Jaldafen.Client.Pages
             builder.CloseComponent();
 
             builder.OpenComponent<DxPopup>(67);
-            builder.AddAttribute(68, "HorizontalAlignment", (HorizontalAlignment?)HorizontalAlignment.Right);
-            builder.AddAttribute(69, "VerticalAlignment", (VerticalAlignment?)VerticalAlignment.Top);
+            builder.AddAttribute(68, "HorizontalAlignment", HorizontalAlignment.Right);
+            builder.AddAttribute(69, "VerticalAlignment", VerticalAlignment.Top);
             builder.AddAttribute(70, "CssClass", "loginpopupfontsize");
             builder.AddAttribute(71, "ShowFooter", false);
             builder.AddAttribute(72, "HeaderText", Translator.Translate(PageName, "ARTBILD_TIT", "Gruppen-Bild"));

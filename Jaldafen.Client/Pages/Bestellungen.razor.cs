@@ -90,7 +90,7 @@ public class Bestellungen : JaldafenComponentBase
     builder.AddMarkupContent(6, "\r\n\r\n");
 
     builder.OpenComponent<DxFormLayout>(7);
-    builder.AddComponentParameter(8, "ItemSizeMode", (SizeMode?)SizeMode.Medium);
+    builder.AddComponentParameter(8, "ItemSizeMode", SizeMode.Medium);
     builder.AddAttribute(9, "ChildContent", (RenderFragment)BuildSeite);
     builder.CloseComponent();
     builder.AddMarkupContent(208, "\r\n\r\n");

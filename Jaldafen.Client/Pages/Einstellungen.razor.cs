@@ -204,7 +204,7 @@ namespace Jaldafen.Client.Pages
             // The form content is built by BuildFormContent, so its spinner check is applied each
             // time the layout renders.
             builder.OpenComponent<DxFormLayout>(3);
-            builder.AddAttribute(4, "ItemSizeMode", (SizeMode?)SizeMode.Medium);
+            builder.AddAttribute(4, "ItemSizeMode", SizeMode.Medium);
             builder.AddAttribute(5, "ChildContent", (RenderFragment)BuildFormContent);
             builder.CloseComponent();
 

@@ -186,7 +186,7 @@ public class EmailSettings : JaldafenComponentBase
         builder.CloseComponent();
 
         builder.OpenComponent<DxFormLayout>(6);
-        builder.AddComponentParameter(7, "ItemSizeMode", (SizeMode?)SizeMode.Medium);
+        builder.AddComponentParameter(7, "ItemSizeMode", SizeMode.Medium);
         builder.AddAttribute(8, "ChildContent", (RenderFragment)BuildPageLayout);
         builder.CloseComponent();
 

@@ -320,7 +320,7 @@ namespace Jaldafen.Client.Pages
             builder.AddMarkupContent(1, "<style>\r\n\r\n    .header-rightlocal {\r\n        padding-top: 45px;\r\n    }\r\n\r\n    .btn-icon-kategorie {\r\n        width: 24px;\r\n        height: 24px;\r\n        background-image: url(\"/images/category.svg\");\r\n    }\r\n\r\n</style>\r\n\r\n");
 
             builder.OpenComponent<DxFormLayout>(2);
-            builder.AddAttribute(3, "ItemSizeMode", (SizeMode?)SizeMode.Medium);
+            builder.AddAttribute(3, "ItemSizeMode", SizeMode.Medium);
             builder.AddAttribute(4, "ChildContent", (RenderFragment)(layout =>
             {
                 layout.OpenElement(5, "div");
@@ -542,8 +542,8 @@ namespace Jaldafen.Client.Pages
 
             builder.OpenComponent<DxPopup>(111);
             builder.AddAttribute(112, "Id", "LoginDialog");
-            builder.AddAttribute(113, "HorizontalAlignment", (HorizontalAlignment?)HorizontalAlignment.Right);
-            builder.AddAttribute(114, "VerticalAlignment", (VerticalAlignment?)VerticalAlignment.Top);
+            builder.AddAttribute(113, "HorizontalAlignment", HorizontalAlignment.Right);
+            builder.AddAttribute(114, "VerticalAlignment", VerticalAlignment.Top);
             builder.AddAttribute(115, "CssClass", "loginpopupfontsize");
             builder.AddAttribute(116, "ShowFooter", true);
             builder.AddAttribute(117, "HeaderText", Translator.Translate(PageName, "LINDLG_TIT", "Anmelden"));

@@ -70,7 +70,7 @@ namespace Jaldafen.Client.Pages
             builder.CloseComponent();
             builder.AddMarkupContent(6, "\r\n\r\n");
             builder.OpenComponent<DxFormLayout>(7);
-            builder.AddComponentParameter(8, "ItemSizeMode", (SizeMode?)SizeMode.Medium);
+            builder.AddComponentParameter(8, "ItemSizeMode", SizeMode.Medium);
             builder.AddAttribute(9, "ChildContent", (RenderFragment)BuildLayoutItems);
             builder.CloseComponent();
         }

@@ -207,7 +207,7 @@ namespace Jaldafen.Client.Pages
             builder.CloseComponent();
 
             builder.OpenComponent<DxFormLayout>(3);
-            builder.AddComponentParameter(4, "ItemSizeMode", (SizeMode?)SizeMode.Medium);
+            builder.AddComponentParameter(4, "ItemSizeMode", SizeMode.Medium);
             builder.AddAttribute(5, "ChildContent", (RenderFragment)BuildPageContent);
             builder.CloseComponent();
 
@@ -379,7 +379,7 @@ namespace Jaldafen.Client.Pages
             builder.OpenComponent<DxGrid>(0);
             // The grid binds directly to the cart list, so removals and clears act on the
             // displayed data.
-            builder.AddComponentParameter(1, "Data", (object)_AppDataManager.Warenkorb);
+            builder.AddComponentParameter(1, "Data", _AppDataManager.Warenkorb);
             builder.AddComponentParameter(2, "CustomizeSummaryDisplayText", new Action<GridCustomizeSummaryDisplayTextEventArgs>(OnCustomizeSummaryDisplayText));
             // Rows are keyed by Id, which assumes Ids are unique within the cart.
             builder.AddComponentParameter(3, "KeyFieldName", "Id");

@@ -161,7 +161,7 @@ namespace Jaldafen.Client.Pages.Components
             builder.AddAttribute(3, "style", "font-family: 'Assistant',sans-serif !important;");
             builder.OpenComponent<DxFormLayout>(4);
             builder.AddComponentParameter(5, "CssClass", "w-100");
-            builder.AddComponentParameter(6, "SizeMode", (SizeMode?)SizeMode.Large);
+            builder.AddComponentParameter(6, "SizeMode", SizeMode.Large);
             builder.AddAttribute(7, "ChildContent", (RenderFragment)(layoutBuilder =>
             {
                 layoutBuilder.OpenComponent<DxFormLayoutItem>(8);
@@ -172,9 +172,9 @@ namespace Jaldafen.Client.Pages.Components
                 {
                     itemBuilder.OpenComponent<FileReaderCommon>(13);
                     itemBuilder.AddComponentParameter(14, "AllowDoubleFile", false);
-                    // The Action wrapper binds the async void handler, so the callback does not
-                    // wait for the save to finish.
-                    itemBuilder.AddComponentParameter(15, "SendClicked", EventCallback.Factory.Create<List<FileTransfer>>(this, new Action<List<FileTransfer>>(OnUploadClicked)));
+                    // The async void handler is bound as an Action, so the callback does not wait
+                    // for the save to finish.
+                    itemBuilder.AddComponentParameter(15, "SendClicked", EventCallback.Factory.Create<List<FileTransfer>>(this, OnUploadClicked));
                     itemBuilder.CloseComponent();
                 }));
                 layoutBuilder.CloseComponent();

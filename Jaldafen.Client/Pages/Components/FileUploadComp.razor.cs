@@ -152,7 +152,7 @@ namespace Jaldafen.Client.Pages.Components
 
             builder.OpenComponent<DxFormLayout>(4);
             builder.AddAttribute(5, "CssClass", "w-100");
-            builder.AddAttribute(6, "SizeMode", (SizeMode?)SizeMode.Large);
+            builder.AddAttribute(6, "SizeMode", SizeMode.Large);
             builder.AddAttribute(7, "ChildContent", (RenderFragment)(layoutBuilder =>
             {
                 layoutBuilder.OpenComponent<DxFormLayoutItem>(8);
