@@ -149,8 +149,7 @@ namespace Jaldafen.Client.Pages
             // The loading panel blocks the grid during the round trip. It must be cleared on both
             // paths below, or the content stays blocked.
             ShowLoadingPanel = true;
-            bool ok_to_continue = await SaveSubGruppe(gruppe, e.IsNew);
-            if (ok_to_continue)
+            if (await SaveSubGruppe(gruppe, e.IsNew))
             {
                 // The list is reloaded rather than patched locally, so the grid shows any values
                 // the server set, such as RowId for a new row.
@@ -265,8 +264,7 @@ namespace Jaldafen.Client.Pages
 
             ShowLoadingPanel = true;
             OFArtikelSubgruppe gruppe = (OFArtikelSubgruppe)e.DataItem;
-            bool ok_to_continue = await DeleteSubGruppe(gruppe);
-            if (ok_to_continue)
+            if (await DeleteSubGruppe(gruppe))
             {
                 // As on the save path, the shared list follows the reload.
                 await ReadArtikelSubgruppen();

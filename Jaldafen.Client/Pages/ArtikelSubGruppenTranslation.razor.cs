@@ -145,8 +145,7 @@ namespace Jaldafen.Client.Pages
 
             ShowLoadingPanel = true;
             OFArtikelSubGruppeTranslation trans = (OFArtikelSubGruppeTranslation)e.EditModel;
-            bool ret = await SaveArtikelSubGruppeTranslation(trans, e.IsNew);
-            if (ret == true)
+            if (await SaveArtikelSubGruppeTranslation(trans, e.IsNew))
             {
                 await ReadArtikelSubgruppenTranslations();
             }
@@ -218,8 +217,7 @@ namespace Jaldafen.Client.Pages
 
             ShowLoadingPanel = true;
             OFArtikelSubGruppeTranslation trans = (OFArtikelSubGruppeTranslation)e.DataItem;
-            bool ret = await DeleteArtikelSubGruppenTranslation(trans);
-            if (ret == true)
+            if (await DeleteArtikelSubGruppenTranslation(trans))
             {
                 await ReadArtikelSubgruppenTranslations();
             }

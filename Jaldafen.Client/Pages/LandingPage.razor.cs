@@ -420,8 +420,7 @@ namespace Jaldafen.Client.Pages
                     layout.AddAttribute(59, "class", "row");
                     // ShowModus is read exactly once per render. Its getter clears ShowThemAll, so
                     // a second read in the same render could return a different mode.
-                    string lModus = ShowModus;
-                    switch (lModus)
+                    switch (ShowModus)
                     {
                         case "A":
                             layout.OpenElement(60, "div");

@@ -137,8 +137,7 @@ namespace Jaldafen.Client.Pages
                 {
                     foreach(var ftf in fFonts.Fonts)
                     {
-                        byte[] bTTF = ftf.Font.ToByteArray();
-                        DXFontRepository.Instance.AddFont(bTTF);
+                        DXFontRepository.Instance.AddFont(ftf.Font.ToByteArray());
                     }
                 }
 
@@ -298,9 +297,7 @@ namespace Jaldafen.Client.Pages
                 // DocBuffer holds a serialized PrintingSystem document; LoadDocument reads it from
                 // the stream. When Success is false the caller gets an empty report and no error
                 // is shown.
-                byte[] sData = rep.Report.DocBuffer.ToByteArray();
-                MemoryStream es = new MemoryStream(sData);
-                ritorno.PrintingSystem.LoadDocument(es);
+                ritorno.PrintingSystem.LoadDocument(new MemoryStream(rep.Report.DocBuffer.ToByteArray()));
             }
 
             return await Task.FromResult(ritorno);
@@ -359,9 +356,7 @@ namespace Jaldafen.Client.Pages
             OfosProto.RepPreisListeResponse rep = await _JaldafenServiceClient.GetRepPreisListeAsReportAsync(req);
             if (rep.Success)
             {
-                byte[] sData = rep.Report.DocBuffer.ToByteArray();
-                MemoryStream es = new MemoryStream(sData);
-                ritorno.PrintingSystem.LoadDocument(es);
+                ritorno.PrintingSystem.LoadDocument(new MemoryStream(rep.Report.DocBuffer.ToByteArray()));
             }
 
             return await Task.FromResult(ritorno);
@@ -424,9 +419,7 @@ namespace Jaldafen.Client.Pages
             OfosProto.ReadFakturaInputResponse rep = await _JaldafenServiceClient.GenerateFakturaLaufAsync(req);
             if (rep.Success)
             {
-                byte[] sData = rep.Report.DocBuffer.ToByteArray();
-                MemoryStream es = new MemoryStream(sData);
-                ritorno.PrintingSystem.LoadDocument(es);
+                ritorno.PrintingSystem.LoadDocument(new MemoryStream(rep.Report.DocBuffer.ToByteArray()));
                 // Each field is replaced as a whole, so a new run never mixes in the orders of an
                 // older one.
                 if (rep.Bestllungen != null)

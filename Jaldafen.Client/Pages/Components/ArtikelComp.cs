@@ -215,7 +215,7 @@ public class ArtikelComp : JaldafenComponentBase
       ArtikelId = Artikel.ArtikelId,
       KundeId = _AppDataManager.UserKundeId,
       Datum = System.DateTime.Today,
-      Menge = 1.0M,
+      Menge = menge,
       Preis = preis,
       Total = preis * menge,
       Status = "B",

@@ -124,9 +124,7 @@ namespace Jaldafen.Client.Pages.Components
             // Only the last too-large file is named; every oversized file overwrites this message.
             FileZuGross = String.Empty;
 
-            IEnumerable<IFileReference> filesPara = await m_FileReaderReference.EnumerateFilesAsync();
-
-            foreach (var file in filesPara)
+            foreach (var file in await m_FileReaderReference.EnumerateFilesAsync())
             {
                 var info = await file.ReadFileInfoAsync();
 
@@ -197,8 +195,6 @@ namespace Jaldafen.Client.Pages.Components
         {
             this.FilesToSend.Clear();
 
-            ChangeEventArgs changeArgs;
-
             foreach (var pair in _FileList)
             {
                 // The buffer is sized from the stream length even if the read below is skipped, so
@@ -225,10 +221,7 @@ namespace Jaldafen.Client.Pages.Components
                 StateHasChanged();
             }
 
-            changeArgs = new ChangeEventArgs();
-            changeArgs.Value = this.FilesToSend;
-
-            await this.OnSendClicked(changeArgs);
+            await this.OnSendClicked(new ChangeEventArgs { Value = this.FilesToSend });
         }
 
         /// <summary>
