@@ -235,21 +235,21 @@ namespace Jaldafen.Client.Pages
         {
             OfCallResult _ritorno = new OfCallResult();
 
-            OFAnmeldung request = _Anmeldung.ConvertToProto(_Anmeldung);
+            OFAnmeldung anmeldung = _Anmeldung.ConvertToProto(_Anmeldung);
 
             // The token from _AppDataManager is sent with the registration so the service can tie
             // the request to the client session.
-            WriteAnmeldungRequest _WriteAnmeldungRequest = new WriteAnmeldungRequest
+            WriteAnmeldungRequest request = new WriteAnmeldungRequest
             {
                 Token = _AppDataManager.C7Token,
-                Anmeldung = request
+                Anmeldung = anmeldung
             };
 
             WriteAnmeldungResponse response = new WriteAnmeldungResponse();
 
             try
             {
-                response = await _JaldafenServiceClient.WriteAnmeldungAsync(_WriteAnmeldungRequest);
+                response = await _JaldafenServiceClient.WriteAnmeldungAsync(request);
 
                 // Success and Message are only written on failure. On success, the result keeps
                 // whatever OfCallResult holds by default.

@@ -54,7 +54,7 @@ namespace Jaldafen.Client.Pages
         private async System.Threading.Tasks.Task ReadArtikelStamdaten()
         {
             
-            OfosProto.ReadArtikelStammRequest artikelStamdaten = new OfosProto.ReadArtikelStammRequest()
+            OfosProto.ReadArtikelStammRequest request = new OfosProto.ReadArtikelStammRequest()
             {
                 Token = _AppDataManager.C7Token,
                 SprachCode = _AppDataManager.SelectedSprache.Id
@@ -62,7 +62,7 @@ namespace Jaldafen.Client.Pages
             OfosProto.ReadArtikelStammResponse response = new OfosProto.ReadArtikelStammResponse();
             try
             {
-                response = await _JaldafenServiceClient.ReadArtikelStammAsync(artikelStamdaten);
+                response = await _JaldafenServiceClient.ReadArtikelStammAsync(request);
                 if (response.Success)
                 {
                     // A new list is built instead of clearing the old one. If the call fails or

@@ -79,9 +79,9 @@ namespace Jaldafen.Client.Pages
                     ShowError(response.Message);
                 }
             }
-            catch (Exception exxx)
+            catch (Exception ex)
             {
-                ShowError(exxx.Message);
+                ShowError(ex.Message);
             }
             finally
             {
@@ -235,10 +235,10 @@ namespace Jaldafen.Client.Pages
                     ShowError(response.Message);
                 }
             }
-            catch (Exception exxx)
+            catch (Exception ex)
             {
                 ritorno = false;
-                ShowError(exxx.Message);
+                ShowError(ex.Message);
             }
             finally
             {
@@ -305,10 +305,10 @@ namespace Jaldafen.Client.Pages
                     ShowError(response.Message);
                 }
             }
-            catch (Exception exxx)
+            catch (Exception ex)
             {
                 ritorno = false;
-                ShowError(exxx.Message);
+                ShowError(ex.Message);
             }
             finally
             {
@@ -376,7 +376,7 @@ namespace Jaldafen.Client.Pages
                 _NavigationManager.NavigateTo("/ArtikelSubGruppenTranslation");
             }
         }
-        #endregion TTranslation-Popup
+        #endregion Translation-Popup
 
 
 

@@ -86,11 +86,11 @@ namespace Jaldafen.Client.Pages
 
             ShowLoadingPanel = true;
 
-            OFArtikelTranslation newTransl = (OFArtikelTranslation)e.EditModel;
+            OFArtikelTranslation trans = (OFArtikelTranslation)e.EditModel;
 
             // On success the page returns to the article overview and does not refresh the list
             // here.
-            if (await SaveArtikelTranslation(newTransl, e.IsNew))
+            if (await SaveArtikelTranslation(trans, e.IsNew))
             {
                 _NavigationManager.NavigateTo("/ArtikelStamm", false, false);
             }
@@ -152,10 +152,10 @@ namespace Jaldafen.Client.Pages
             }
 
             ShowLoadingPanel = true;
-            OFArtikelTranslation newTransl = (OFArtikelTranslation)e.DataItem;
+            OFArtikelTranslation trans = (OFArtikelTranslation)e.DataItem;
 
             // As with saving, success leaves this page instead of removing the row locally.
-            if (await DeleteArtikelTranslation(newTransl))
+            if (await DeleteArtikelTranslation(trans))
             {
                 _NavigationManager.NavigateTo("/ArtikelStamm", false, false);
             }
@@ -172,7 +172,7 @@ namespace Jaldafen.Client.Pages
         {
             bool ritorno = true;
 
-            DeleteArtikelTranslationRequest wr = new DeleteArtikelTranslationRequest()
+            DeleteArtikelTranslationRequest request = new DeleteArtikelTranslationRequest()
             {
                 Token = _AppDataManager.C7Token,
                 ArtikelId = Artikel.ArtikelId,
@@ -183,7 +183,7 @@ namespace Jaldafen.Client.Pages
 
             try
             {
-                deleteArtikeTranslationResult = await _JaldafenServiceClient.DeleteArtikeTranslationAsync(wr);
+                deleteArtikeTranslationResult = await _JaldafenServiceClient.DeleteArtikeTranslationAsync(request);
                 if (!deleteArtikeTranslationResult.Success)
                 {
                     ritorno = false;

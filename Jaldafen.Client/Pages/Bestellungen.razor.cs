@@ -147,10 +147,10 @@ public class Bestellungen : JaldafenComponentBase
 
         // This instance only serves to call ConvertToGUI. Each order gets its own converted object
         // added to the list.
-        OFKomplettBestellungGUI handle = new OFKomplettBestellungGUI();
+        OFKomplettBestellungGUI converter = new OFKomplettBestellungGUI();
         foreach (OFKomplettBestellung bestellung in response.Bestellungen)
         {
-          _BestellungenList.Add(handle.ConvertToGUI(bestellung));
+          _BestellungenList.Add(converter.ConvertToGUI(bestellung));
         }
 
       }
@@ -202,11 +202,11 @@ public class Bestellungen : JaldafenComponentBase
     }
 
     ShowLoadingPanel = true;
-    OFKomplettBestellungGUI handle = (OFKomplettBestellungGUI)e.EditModel;
+    OFKomplettBestellungGUI bestellung = (OFKomplettBestellungGUI)e.EditModel;
 
     // The list is reloaded only after a successful save, so the grid shows the server's state. On
     // failure the cancel keeps the edit form open with the user's input.
-    if (await SaveBestellung(handle))
+    if (await SaveBestellung(bestellung))
     {
       await ReadBestellungen();
     }
@@ -234,11 +234,11 @@ public class Bestellungen : JaldafenComponentBase
 
     }
     ShowLoadingPanel = true;
-    OFKomplettBestellungGUI handle = (OFKomplettBestellungGUI)e.DataItem;
+    OFKomplettBestellungGUI bestellung = (OFKomplettBestellungGUI)e.DataItem;
 
     // The row is removed from the grid only by the reload after a successful delete. Cancel leaves
     // it in place when the server refuses.
-    if (await DeleteBestellung(handle))
+    if (await DeleteBestellung(bestellung))
     {
       await ReadBestellungen();
     }

@@ -55,12 +55,12 @@ public class EmailSettings : JaldafenComponentBase
 
     private async Task ReadMailSettingsStamm()
     {
-        ReadEmailSettingRequest rgr = new ReadEmailSettingRequest() { Token = _AppDataManager.C7Token, SprachCode = _AppDataManager.SelectedSprache.Id };
+        ReadEmailSettingRequest request = new ReadEmailSettingRequest() { Token = _AppDataManager.C7Token, SprachCode = _AppDataManager.SelectedSprache.Id };
         ReadEmailSettingResponse response = new ReadEmailSettingResponse();
         try
         {
 
-            response = await _JaldafenServiceClient.ReadEmailSettingsAsync(rgr);
+            response = await _JaldafenServiceClient.ReadEmailSettingsAsync(request);
             if (response.Success)
             {
                 // The old list is replaced by a new one. On the next render the grid gets a new
@@ -116,11 +116,11 @@ public class EmailSettings : JaldafenComponentBase
         ShowLoadingPanel = true;
 
 
-        OFEmailSetting h = (OFEmailSetting)e.EditModel;
+        OFEmailSetting es = (OFEmailSetting)e.EditModel;
 
         // The list is reloaded only after a successful save, so the grid reflects what the service
         // stored.
-        if (await SaveEMailSetting(h, e.IsNew))
+        if (await SaveEMailSetting(es, e.IsNew))
         {
          await ReadMailSettingsStamm();
         }

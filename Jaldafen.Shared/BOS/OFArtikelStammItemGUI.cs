@@ -81,7 +81,7 @@ public class OFArtikelStammItemGUI
     /// </summary>
     public OFArtikelStammItem ConvertToProto(OFArtikelStammItemGUI item)
     {
-        OFArtikelStammItem item1 = new OFArtikelStammItem
+        OFArtikelStammItem protoItem = new OFArtikelStammItem
         {
             ArtikelId = item.ArtikelId,
             Bezeichnung = item.Bezeichnung,
@@ -104,19 +104,19 @@ public class OFArtikelStammItemGUI
         // Translations go back as the same object references already held in the list.
         foreach (var trans in item.ArtikelTranslations)
         {
-            item1.ArtikelTranslations.Add(trans);
+            protoItem.ArtikelTranslations.Add(trans);
         }
         // A single helper converts every row, since ConvertToProto keeps no state of its own.
         OFArtikelSteuerGUI guiSteuer = new OFArtikelSteuerGUI();
         foreach (var steuer in item.ArtikelSteuern)
         {
-            item1.ArtikelSteuern.Add(guiSteuer.ConvertToProto(steuer));
+            protoItem.ArtikelSteuern.Add(guiSteuer.ConvertToProto(steuer));
         }
         OFArtikelPreisGUI guiPreis = new OFArtikelPreisGUI();
         foreach (var preis in item.ArtikelPreise)
         {
-            item1.ArtikelPreise.Add(guiPreis.ConvertToProto(preis));
+            protoItem.ArtikelPreise.Add(guiPreis.ConvertToProto(preis));
         }
-        return item1;
+        return protoItem;
     }
 }

@@ -44,10 +44,10 @@ namespace Jaldafen.Client.Pages.Components
         {
             if (Bestellung == null) return;
             ArtikelBezeichnung = string.Format("{0} {1}",Artikel.ArtikelId, Artikel.Bezeichnung);
-            OFRabattGUI zeitraum = _AppDataManager.GetKundenRabatt(DateTime.Today);
-            if (zeitraum != null && zeitraum.Prozent > 0)
+            OFRabattGUI rabatt = _AppDataManager.GetKundenRabatt(DateTime.Today);
+            if (rabatt != null && rabatt.Prozent > 0)
             {
-                RabattText = string.Format(" Sie geniessen {0} {1}%", zeitraum.Bezeichnung, zeitraum.Prozent);
+                RabattText = string.Format(" Sie geniessen {0} {1}%", rabatt.Bezeichnung, rabatt.Prozent);
             }
             
             Bestellung.ArtikelBezeichnung = Artikel.Bezeichnung;
@@ -60,12 +60,12 @@ namespace Jaldafen.Client.Pages.Components
             decimal rabattbetrag = 0.0M;
 
 
-            OFRabattGUI zeitraum = _AppDataManager.GetKundenRabatt(DateTime.Today);
-            if (zeitraum!=null && zeitraum.Prozent>0)
+            OFRabattGUI rabatt = _AppDataManager.GetKundenRabatt(DateTime.Today);
+            if (rabatt!=null && rabatt.Prozent>0)
             {
                 // The discount is taken on the gross line amount: Menge 3, Preis 20.00 and 10%
                 // give 6.00 discount and 54.00 net.
-                rabattbetrag= Bestellung.Menge * Bestellung.Preis * zeitraum.Prozent /100;
+                rabattbetrag= Bestellung.Menge * Bestellung.Preis * rabatt.Prozent /100;
             }
             Bestellung.Rabatt = rabattbetrag;
             TotalNetto = Bestellung.Menge * Bestellung.Preis -rabattbetrag;

@@ -91,11 +91,11 @@ namespace Jaldafen.Client.Pages.Components
         private async Task<bool> SaveGruppenBild(string id, FileTransfer bild)
         {
             bool ritorno = true;
-            WriteArtikelGruppenBildRequest route = new WriteArtikelGruppenBildRequest { Token = _AppDataManager.C7Token, Id = id, Bild = bild };
+            WriteArtikelGruppenBildRequest request = new WriteArtikelGruppenBildRequest { Token = _AppDataManager.C7Token, Id = id, Bild = bild };
             WriteArtikelgruppenBildResponse antwort = new WriteArtikelgruppenBildResponse();
             try
             {
-                antwort = await _JaldafenServiceClient.WriteArtikelGruppenBildAsync(route);
+                antwort = await _JaldafenServiceClient.WriteArtikelGruppenBildAsync(request);
 
                 if (antwort.Success == false)
                 {
@@ -127,11 +127,11 @@ namespace Jaldafen.Client.Pages.Components
         private async Task<bool> SaveSubGruppenBild(string artikel_kat_id, string id, FileTransfer bild)
         {
             bool ritorno = true;
-            WriteArtikelSubGruppenBildRequest route = new WriteArtikelSubGruppenBildRequest { Token = _AppDataManager.C7Token, ArtikelKatId = artikel_kat_id, Id = id, Bild = bild };
+            WriteArtikelSubGruppenBildRequest request = new WriteArtikelSubGruppenBildRequest { Token = _AppDataManager.C7Token, ArtikelKatId = artikel_kat_id, Id = id, Bild = bild };
             WriteArtikelSubgruppenBildResponse antwort = new WriteArtikelSubgruppenBildResponse();
             try
             {
-                antwort = await _JaldafenServiceClient.WriteArtikelSubGruppenBildAsync(route);
+                antwort = await _JaldafenServiceClient.WriteArtikelSubGruppenBildAsync(request);
 
                 if (antwort.Success == false)
                 {

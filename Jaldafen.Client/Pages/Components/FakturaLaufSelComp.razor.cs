@@ -67,11 +67,11 @@ namespace Jaldafen.Client.Pages.Components
 
         async Task ReadKunden()
         {
-            ReadKundenRequest route = new ReadKundenRequest { Token = _AppDataManager.C7Token };
+            ReadKundenRequest request = new ReadKundenRequest { Token = _AppDataManager.C7Token };
             ReadKundenResponse antwort = new ReadKundenResponse();
             try
             {
-                antwort = await _JaldafenServiceClient.ReadKundenAsync(route);
+                antwort = await _JaldafenServiceClient.ReadKundenAsync(request);
 
                 // The list is replaced with a new instance only on success. On failure or an
                 // exception the previous list, empty at first, stays bound to the combo box.

@@ -160,9 +160,9 @@ namespace Jaldafen.Client.Pages.Components
 
         async Task ClearAsync()
         {
-            foreach (var x in _FileList.Select(x => x.Stream))
+            foreach (var stream in _FileList.Select(x => x.Stream))
             {
-                await x.DisposeAsync();
+                await stream.DisposeAsync();
             }
             _FileList.Clear();
         }
@@ -188,10 +188,10 @@ namespace Jaldafen.Client.Pages.Components
         }
 
         /// <summary>
-        /// The list argument is not read; the files come from _FileList. FilesToSend is emptied
-        /// first, so each send carries only this round's files.
+        /// The fileReaderRef argument is not read; the files come from _FileList. FilesToSend is
+        /// emptied first, so each send carries only this round's files.
         /// </summary>
-        public async Task ReadFile(IFileReaderRef list)
+        public async Task ReadFile(IFileReaderRef fileReaderRef)
         {
             this.FilesToSend.Clear();
 

@@ -100,12 +100,12 @@ namespace Jaldafen.Client.Pages.Components
 
             try
             {
-                OfosProto.ResetPWResponse anwer = await _JaldafenServiceClient.ResetPasswordAsync(req);
+                OfosProto.ResetPWResponse antwort = await _JaldafenServiceClient.ResetPasswordAsync(req);
 
-                if (!anwer.Success)
+                if (!antwort.Success)
                 {
                     ritorno = false;
-                    ShowError(anwer.Message);
+                    ShowError(antwort.Message);
                 }                
             }
             catch (Exception es)
