@@ -42,16 +42,16 @@ namespace Jaldafen.Client.Pages
                 return;
             }
 
-            // The spinner replaces the whole layout until ReadArtikelStamdaten resets the flag in
+            // The spinner replaces the whole layout until ReadArtikelStammdaten resets the flag in
             // its finally block.
             ShowSpinner = true;
-            await ReadArtikelStamdaten();
+            await ReadArtikelStammdaten();
             // This method is async void, so the page is told to render again once the data has
             // arrived.
             await InvokeAsync(StateHasChanged);
         }
 
-        private async System.Threading.Tasks.Task ReadArtikelStamdaten()
+        private async System.Threading.Tasks.Task ReadArtikelStammdaten()
         {
             
             OfosProto.ReadArtikelStammRequest request = new OfosProto.ReadArtikelStammRequest()
@@ -154,7 +154,7 @@ namespace Jaldafen.Client.Pages
                 }
                 else
                 {
-                    await ReadArtikelStamdaten();
+                    await ReadArtikelStammdaten();
                     Grid.MakeRowVisible(pos);
                 }
                 ShowLoadingPanel = false;
@@ -244,7 +244,7 @@ namespace Jaldafen.Client.Pages
             else
             {
                 // The list is loaded again so the grid matches the server after a delete.
-                await ReadArtikelStamdaten();
+                await ReadArtikelStammdaten();
             }
             ShowLoadingPanel = false;
             await InvokeAsync(StateHasChanged);
@@ -329,9 +329,9 @@ namespace Jaldafen.Client.Pages
             ArtikelBildDlgVisible = false;
             // The list is loaded again so the HasBild column shows the picture that was just
             // uploaded.
-            await ReadArtikelStamdaten();
+            await ReadArtikelStammdaten();
         }
-        private void OnFactshhetClicked(string artikel_id)
+        private void OnFactsheetClicked(string artikel_id)
         {
             if (String.IsNullOrEmpty(artikel_id))
             {

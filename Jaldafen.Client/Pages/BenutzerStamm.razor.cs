@@ -63,17 +63,17 @@ namespace Jaldafen.Client.Pages
                 return;
             }
             // The markup replaces the whole grid with the spinner while this flag is set.
-            // ReadBenutzerStamdaten clears it.
+            // ReadBenutzerStammdaten clears it.
             ShowSpinner = true;
-            await ReadBenutzerStamdaten();
+            await ReadBenutzerStammdaten();
             await InvokeAsync(StateHasChanged);
         }
 
         /// <summary>
-        /// ReadBenutzerStamdaten: Die BenutzerStammdaten vom Server holen
+        /// ReadBenutzerStammdaten: Die BenutzerStammdaten vom Server holen
         /// </summary>
         /// <returns></returns>
-        private async Task ReadBenutzerStamdaten()
+        private async Task ReadBenutzerStammdaten()
         {
             OfosProto.ReadUserRequest BenutzerReq = new OfosProto.ReadUserRequest
             {
@@ -115,7 +115,7 @@ namespace Jaldafen.Client.Pages
         {
         }
 
-        private async Task OnEditUserlSaving(GridEditModelSavingEventArgs e)
+        private async Task OnEditUserSaving(GridEditModelSavingEventArgs e)
         {
             if (e.EditModel is not OfosProto.OFUser)
             {
@@ -144,7 +144,7 @@ namespace Jaldafen.Client.Pages
             // including the newly assigned UserId.
             if (await SaveBenutzer(benutzer, e.IsNew))
             {
-                await ReadBenutzerStamdaten();
+                await ReadBenutzerStammdaten();
             }
             else
             {
@@ -259,7 +259,7 @@ namespace Jaldafen.Client.Pages
             if (await DeleteBenutzer(benutzer))
             {
                 // Benutzerliste neu holen!
-                await ReadBenutzerStamdaten();
+                await ReadBenutzerStammdaten();
             }
             else {
                 // Cancelling keeps the row in the grid when the server refuses or the call throws.
@@ -396,7 +396,7 @@ namespace Jaldafen.Client.Pages
             {
                 await SaveArtikelgruppen(ArtGrpDialog.ActualArtikelGruppen);
                 // Danach neu holen Benutzerliste neu holen
-                await ReadBenutzerStamdaten();
+                await ReadBenutzerStammdaten();
                 await InvokeAsync(StateHasChanged);
             }
         }
@@ -508,7 +508,7 @@ namespace Jaldafen.Client.Pages
                     }
                     
                     // Danach neu holen Benutzerliste neu holen
-                    await ReadBenutzerStamdaten();
+                    await ReadBenutzerStammdaten();
                 }
             }
             else // Passwörter sind nicht identisch 
@@ -520,7 +520,7 @@ namespace Jaldafen.Client.Pages
 
         }
 
-        protected void OnPWChangeCancellClicked(MouseEventArgs args)
+        protected void OnPWChangeCancelClicked(MouseEventArgs args)
         {
             PWResetVisible = false;
         }

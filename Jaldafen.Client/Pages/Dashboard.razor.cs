@@ -14,7 +14,7 @@ namespace Jaldafen.Client.Pages
     {
         private List<OFKunde> _KundenList = new List<OFKunde>();
         private List<OFHistoryGUI> _HistoryList = new List<OFHistoryGUI>();
-        private List<OFChartItem> _ChartItmes = new List<OFChartItem>();
+        private List<OFChartItem> _ChartItems = new List<OFChartItem>();
         private List<OFKomplettBestellungGUI> _BestellungenList = new List<OFKomplettBestellungGUI>();
 
         private bool NewMode { get; set; }
@@ -33,7 +33,7 @@ namespace Jaldafen.Client.Pages
         public DevExpress.Blazor.IGrid BestGrid { get; set; } = new DxGrid();
 
         public OFKunde SelectedKunde { get; set; } = new OFKunde();
-        public OFKundenInfo SelectecInfo { get; set; } = new OFKundenInfo();
+        public OFKundenInfo SelectedInfo { get; set; } = new OFKundenInfo();
         /// <summary>
         /// This culture is used for the Kreditlimite number mask.
         /// </summary>
@@ -188,7 +188,7 @@ namespace Jaldafen.Client.Pages
         /// but the grid edit is not cancelled. ReadKundenHistory then replaces the list with the
         /// server's copy, so the grid shows the stored state either way.
         /// </summary>
-        async Task OnEdiHistoryEntrySaving(GridEditModelSavingEventArgs e)
+        async Task OnEditHistoryEntrySaving(GridEditModelSavingEventArgs e)
         {
             if (e.EditModel is OFHistoryGUI)
             {
@@ -253,7 +253,7 @@ namespace Jaldafen.Client.Pages
 
                 OFHistory HistoryEntry = hist.ConvertToProto(hist);
 
-                if (!await DeleteHistroyItem(HistoryEntry))
+                if (!await DeleteHistoryItem(HistoryEntry))
                 {
                     e.Cancel = true;
                     return;
@@ -268,7 +268,7 @@ namespace Jaldafen.Client.Pages
             }
         }
 
-        private async Task<bool> DeleteHistroyItem(OFHistory hist)
+        private async Task<bool> DeleteHistoryItem(OFHistory hist)
         {
             bool ritorno = true;
             DeleteHistoryRequest Request = new DeleteHistoryRequest()
@@ -301,7 +301,7 @@ namespace Jaldafen.Client.Pages
             return ritorno;
         }
 
-        public List<OFChartItem> ChartItems { get => _ChartItmes; set => _ChartItmes = value; }
+        public List<OFChartItem> ChartItems { get => _ChartItems; set => _ChartItems = value; }
 
         private async Task ReadKundenInfo()
         {
@@ -321,14 +321,14 @@ namespace Jaldafen.Client.Pages
                 {
                     // Every StateHasChanged in this method runs with a complete info and chart
                     // pair. A failed read keeps the previous customer's figures.
-                    SelectecInfo = Response.Info;
+                    SelectedInfo = Response.Info;
 
                     // This always produces exactly two bars. The years come from the server info,
                     // while the chart series in the markup filter on VorJahr and ActualJahr taken
                     // from the client clock. If the two disagree, a bar is filtered out.
-                    _ChartItmes = new List<OFChartItem>();
-                    _ChartItmes.Add(new OFChartItem() { Jahr = SelectecInfo.VorJahr, Umsatz = Convert.ToDecimal(SelectecInfo.UmsatzVj) });
-                    _ChartItmes.Add(new OFChartItem() { Jahr = SelectecInfo.Jahr, Umsatz = Convert.ToDecimal(SelectecInfo.Umsatz) });
+                    _ChartItems = new List<OFChartItem>();
+                    _ChartItems.Add(new OFChartItem() { Jahr = SelectedInfo.VorJahr, Umsatz = Convert.ToDecimal(SelectedInfo.UmsatzVj) });
+                    _ChartItems.Add(new OFChartItem() { Jahr = SelectedInfo.Jahr, Umsatz = Convert.ToDecimal(SelectedInfo.Umsatz) });
                 }
                 else
                 {

@@ -149,7 +149,7 @@ namespace Jaldafen.Client.Pages
             _AppDataManager.ActualLogin = string.Empty;
             _AppDataManager.ActualPassword = string.Empty;
             _AppDataManager.C7Token = string.Empty;
-            _AppDataManager.AcutalUserId = 0;
+            _AppDataManager.ActualUserId = 0;
 
             _AppDataManager.UserVorname = string.Empty;
             _AppDataManager.UserNachname = string.Empty;
@@ -244,7 +244,7 @@ namespace Jaldafen.Client.Pages
                     _AppDataManager.ActualLogin = login;
                     _AppDataManager.ActualPassword = password;
                     _AppDataManager.C7Token = response.Token;
-                    _AppDataManager.AcutalUserId = response.UserId;
+                    _AppDataManager.ActualUserId = response.UserId;
 
                     _AppDataManager.UserVorname = response.Vorname;
                     _AppDataManager.UserNachname = response.Name;

@@ -71,7 +71,7 @@ namespace Jaldafen.Client.Pages
         {
             base.OnJaldafenInitialized();
             await FillEarlyCaches();
-            await ReadArtikelStamdaten();
+            await ReadArtikelStammdaten();
             await InvokeAsync(StateHasChanged);
         }
 
@@ -79,7 +79,7 @@ namespace Jaldafen.Client.Pages
         {
             // Only route values 1 to 4 map to a category id, as two-digit strings. For example, 3
             // becomes "03". Any other value, or no value, leaves ArtikelkatId as it was. The
-            // spinner is switched on for every parameter set, and ReadArtikelStamdaten is what
+            // spinner is switched on for every parameter set, and ReadArtikelStammdaten is what
             // switches it off again.
             if(childId != null)
             {
@@ -108,14 +108,14 @@ namespace Jaldafen.Client.Pages
                  _ParameterGesetzt = true;
                  return base.OnParametersSetAsync();
              }
-             return ReadArtikelStamdaten();
+             return ReadArtikelStammdaten();
         }
 
         /// <summary>
         /// Loads the products for the current category and subcategory. When KundeId is set, the
         /// result is specific to the customer. KatVisible follows whether the user is a customer.
         /// </summary>
-        private async Task ReadArtikelStamdaten()
+        private async Task ReadArtikelStammdaten()
         {
             if (_AppDataManager.UserKunde)
             {
@@ -206,7 +206,7 @@ namespace Jaldafen.Client.Pages
             SetAbmeldenText();
             if (_AppDataManager.Angemeldet)
             {
-                await ReadArtikelStamdaten();
+                await ReadArtikelStammdaten();
                 AnmeldeButtonBehavior = "anmeldenbuttonrightsideangemeldet";
             } else
             {
@@ -232,10 +232,10 @@ namespace Jaldafen.Client.Pages
         {
             ArtikelkatId = pKat.ArtikelKategorieId;
             ArtikelSubkatId = pKat.ArtikelSubKategorieId;
-            // The spinner is shown while the reload runs. ReadArtikelStamdaten clears it and
+            // The spinner is shown while the reload runs. ReadArtikelStammdaten clears it and
             // re-renders.
             ShowSpinner = true;
-            await ReadArtikelStamdaten();
+            await ReadArtikelStammdaten();
         }
 
         /// <summary>
@@ -371,7 +371,7 @@ namespace Jaldafen.Client.Pages
                     layout.AddAttribute(34, "Click", EventCallback.Factory.Create<MouseEventArgs>(this, OnWarenkorbClicked));
                     layout.AddAttribute(35, "title", "Warenkorb");
                     // The cart button appears only when AppData reports entries in the cart.
-                    layout.AddAttribute(36, "Visible", _AppDataManager.HasWarenkoebEntries);
+                    layout.AddAttribute(36, "Visible", _AppDataManager.HasWarenkorbEntries);
                     layout.CloseComponent();
                     layout.AddMarkupContent(37, "\r\n                    ");
 

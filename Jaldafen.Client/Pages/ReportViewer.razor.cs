@@ -29,7 +29,7 @@ namespace Jaldafen.Client.Pages
         /// Bound to the combo box; stays null until the user picks an entry, which OnReportClicked
         /// checks before doing anything.
         /// </summary>
-        public OfosReport SelectdReport { get; set; }
+        public OfosReport SelectedReport { get; set; }
 
         List<OfosReport> _ReportList = new List<OfosReport>();
 
@@ -226,13 +226,13 @@ namespace Jaldafen.Client.Pages
 
         async Task OnReportClicked()
         {
-            if (SelectdReport == null)
+            if (SelectedReport == null)
             {
                 return;
             }
             try
             {
-                await GenerateReport(SelectdReport.Id);
+                await GenerateReport(SelectedReport.Id);
             }
             catch (Exception ex)
             {

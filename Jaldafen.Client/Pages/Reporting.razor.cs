@@ -96,7 +96,7 @@ public partial class Reporting : JaldafenComponentBase
         this.RepArtikellisteSelectionVisible = false;
     }
 
-    protected async void OnRepPArtikellisteSelOKClicked(MouseEventArgs args) {
+    protected async void OnRepArtikellisteSelOKClicked(MouseEventArgs args) {
         // The reference is set only once the popup body has rendered. Until then, clicking OK does
         // nothing.
         if (null != this.ArtikellisteSelDialog) {

@@ -24,7 +24,7 @@ public class AppData
     private string _C7Token = string.Empty;
     public string C7Token { get => _C7Token; set => _C7Token = value; }
     private int _UserId = 0;
-    public int AcutalUserId { get => _UserId; set => _UserId = value; }
+    public int ActualUserId { get => _UserId; set => _UserId = value; }
     private string _UserVorname = string.Empty;
     public string UserVorname { get => _UserVorname; set => _UserVorname = value; }
     private string _UserNachname = string.Empty;
@@ -80,7 +80,7 @@ public class AppData
     private List<OFBestellungGUI> _Warenkorb = new List<OFBestellungGUI>();
     public List<OFBestellungGUI> Warenkorb { get => _Warenkorb; set => _Warenkorb = value; }
 
-    public bool HasWarenkoebEntries
+    public bool HasWarenkorbEntries
     {
         get
         {

@@ -221,7 +221,7 @@ public class ArtikelComp : JaldafenComponentBase
       Status = "B",
       SteuerSatz = 0.0M,
       Steuer = 0.0M,
-      UserId = _AppDataManager.AcutalUserId
+      UserId = _AppDataManager.ActualUserId
     };
 
     BestellungVisible = true;

@@ -53,9 +53,9 @@ namespace Jaldafen.Client.Pages.Components
             Bestellung.ArtikelBezeichnung = Artikel.Bezeichnung;
             // The discount and tax are worked out again whenever the parameters change, not only
             // when the quantity changes.
-            ReCalcultate();
+            Recalculate();
         }
-        private void ReCalcultate()
+        private void Recalculate()
         {
             decimal rabattbetrag = 0.0M;
 
@@ -92,7 +92,7 @@ namespace Jaldafen.Client.Pages.Components
         protected void OnMengeChanged(decimal menge)
         {
             Bestellung.Menge = menge;
-            ReCalcultate(); 
+            Recalculate(); 
         }
 
     }

@@ -18,7 +18,7 @@ namespace Jaldafen.Client.Pages.Components
         /// <summary>
         /// Bound into the error paragraph of the form; empty shows nothing.
         /// </summary>
-        public string ErrogMessage { get; set; } = string.Empty;
+        public string ErrorMessage { get; set; } = string.Empty;
 
         DevExpress.Blazor.DxTextBox RefLoginFeld { get; set; }
 
@@ -30,7 +30,7 @@ namespace Jaldafen.Client.Pages.Components
 
         public void SetErrorMessage( string message)
         {
-            ErrogMessage = message;
+            ErrorMessage = message;
             StateHasChanged();
         }
 
@@ -53,7 +53,7 @@ namespace Jaldafen.Client.Pages.Components
      }
         public void ClearErrorMessage()
         {
-            ErrogMessage = string.Empty;
+            ErrorMessage = string.Empty;
             StateHasChanged();
         }
 
