@@ -15,8 +15,8 @@ using Tewr.Blazor.FileReader;
 namespace Jaldafen.Tests;
 
 /// <summary>
-/// Jobs 9 to 13 and 6 through the pages (master-data tiles, articles, translations, prices,
-/// picture and fact sheet upload and download), and the rules of the backend stand-in they rest on.
+/// The master-data tiles, articles, translations, prices, picture and fact sheet upload and
+/// download through the pages, and the rules of the backend stand-in they rest on.
 /// </summary>
 public class ArtikelTests
 {

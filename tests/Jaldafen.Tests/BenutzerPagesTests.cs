@@ -9,7 +9,7 @@ using OfosProto;
 namespace Jaldafen.Tests;
 
 /// <summary>
-/// Jobs 8, 18, 19, 20: registration, users, discounts, take-over of registrations, through the pages.
+/// Registration, users, discounts, take-over of registrations, through the pages.
 /// </summary>
 public class BenutzerPagesTests
 {
@@ -80,7 +80,7 @@ public class BenutzerPagesTests
         System.Text.RegularExpressions.Regex.Match(File.ReadAllText(Directory.GetFiles(server.MailOrdner, "*.eml").Single()), @"Passwort: (\S+)").Groups[1].Value;
 
     [Fact]
-    public async Task Job8_Registrieren_FormularWeistFehlendesAbUndSendetDieAnmeldung()
+    public async Task Registrieren_FormularWeistFehlendesAbUndSendetDieAnmeldung()
     {
         using var server = new JaldafenServer();
         using var ctx = server.Kontext();
@@ -108,7 +108,7 @@ public class BenutzerPagesTests
     }
 
     [Fact]
-    public async Task Job20_AnmeldungUebernehmen_GemailtesPasswortGilt_UndAnmeldungLoeschen()
+    public async Task AnmeldungUebernehmen_GemailtesPasswortGilt_UndAnmeldungLoeschen()
     {
         using var server = new JaldafenServer();
         var client = server.GrpcClient();
@@ -134,7 +134,7 @@ public class BenutzerPagesTests
     }
 
     [Fact]
-    public async Task Job18_Benutzer_NeuAendernPasswortGruppenLoeschen()
+    public async Task Benutzer_NeuAendernPasswortGruppenLoeschen()
     {
         using var server = new JaldafenServer();
         using var ctx = server.Kontext();
@@ -174,7 +174,7 @@ public class BenutzerPagesTests
     }
 
     [Fact]
-    public async Task Job19_Rabatte_AendernUndNeu_ShopPreisFolgt()
+    public async Task Rabatte_AendernUndNeu_ShopPreisFolgt()
     {
         using var server = new JaldafenServer();
         using var ctx = server.Kontext();

@@ -11,7 +11,7 @@ using UglyToad.PdfPig;
 namespace Jaldafen.Tests;
 
 /// <summary>
-/// Rules of the orders and the customer dashboard (jobs 21 and 22): search criteria, status
+/// Rules of the orders and the customer dashboard: search criteria, status
 /// handling, the turnover figures, the contact history.
 /// </summary>
 public class BestellungenTests

@@ -10,13 +10,13 @@ using OfosProto;
 namespace Jaldafen.Tests;
 
 /// <summary>
-/// General settings and e-mail texts (jobs 23, 24) through the real pages, and the rules of the
+/// General settings and e-mail texts through the real pages, and the rules of the
 /// backend stand-in they rest on.
 /// </summary>
 public class EinstellungenTests
 {
     [Fact]
-    public async Task Job23_EinstellungenLesenSpeichernUndAbbrechen()
+    public async Task EinstellungenLesenSpeichernUndAbbrechen()
     {
         using var server = new JaldafenServer();
         using var ctx = await Seite(server, "admin");
@@ -79,7 +79,7 @@ public class EinstellungenTests
     }
 
     [Fact]
-    public async Task Job24_EmailTexteListenUndAendern()
+    public async Task EmailTexteListenUndAendern()
     {
         using var server = new JaldafenServer();
         using var ctx = await Seite(server, "admin");

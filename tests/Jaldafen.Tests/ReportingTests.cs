@@ -38,7 +38,7 @@ public class ReportingTests
     }
 
     [Fact]
-    public async Task Job25_ArtikellisteUndPreislisteAlsPdfUndExcelHerunterladen()
+    public async Task ArtikellisteUndPreislisteAlsPdfUndExcelHerunterladen()
     {
         using var server = new JaldafenServer();
         using var ctx = await AlsAdmin(server);
@@ -71,7 +71,7 @@ public class ReportingTests
     }
 
     [Fact]
-    public async Task Job26_ViewerZeigtListenFakturiertUndVerbucht()
+    public async Task ViewerZeigtListenFakturiertUndVerbucht()
     {
         using var server = new JaldafenServer();
         using var ctx = await AlsAdmin(server);

@@ -12,7 +12,7 @@ using OfosProto;
 namespace Jaldafen.Tests;
 
 /// <summary>
-/// Jobs 1 to 4: browsing, login and logout, the forgotten password, the customer's prices.
+/// Browsing, login and logout, the forgotten password, the customer's prices.
 /// </summary>
 public class ShopTests
 {

@@ -13,7 +13,7 @@ using OfosProto;
 namespace Jaldafen.Tests;
 
 /// <summary>
-/// Jobs 5 and 7: an article into the cart, the cart with remove, clear and send; and the rules they rest on.
+/// An article into the cart, the cart with remove, clear and send; and the rules they rest on.
 /// </summary>
 public class WarenkorbTests
 {
