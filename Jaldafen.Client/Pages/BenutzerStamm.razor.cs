@@ -20,7 +20,7 @@ namespace Jaldafen.Client.Pages
     {
         public DevExpress.Blazor.IGrid Grid { get; set; } = new DevExpress.Blazor.DxGrid();
         private bool NewMode { get; set; }
-        public PWChangeComp PWDialog;               // Popup Komponente zum Setzen eines neuen Lssworts
+        public PWChangeComp PWDialog;               // Popup Komponente zum Setzen eines neuen Passworts
 
         public OfosProto.OFUser SelectedBenutzer { get; set; } = new OfosProto.OFUser();
 
