@@ -228,8 +228,8 @@ namespace Jaldafen.Client.Pages
         }
 
         /// <summary>
-        /// async void, so the grid does not wait for the delete to finish. Setting e.Cancel after
-        /// the await may therefore come too late to stop the grid.
+        /// The grid waits for the delete to finish, so e.Cancel set after the await still keeps the
+        /// row.
         /// </summary>
         public async Task OnGruppeDeleting(GridDataItemDeletingEventArgs e)
         {

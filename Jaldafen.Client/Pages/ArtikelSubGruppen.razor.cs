@@ -251,8 +251,8 @@ namespace Jaldafen.Client.Pages
 
 
         /// <summary>
-        /// async void so the grid's delete event is not awaited. e.Cancel is set only after the
-        /// awaited delete, by which time the grid may already have gone on.
+        /// The grid awaits this handler, so e.Cancel set after the awaited delete still keeps the
+        /// row.
         /// </summary>
         public async System.Threading.Tasks.Task OnGruppeDeleting(GridDataItemDeletingEventArgs e)
         {

@@ -120,21 +120,12 @@ public class OFKomplettBestellungGUI
             BemerkungIntern = best.BemerkungIntern,
             AnzahlZeilen = best.AnzahlZeilen
         };
-        // An exception while converting lines goes to the caller, so no order leaves without
-        // some of its lines.
-        try
+        OFBestellZeileGUI gZeile = new OFBestellZeileGUI();
+        // Clear is on a freshly created message and has nothing to remove.
+        protoBestellung.Zeilen.Clear();
+        foreach (OFBestellZeileGUI zeile in best.Zeilen)
         {
-            OFBestellZeileGUI gZeile = new OFBestellZeileGUI();
-            // Clear is on a freshly created message and has nothing to remove.
-            protoBestellung.Zeilen.Clear();
-            foreach (OFBestellZeileGUI zeile in best.Zeilen)
-            {
-                protoBestellung.Zeilen.Add(gZeile.ConvertToProto(zeile));
-            }
-        }
-        catch (Exception)
-        {
-            throw;
+            protoBestellung.Zeilen.Add(gZeile.ConvertToProto(zeile));
         }
         return protoBestellung;
     }
